@@ -1,0 +1,8 @@
+using System.Data.SQLite;
+using Microsoft.VisualBasic;
+using ComputerID;
+using System.ServiceModel;
+
+namespace Subsystem
+{
+}

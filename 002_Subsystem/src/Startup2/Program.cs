@@ -1,0 +1,14 @@
+namespace Startup2 {
+    using _3DView;
+    using System;
+    using System.Windows.Forms;
+
+    internal static class Program {
+        [STAThread]
+        private static void Main() {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Scatter());
+        }
+    }
+}

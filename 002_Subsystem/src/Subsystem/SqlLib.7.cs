@@ -1,0 +1,441 @@
+namespace Subsystem
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SQLite;
+    using System.Threading;
+    using System.Windows.Forms;
+
+    public partial class SqlLib
+    {
+        public string getSingleValue(string filename, string sql)
+        {
+            string str2;
+            SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
+            conn.Open();
+            SQLiteCommand command = new SQLiteCommand(conn)
+            {
+                CommandText = sql
+            };
+            object obj2 = command.ExecuteScalar();
+            conn.Close();
+            if (obj2 != null)
+            {
+                str2 = obj2.ToString();
+            }
+            else
+            {
+                str2 = "";
+            }
+            return str2;
+        }
+
+        public List<string> Main2(string filename, string sql)
+        {
+            List<string> list2;
+            List<string> list = new List<string>();
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;"))
+            {
+                conn.Open();
+                using (SQLiteCommand command = new SQLiteCommand(sql, conn))
+                {
+                    using (SQLiteDataReader reader = command.ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            list.Add(Convert.ToString(reader.GetInt32(0)));
+                            list.Add(Convert.ToString(reader.GetDouble(1)));
+                        }
+                    }
+                }
+                conn.Close();
+                list2 = list;
+            }
+            return list2;
+        }
+
+        public List<string> getXyz(string filename, string sql)
+        {
+            List<string> list2;
+            List<string> list = new List<string>();
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;"))
+            {
+                conn.Open();
+                using (SQLiteCommand command = new SQLiteCommand(sql, conn))
+                {
+                    using (SQLiteDataReader reader = command.ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            list.Add(Convert.ToString(reader.GetInt32(0)));
+                            list.Add(Convert.ToString(reader.GetInt32(1)));
+                            list.Add(Convert.ToString(reader.GetInt32(2)));
+                        }
+                    }
+                }
+                conn.Close();
+                list2 = list;
+            }
+            return list2;
+        }
+
+        public void loadmaxmetrics(DataTable tableName, string filename, string filesel)
+        {
+            DataTable table = new DataTable();
+            table = tableName.Copy();
+            SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
+            SQLiteCommand command = new SQLiteCommand(conn);
+            try
+            {
+                conn.Open();
+                using (SQLiteTransaction transaction = conn.BeginTransaction())
+                {
+                    SQLiteParameter parameter = command.CreateParameter();
+                    SQLiteParameter parameter2 = command.CreateParameter();
+                    SQLiteParameter parameter3 = command.CreateParameter();
+                    SQLiteParameter parameter4 = command.CreateParameter();
+                    SQLiteParameter parameter5 = command.CreateParameter();
+                    SQLiteParameter parameter6 = command.CreateParameter();
+                    SQLiteParameter parameter7 = command.CreateParameter();
+                    SQLiteParameter parameter8 = command.CreateParameter();
+                    parameter.ParameterName = "@_date";
+                    parameter2.ParameterName = "@maxpitchplus";
+                    parameter3.ParameterName = "@maxpitchminus";
+                    parameter4.ParameterName = "@maxrollplus";
+                    parameter5.ParameterName = "@maxrollminus";
+                    parameter6.ParameterName = "@maxyawplus";
+                    parameter7.ParameterName = "@maxyawminus";
+                    parameter8.ParameterName = "@currime";
+                    command.Parameters.Add(parameter);
+                    command.Parameters.Add(parameter2);
+                    command.Parameters.Add(parameter3);
+                    command.Parameters.Add(parameter4);
+                    command.Parameters.Add(parameter5);
+                    command.Parameters.Add(parameter6);
+                    command.Parameters.Add(parameter7);
+                    command.Parameters.Add(parameter8);
+                    command.CommandText = "delete from " + filesel;
+                    command.ExecuteNonQuery();
+                    foreach (DataRow row in table.Rows)
+                    {
+                        command.CommandText = "insert into " + filesel + " values (@_date, @maxpitchplus,@maxpitchminus, @maxrollplus,@maxrollminus,@maxyawplus,@maxyawminus,@currime)";
+                        parameter.Value = row[0];
+                        parameter2.Value = row[1];
+                        parameter3.Value = row[2];
+                        parameter4.Value = row[3];
+                        parameter5.Value = row[4];
+                        parameter6.Value = row[5];
+                        parameter7.Value = row[6];
+                        parameter8.Value = row[7];
+                        command.ExecuteNonQuery();
+                    }
+                    transaction.Commit();
+                }
+                conn.Close();
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        public void loadmaxRawmetrics(DataTable tableName, string filename, string filesel)
+        {
+            DataTable table = new DataTable();
+            table = tableName.Copy();
+            SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
+            SQLiteCommand command = new SQLiteCommand(conn);
+            try
+            {
+                conn.Open();
+                using (SQLiteTransaction transaction = conn.BeginTransaction())
+                {
+                    SQLiteParameter parameter = command.CreateParameter();
+                    SQLiteParameter parameter2 = command.CreateParameter();
+                    SQLiteParameter parameter3 = command.CreateParameter();
+                    SQLiteParameter parameter4 = command.CreateParameter();
+                    SQLiteParameter parameter5 = command.CreateParameter();
+                    SQLiteParameter parameter6 = command.CreateParameter();
+                    SQLiteParameter parameter7 = command.CreateParameter();
+                    SQLiteParameter parameter8 = command.CreateParameter();
+                    parameter.ParameterName = "@_date";
+                    parameter2.ParameterName = "@maxpitchplus";
+                    parameter3.ParameterName = "@maxpitchminus";
+                    parameter4.ParameterName = "@maxrollplus";
+                    parameter5.ParameterName = "@maxrollminus";
+                    parameter6.ParameterName = "@maxyawplus";
+                    parameter7.ParameterName = "@maxyawminus";
+                    parameter8.ParameterName = "@currime";
+                    command.Parameters.Add(parameter);
+                    command.Parameters.Add(parameter2);
+                    command.Parameters.Add(parameter3);
+                    command.Parameters.Add(parameter4);
+                    command.Parameters.Add(parameter5);
+                    command.Parameters.Add(parameter6);
+                    command.Parameters.Add(parameter7);
+                    command.Parameters.Add(parameter8);
+                    command.CommandText = "delete from " + filesel;
+                    command.ExecuteNonQuery();
+                    foreach (DataRow row in table.Rows)
+                    {
+                        command.CommandText = "insert into " + filesel + " (_date, maxpitchplus,maxpitchminus, maxrollplus,maxrollminus,maxyawplus,maxyawminus) values(@_date, @maxpitchplus,@maxpitchminus, @maxrollplus,@maxrollminus,@maxyawplus,@maxyawminus)";
+                        parameter.Value = row[0];
+                        parameter2.Value = row[1];
+                        parameter3.Value = row[2];
+                        parameter4.Value = row[3];
+                        parameter5.Value = row[4];
+                        parameter6.Value = row[5];
+                        parameter7.Value = row[6];
+                        parameter8.Value = row[7];
+                        command.ExecuteNonQuery();
+                    }
+                    transaction.Commit();
+                }
+                conn.Close();
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        public void loadMinMax(DataTable tableName, string filename, string filesel)
+        {
+            DataTable table = new DataTable();
+            table = tableName.Copy();
+            SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
+            SQLiteCommand command = new SQLiteCommand(conn);
+            try
+            {
+                conn.Open();
+                using (SQLiteTransaction transaction = conn.BeginTransaction())
+                {
+                    SQLiteParameter parameter = command.CreateParameter();
+                    SQLiteParameter parameter2 = command.CreateParameter();
+                    SQLiteParameter parameter3 = command.CreateParameter();
+                    SQLiteParameter parameter4 = command.CreateParameter();
+                    SQLiteParameter parameter5 = command.CreateParameter();
+                    SQLiteParameter parameter6 = command.CreateParameter();
+                    parameter.ParameterName = "@_date";
+                    parameter2.ParameterName = "@maxpitchplus";
+                    parameter3.ParameterName = "@maxpitchminus";
+                    parameter4.ParameterName = "@maxrollplus";
+                    parameter5.ParameterName = "@maxrollminus";
+                    parameter6.ParameterName = "@maxint";
+                    command.Parameters.Add(parameter);
+                    command.Parameters.Add(parameter2);
+                    command.Parameters.Add(parameter3);
+                    command.Parameters.Add(parameter4);
+                    command.Parameters.Add(parameter5);
+                    command.Parameters.Add(parameter6);
+                    command.CommandText = "delete from " + filesel;
+                    command.ExecuteNonQuery();
+                    foreach (DataRow row in table.Rows)
+                    {
+                        command.CommandText = "insert into " + filesel + " (_date, maxpitchplus,maxpitchminus, maxrollplus,maxrollminus,maxint) values(@_date, @maxpitchplus,@maxpitchminus, @maxrollplus,@maxrollminus,@maxint)";
+                        parameter.Value = row[0];
+                        parameter2.Value = row[1];
+                        parameter3.Value = row[2];
+                        parameter4.Value = row[3];
+                        parameter5.Value = row[4];
+                        parameter6.Value = row[5];
+                        command.ExecuteNonQuery();
+                    }
+                    transaction.Commit();
+                }
+                conn.Close();
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        public void loadMinMaxR(DataTable tableName, string filename, string filesel)
+        {
+            DataTable table = new DataTable();
+            table = tableName.Copy();
+            SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
+            SQLiteCommand command = new SQLiteCommand(conn);
+            try
+            {
+                conn.Open();
+                using (SQLiteTransaction transaction = conn.BeginTransaction())
+                {
+                    SQLiteParameter parameter = command.CreateParameter();
+                    SQLiteParameter parameter2 = command.CreateParameter();
+                    SQLiteParameter parameter3 = command.CreateParameter();
+                    SQLiteParameter parameter4 = command.CreateParameter();
+                    SQLiteParameter parameter5 = command.CreateParameter();
+                    SQLiteParameter parameter6 = command.CreateParameter();
+                    parameter.ParameterName = "@_date";
+                    parameter2.ParameterName = "@maxpitchplus";
+                    parameter3.ParameterName = "@maxpitchminus";
+                    parameter4.ParameterName = "@maxrollplus";
+                    parameter5.ParameterName = "@maxrollminus";
+                    parameter6.ParameterName = "@maxint";
+                    command.Parameters.Add(parameter);
+                    command.Parameters.Add(parameter2);
+                    command.Parameters.Add(parameter3);
+                    command.Parameters.Add(parameter4);
+                    command.Parameters.Add(parameter5);
+                    command.Parameters.Add(parameter6);
+                    command.CommandText = "delete from " + filesel;
+                    command.ExecuteNonQuery();
+                    foreach (DataRow row in table.Rows)
+                    {
+                        command.CommandText = "insert into " + filesel + " (_date, maxpitchplus,maxpitchminus, maxrollplus,maxrollminus,maxint) values(@_date, @maxpitchplus,@maxpitchminus, @maxrollplus,@maxrollminus,@maxint)";
+                        parameter.Value = row[0];
+                        parameter2.Value = row[1];
+                        parameter3.Value = row[2];
+                        parameter4.Value = row[3];
+                        parameter5.Value = row[4];
+                        parameter6.Value = row[5];
+                        command.ExecuteNonQuery();
+                    }
+                    transaction.Commit();
+                }
+                conn.Close();
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        public void createMinMaxList(string filesel)
+        {
+            List<string> list;
+            List<string> list2;
+            string name = "fleetstats";
+            string filename = name;
+            DataTable dataSet = this.GetDataSet(name, "select fleetname from fleetstats");
+            list2 = new List<string>();
+            list2.Clear();
+            list = list2;
+            foreach (DataRow row in dataSet.Rows)
+            {
+                list2.Add((string)row[0]);
+            }
+            DataTable table2 = new DataTable();
+            for (int j = 0; j <= 5; j++)
+            {
+                table2.Columns.Add();
+            }
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;"))
+            {
+                conn.Open();
+                for (int k = 0; k < list.Count; k++)
+                {
+                    for (int i = 0; i <= 29; i++)
+                    {
+                        string str2 = "tmp" + (i + 1).ToString();
+                        DataRow row2 = table2.NewRow();
+                        row2[0] = str2;
+                        using (SQLiteCommand command = new SQLiteCommand("select " + str2 + " from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid where fleetname=@fleetname", conn))
+                        {
+                            command.Parameters.AddWithValue("@fleetname", list[k]);
+                            using (SQLiteDataReader reader = command.ExecuteReader())
+                            {
+                                while (reader.Read())
+                                {
+                                    row2[1] = Convert.ToString(reader.GetInt32(0));
+                                    row2[2] = Convert.ToString(reader.GetDouble(1));
+                                }
+                            }
+                        }
+                        using (SQLiteCommand command2 = new SQLiteCommand("select min(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid  where fleetname=@fleetname", conn))
+                        {
+                            command2.Parameters.AddWithValue("@fleetname", list[k]);
+                            using (SQLiteDataReader reader2 = command2.ExecuteReader())
+                            {
+                                while (reader2.Read())
+                                {
+                                    row2[3] = Convert.ToString(reader2.GetInt32(0));
+                                    row2[4] = Convert.ToString(reader2.GetDouble(1));
+                                }
+                            }
+                        }
+                        row2[5] = list[k];
+                        table2.Rows.Add(row2);
+                    }
+                    this.progressCallback(k);
+                    if (k == 0x57)
+                    {
+                        Thread.Sleep(0x3e8);
+                    }
+                    Application.DoEvents();
+                }
+                this.loadMinMax(table2, name, filesel);
+            }
+        }
+
+        public void createMinMaxRawList(string filesel)
+        {
+            List<string> list;
+            List<string> list2;
+            string name = "fleetstats";
+            string filename = name;
+            DataTable dataSet = this.GetDataSet(name, "select fleetname from fleetstats");
+            list2 = new List<string>();
+            list2.Clear();
+            list = list2;
+            foreach (DataRow row in dataSet.Rows)
+            {
+                list2.Add((string)row[0]);
+            }
+            DataTable table2 = new DataTable();
+            for (int j = 0; j <= 5; j++)
+            {
+                table2.Columns.Add();
+            }
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;"))
+            {
+                conn.Open();
+                for (int k = 0; k < list.Count; k++)
+                {
+                    for (int i = 0; i <= 0x27; i++)
+                    {
+                        string str2 = "tmp" + (i + 1).ToString();
+                        DataRow row2 = table2.NewRow();
+                        row2[0] = str2;
+                        using (SQLiteCommand command = new SQLiteCommand("select " + str2 + " from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid where fleetname=@fleetname", conn))
+                        {
+                            command.Parameters.AddWithValue("@fleetname", list[k]);
+                            using (SQLiteDataReader reader = command.ExecuteReader())
+                            {
+                                while (reader.Read())
+                                {
+                                    row2[1] = Convert.ToString(reader.GetInt32(0));
+                                    row2[2] = Convert.ToString(reader.GetDouble(1));
+                                }
+                            }
+                        }
+                        using (SQLiteCommand command2 = new SQLiteCommand("select min(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid  where fleetname=@fleetname", conn))
+                        {
+                            command2.Parameters.AddWithValue("@fleetname", list[k]);
+                            using (SQLiteDataReader reader2 = command2.ExecuteReader())
+                            {
+                                while (reader2.Read())
+                                {
+                                    row2[3] = Convert.ToString(reader2.GetInt32(0));
+                                    row2[4] = Convert.ToString(reader2.GetDouble(1));
+                                }
+                            }
+                        }
+                        row2[5] = list[k];
+                        table2.Rows.Add(row2);
+                    }
+                    this.progressCallback(k);
+                    if (k == 0x57)
+                    {
+                        Thread.Sleep(0x3e8);
+                    }
+                    Application.DoEvents();
+                }
+                this.loadMinMaxR(table2, name, filesel);
+            }
+        }
+    }
+}
