@@ -6,10 +6,10 @@ using System.Linq;
 
 namespace Subsystem
 {
-    public class SqlLib
+    public partial class SqlLib
     {
         #region 本程序方法
-        public void loadRmetrics(DataTable tableName, string filename, string filesel)
+        public void loadRmetrics_001(DataTable tableName, string filename, string filesel)
         {
             if (true)
             {
@@ -336,7 +336,7 @@ namespace Subsystem
             }
         }
 
-        public string GetDataString(string filename, string sql)
+        public string GetDataString_001(string filename, string sql)
         {
             DataTable myData = new DataTable();
             SQLiteConnection myConn = new SQLiteConnection(@"Data Source=" + Globals.dbPath + filename + @".db;");

@@ -5,9 +5,9 @@ using System.Windows;
 
 namespace Subsystem
 {
-    public class SqlLib
+    public partial class SqlLib
     {
-        public void sCLinsert(string filename, string[] sName, int rowid)
+        public void sCLinsert_001(string filename, string[] sName, int rowid)
         {
             if (Dordanor_UserDefinitions.Globals.LIB_ENABLED_OLD)
             {
@@ -171,7 +171,7 @@ namespace Subsystem
             }
         }
 
-        public void nETinsert(string filename, string[] sName, int rowid)
+        public void nETinsert_001(string filename, string[] sName, int rowid)
         {
             if (!Dordanor_UserDefinitions.Globals.LIB_ENABLED_OLD)
             {

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace Subsystem
 {
-    public class SqlLib
+    public partial class SqlLib
     {
 
         /// <summary>
@@ -14,7 +14,7 @@ namespace Subsystem
         /// nslist = SCL or Network or ? 
         /// row = select RowID
         /// </summary>
-        public void sCLdelete(string filename, int row, string nslist)
+        public void sCLdelete_001(string filename, int row, string nslist)
         {
 
             if (20220521 == 20220521)
@@ -279,7 +279,7 @@ namespace Subsystem
             }
         }
 
-        public List<string> GetDataColumnToList(string filename, string sql)
+        public List<string> GetDataColumnToList_001(string filename, string sql)
         {
             SQLiteConnection sqlconn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;New=False;Compress=True;");
 
@@ -483,7 +483,7 @@ namespace Subsystem
         /// <summary>
         ///  insert row with two data fields into table (Tests) 20221024
         /// </summary>
-        public void insertJTFAfilename(string filename, string table, string field1, string data1)
+        public void insertJTFAfilename_001(string filename, string table, string field1, string data1)
         {
 
             if (20220521 == 20220521)

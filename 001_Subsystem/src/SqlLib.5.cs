@@ -16,7 +16,7 @@ namespace Subsystem
         //Output              :  NONE
         //Return              :  NONE
         //****************************************************************************************************
-        public void insertLORZ(string filename,string table,string filesel)
+        public void insertLORZ_001(string filename,string table,string filesel)
         {
             if (Globals._runFlag == false)
                 return;
@@ -202,7 +202,7 @@ namespace Subsystem
         //Output              :  NONE
         //Return              :  NONE
         //****************************************************************************************************
-        public void insertZdata2(DataTable tableName,string filename,string fileSel)
+        public void insertZdata2_001(DataTable tableName,string filename,string fileSel)
         {
             if (Globals._runFlag == false)
                 return;

@@ -8,55 +8,8 @@ namespace Subsystem
 {
     public partial class SqlLib
     {
-        public List<string> Main2(string filename, string sql)
-        {
-            List<string> results = new List<string>();
 
-            using (SQLiteConnection conn = new SQLiteConnection(Globals.strConnection + Globals.dbPath + filename + Globals.AppDbSuffix))
-            {
-                conn.Open();
-                using (SQLiteCommand selectCommand = new SQLiteCommand(sql, conn))
-                {
-                    using (SQLiteDataReader r = selectCommand.ExecuteReader())
-                    {
-                        while (r.Read())
-                        {
-                            results.Add(Convert.ToString(r.GetInt32(0)));
-                            results.Add(Convert.ToString(r.GetDouble(1)));
-                        }
-                    }
-                }
-                conn.Close();
-            }
-            return results;
-        }
-        public List<string> getXyz(string filename,string sql)
-        {
-
-            List<string> results = new List<string>();
-
-            using (SQLiteConnection conn = new SQLiteConnection(Globals.strConnection + Globals.dbPath + filename + Globals.AppDbSuffix))
-            {
-                conn.Open();
-                using (SQLiteCommand selectCommand = new SQLiteCommand(sql, conn))
-                {
-                    using (SQLiteDataReader r = selectCommand.ExecuteReader())
-                    {
-                        while (r.Read())
-                        {
-                            results.Add(Convert.ToString(r.GetInt32(0)));
-                            results.Add(Convert.ToString(r.GetInt32(1)));
-                            results.Add(Convert.ToString(r.GetInt32(2)));
-                        }
-                    }
-                }
-                conn.Close();
-            }
-            return results;
-
-        }
-
-        public void loadmaxmetrics(DataTable tableName, string filename, string filesel)
+        public void loadmaxmetrics_001(DataTable tableName, string filename, string filesel)
         {
             if (!Globals.SKIP_SQL_WRITES)
             {
@@ -123,7 +76,7 @@ namespace Subsystem
             }
         }
 
-        public void loadmaxRawmetrics(DataTable tableName, string filename, string filesel)
+        public void loadmaxRawmetrics_001(DataTable tableName, string filename, string filesel)
         {
             if (!Globals.SKIP_SQL_WRITES)
             {
@@ -190,7 +143,7 @@ namespace Subsystem
             }
         }
 
-        public void loadMinMax(DataTable tableName, string filename, string filesel)
+        public void loadMinMax_001(DataTable tableName, string filename, string filesel)
         {
             if (!Globals.SKIP_SQL_WRITES)
             {
@@ -251,7 +204,7 @@ namespace Subsystem
             }
         }
 
-        public void loadMinMaxR(DataTable tableName, string filename, string filesel)
+        public void loadMinMaxR_001(DataTable tableName, string filename, string filesel)
         {
             if (!Globals.SKIP_SQL_WRITES)
             {

@@ -493,32 +493,6 @@ namespace Subsystem
             }
         }
  
-        public List<string> CreateStringList(string filename, string sql)
-        {
-            string conStr = "Data Source=" + Globals.dbPath + filename + ";Version=3;";
-            SQLiteConnection sqlive = new SQLiteConnection(conStr);
-            try
-            {
-                sqlive.Open();
-                DataTable dt = new DataTable();
-                SQLiteDataAdapter da = new SQLiteDataAdapter(sql, sqlive);
-                da.Fill(dt);
-                sqlive.Close();
-                List<string> lstStr = new List<string>();
-                for (int i = 0; i <= dt.Rows.Count - 1; i++)
-                {
-                    if (dt.Rows[i][0].ToString().Length <= 2)
-                        dt.Rows[i][0] = "0" + dt.Rows[i][0];
-                    lstStr.Add(dt.Rows[i][0].ToString());
-                }
-                lstStr.Sort();
-                return lstStr;
-            }
-            catch (Exception Ex)
-            {
-                throw;
-            }
-        }
 
         public string GetSinglefield(string filename, string sql)
         {

@@ -5,18 +5,13 @@ using System.Data.SQLite;
 using System.Runtime.CompilerServices;
 using System.ServiceModel;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Documents;
 using Microsoft.VisualBasic;
-using ComputerID;
-using IDnamespace;
 using Subsystem;
 
 namespace Subsystem
 {
     public partial class SqlLib
     {
-        public delegate void UpdateProgressDelegate(int ProgressPercentage);
 
         private static string QuoteTableName(string name)
         {
@@ -71,7 +66,7 @@ namespace Subsystem
             }
         }
 
-        public string GetDataStringWeb(string filename, string sql)
+        public string GetDataStringWeb_001(string filename, string sql)
         {
             string fullfilename = (("Data Source=" + Globals.dbPath) + filename) + ";Version=3;Compress=True;UTF8Encoding=True;";
             SQLiteConnection con = new SQLiteConnection((string)fullfilename);
@@ -99,7 +94,7 @@ namespace Subsystem
             }
         }
 
-        public string sql_column_to_String_list(string filename, string sql)
+        public string sql_column_to_String_list_001(string filename, string sql)
         {
             List<string> aList = new List<string>();
             using (SQLiteConnection dbconnect = new SQLiteConnection((("Data Source=" + Globals.dbPath) + filename) + ";Version=3;Compress=True;UTF8Encoding=True;"))

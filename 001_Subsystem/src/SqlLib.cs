@@ -1,7 +1,6 @@
 using System;
 using System.Data.SQLite;
 using System.Windows;
-using System.Windows.Controls;
 
 
 
@@ -10,14 +9,12 @@ using System.Timers;
 using System.ServiceModel;
 
 using System.Data;
-using System.Windows.Threading;
 
 
 namespace Subsystem
 {
     public partial class SqlLib
     {
-        public event UpdateProgressDelegate UpdateProgress;
         public DataTable GetDataSet(string filename, string sql)
         {
             
@@ -44,7 +41,7 @@ namespace Subsystem
             }
         }
 
-        public void insertFFTSel(DataTable tableName, string filename)
+        public void insertFFTSel_001(DataTable tableName, string filename)
         {
             DataTable dt = new DataTable();
             dt = tableName.Copy();
@@ -101,7 +98,7 @@ namespace Subsystem
             }
         }
 
-        public void insertZdata(DataTable tableName, string filename)
+        public void insertZdata_001(DataTable tableName, string filename)
         {
             // create a new private data table.
             DataTable dt = new DataTable();
@@ -315,7 +312,7 @@ namespace Subsystem
             return dt;
         }
 
-        public void loadmetrics(DataTable tableName, string filename, string filesel)
+        public void loadmetrics_001(DataTable tableName, string filename, string filesel)
         {
             // create a new private data table.
             DataTable dt = new DataTable();

@@ -418,7 +418,7 @@ namespace Subsystem
 
         public void AddProtocolDesign(string filename, List<ProtocolRpt> protocolrptlist, string tableName) {
 
-            if (Program.demomode) { return; }
+            if (Globals.onlinedemo) { return; }
             SQLiteConnection conn;
             SQLiteCommand cmd;
 
@@ -468,7 +468,7 @@ namespace Subsystem
         public void SaveExtProtocolData(string filename, List<ProtocolList> protocolrptlist, string tableName)
         {
 
-            if (Program.demomode) { return; }
+            if (Globals.onlinedemo) { return; }
             SQLiteConnection conn;
             SQLiteCommand cmd;
 
@@ -578,8 +578,8 @@ namespace Subsystem
                                 newrecord.Location = rdr.GetString(2);
                                 newrecord.Band = rdr.GetString(3);
                                 newrecord.Value = rdr.GetDouble(4);
-                                newrecord.B1 = rdr.GetInt16(5);
-                                newrecord.B2 = rdr.GetInt16(6);
+                                newrecord.Index1 = rdr.GetInt16(5);
+                                newrecord.Index2 = rdr.GetInt16(6);
                                 newrecord.BandID = rdr.GetInt16(7);
                                 newrecord.Delta = rdr.GetBoolean(8);
                                 if (newrecord.Delta) { bands.Add("D"); }
@@ -623,7 +623,7 @@ namespace Subsystem
         public void SaveExtProtocolRecord(string filename, ProtocolList item, string tableName)
         {
 
-            if (Program.demomode) { return; }
+            if (Globals.onlinedemo) { return; }
             SQLiteConnection conn;
             SQLiteCommand cmd;
 
@@ -656,7 +656,7 @@ namespace Subsystem
         public void UpdateExtProtocolRecord(string filename, ProtocolList item)
         {
 
-            if (Program.demomode) { return; }
+            if (Globals.onlinedemo) { return; }
             SQLiteConnection conn;
             SQLiteCommand cmd;
 
@@ -673,8 +673,8 @@ namespace Subsystem
                     cmd.CommandText = "UPDATE protocolext SET type = @type, location = @location,b1 = @b1,b2 = @b2,delta = @delta,theta = @theta,alpha = @alpha,alpha1 = @alpha1,alpha2 = @alpha2,beta = @beta,beta1 = @beta1,beta2 = @beta2,beta3 = @beta3,hbeta = @hbeta where rowid = @rowid;";
                     cmd.Parameters.AddWithValue("@type", item.Type ?? string.Empty);
                     cmd.Parameters.AddWithValue("@location", item.Location ?? string.Empty);
-                    cmd.Parameters.AddWithValue("@b1", item.B1);
-                    cmd.Parameters.AddWithValue("@b2", item.B2);
+                    cmd.Parameters.AddWithValue("@b1", item.Index1);
+                    cmd.Parameters.AddWithValue("@b2", item.Index2);
                     cmd.Parameters.AddWithValue("@delta", Convert.ToInt16(item.Delta));
                     cmd.Parameters.AddWithValue("@theta", Convert.ToInt16(item.Theta));
                     cmd.Parameters.AddWithValue("@alpha", Convert.ToInt16(item.Alpha));
@@ -707,8 +707,8 @@ namespace Subsystem
             cmd.Parameters.AddWithValue("@location", item.Location ?? string.Empty);
             cmd.Parameters.AddWithValue("@band", item.Band ?? string.Empty);
             cmd.Parameters.AddWithValue("@value", item.Value);
-            cmd.Parameters.AddWithValue("@b1", item.B1);
-            cmd.Parameters.AddWithValue("@b2", item.B2);
+            cmd.Parameters.AddWithValue("@b1", item.Index1);
+            cmd.Parameters.AddWithValue("@b2", item.Index2);
             cmd.Parameters.AddWithValue("@bandid", item.BandID);
             cmd.Parameters.AddWithValue("@delta", Convert.ToInt16(item.Delta));
             cmd.Parameters.AddWithValue("@theta", Convert.ToInt16(item.Theta));

@@ -1,4 +1,3 @@
-using DevExpress.Utils;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -134,7 +133,7 @@ namespace Subsystem
             }
         }
 
-        public void insertRawData(System.Data.DataTable tableName, string filename)
+        public void insertRawData_002(System.Data.DataTable tableName, string filename)
         {
             if (Globals.testmode == true)
             {

@@ -6,7 +6,7 @@ namespace Subsystem
     /// <summary>
     /// SqlLib
     /// </summary>
-    public class SqlLib
+    public partial class SqlLib
     {
         public void sCLinsert(string filename, string[] sName, int rowid)
         {

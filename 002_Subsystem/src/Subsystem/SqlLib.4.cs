@@ -6,7 +6,7 @@ using System.Transactions;
 using System.Data;
 
 namespace Subsystem {
-	public class SqlLib {
+	public partial class SqlLib {
 		/// <summary>
 		/// Delete SQLite row
 		/// </summary>
@@ -39,7 +39,7 @@ namespace Subsystem {
 		/// <param name="filename"></param>
 		/// <param name="source"></param>
 		/// <param name="dest"></param>
-		public void copytable(string filename, string source, string dest) {
+		public void copytable_002(string filename, string source, string dest) {
 			if (Globals.debug) { return; }
 			SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
 			SQLiteCommand comm = new SQLiteCommand(conn);
@@ -65,7 +65,7 @@ namespace Subsystem {
 		/// <param name="filename"></param>
 		/// <param name="table"></param>
 		/// 
-		public void loadFFTrpt(System.Data.DataTable tableName, string filename, string table) {
+		public void loadFFTrpt_002(System.Data.DataTable tableName, string filename, string table) {
 			if (Globals.debug) {
 				DataTable pTable = new DataTable();
 				pTable = tableName.Copy();
@@ -123,7 +123,7 @@ namespace Subsystem {
 		/// <param name="tableName"></param>
 		/// <param name="filename"></param>
 		/// <param name="table"></param>
-		public void loadSCLrpt(System.Data.DataTable tableName, string filename, string table) {
+		public void loadSCLrpt_002(System.Data.DataTable tableName, string filename, string table) {
 			if (Globals.debug) {
 				DataTable pTable = new DataTable();
 				pTable = tableName.Copy();
@@ -165,7 +165,7 @@ namespace Subsystem {
 		/// <param name="tableName"></param>
 		/// <param name="filename"></param>
 		/// <param name="table"></param>
-		public void loadNetrpt(System.Data.DataTable tableName, string filename, string table) {
+		public void loadNetrpt_002(System.Data.DataTable tableName, string filename, string table) {
 			if (Globals.debug) { return; }
 			DataTable pTable = new DataTable();
 			pTable = tableName.Copy();
@@ -230,7 +230,7 @@ namespace Subsystem {
 		/// <param name="dgv">Datagridview to be saved</param>
 		/// <param name="table">save to sqlite table</param>
 		/// <returns></returns>
-		public void SaveDataTable(string filename, DataGridView dgv, string table) {
+		public void SaveDataTable_002(string filename, DataGridView dgv, string table) {
 			if (Globals.debug) { return; }
 			DataTable dTable = (DataTable)dgv.DataSource;
 			dTable.TableName = table;
@@ -256,42 +256,6 @@ namespace Subsystem {
 			}
 			catch (Exception ex1) {
 				MessageBox.Show(ex1.Message);
-			}
-		}
-		/// <summary>
-		/// Issue an SQL statement
-		/// </summary>
-		/// <param name="filename"></param>
-		/// <param name="sql"></param>
-		/// <returns></returns>
-		public void sqlCommand(string filename, String sql) {
-			DataTable dTable = new DataTable();
-			SQLiteConnection cnn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
-			SQLiteCommand cmd = new SQLiteCommand(cnn);
-			try {
-				cnn.Open();
-				cmd.CommandText = sql;
-				cmd.ExecuteNonQuery();
-				cnn.Close();
-			}
-			catch (Exception ex) { throw; }
-		}
-		/// <summary>
-		/// Convert the sql query result to list
-		/// </summary>
-		/// <param name="filename"></param>
-		/// <param name="sql"></param>
-		/// <returns></returns>
-		public List<string> sql_column_to_list(string filename, string sql) {
-			List<string> column = new List<string>();
-			using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;")) {
-				connection.Open();
-				using (var command = new SQLiteCommand(sql, connection))
-				using (var reader = command.ExecuteReader())
-					while (reader.Read())
-						column.Add(reader.GetString(0));
-				connection.Close();
-				return column;
 			}
 		}
 		/// <summary>

@@ -304,7 +304,7 @@ namespace Subsystem
             }
         }
 
-        public void createMinMaxList(string filesel)
+        public void createMinMaxList_002(string filesel)
         {
             List<string> list;
             List<string> list2;
@@ -371,7 +371,7 @@ namespace Subsystem
             }
         }
 
-        public void createMinMaxRawList(string filesel)
+        public void createMinMaxRawList_002(string filesel)
         {
             List<string> list;
             List<string> list2;

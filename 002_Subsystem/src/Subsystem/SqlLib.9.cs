@@ -12,7 +12,6 @@ namespace Subsystem
 
     public partial class SqlLib
     {
-        public delegate void UpdateProgressDelegate(int ProgressPercentage);
 
         public void RestoreProtocolTables()
         {

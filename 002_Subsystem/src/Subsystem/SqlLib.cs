@@ -25,26 +25,6 @@ namespace Subsystem
             return !Directory.EnumerateFileSystemEntries(path).Any();
         }
 
-        public DataTable GetDataSet(string filename, string sql)
-        {
-            var cnn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";foreign keys=true");
-
-            try
-            {
-                cnn.Open();
-                DataTable t = new DataTable();
-                SQLiteDataAdapter da = new SQLiteDataAdapter(sql, cnn);
-                da.Fill(t);
-
-                cnn.Close();
-
-                return t;
-            }
-            catch (Exception ex)
-            {
-                throw;
-            }
-        }
 
         public void insertFFTSel(DataTable tableName, string filename)
         {
@@ -290,40 +270,7 @@ namespace Subsystem
         }
       
 
-        public string ExecuteScalar(string filename, string sql)
-        {
 
-            SQLiteConnection connection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";foreign keys=true");
-            connection.Open();
-            DbCommand cmd2 = new SQLiteCommand(connection);
-            cmd2.CommandText = sql;
-            var result = cmd2.ExecuteScalar();
-            connection.Close();
-            if (result != null)
-            {
-
-                return result.ToString();
-            }
-            else
-            {
-                return "";
-            }
-           
-        }
-
-        public DataTable GetSqlList(string filename, string sql)
-        {
-            SQLiteConnection connection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";foreign keys=true");
-            connection.Open();
-            var cmd2 = new SQLiteCommand(connection);
-            cmd2.CommandText = sql;
-            DataTable dt = new DataTable();
-            SQLiteDataAdapter sda = new SQLiteDataAdapter(cmd2);
-            sda.Fill(dt);
-            connection.Close();
-            return dt;
-
-        }
 
 
 

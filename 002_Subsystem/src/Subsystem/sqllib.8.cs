@@ -10,11 +10,11 @@ using System.Collections.Generic;
 
 namespace Subsystem
 {
-    public class SqlLib
+    public partial class SqlLib
     {
 
                 
-        public void updateZbands(DataTable tablename, string filename, string filesel)
+        public void updateZbands_002(DataTable tablename, string filename, string filesel)
         {
             DataTable dt = new DataTable();
             dt = tablename.Copy();
@@ -99,7 +99,7 @@ namespace Subsystem
         }
 
 
-        public void updateRbands(DataTable tablename, string filename, string filesel)
+        public void updateRbands_002(DataTable tablename, string filename, string filesel)
         {
             DataTable dt = new DataTable();
             dt = tablename.Copy();
@@ -192,7 +192,7 @@ namespace Subsystem
             }
         }
 
-        public void initlorPhase_Report(string filename)
+        public void initlorPhase_Report_002(string filename)
         {
 
             DataTable dataTable = new DataTable();
@@ -220,7 +220,7 @@ namespace Subsystem
 
         }
 
-        public void createPhaserpt(DataTable tableName, string filename, string tablename)
+        public void createPhaserpt_002(DataTable tableName, string filename, string tablename)
         {
 
             DataTable dt = new DataTable();
@@ -288,7 +288,7 @@ namespace Subsystem
 
 
 
-        public void loadLockmetrics(DataTable tableName, string filename, string tblname)
+        public void loadLockmetrics_002(DataTable tableName, string filename, string tblname)
         {
             DataTable dt = new DataTable();
             dt = tableName.Copy();
@@ -438,24 +438,9 @@ namespace Subsystem
 
         }
 
-        public string GetSinglefield(string filename, string sql)
-            {
 
 
-                SQLiteConnection m_dbConnection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + "; Pooling=False; Compress=True;Max Pool Size =300;");
-
-                m_dbConnection.Open();
-               
-                var command = new SQLiteCommand(m_dbConnection);
-                command.CommandText = sql;
-                var result = command.ExecuteScalar();
-                m_dbConnection.Close();
-                return result != null ? result.ToString() : ""; 
-
-            }
-
-
-        public List<string> columnToList(string filename, string sql)
+        public List<string> columnToList_002(string filename, string sql)
         {
 
 
@@ -500,7 +485,7 @@ namespace Subsystem
 
         }
 
-        public void InsertSmallTable(string filename, DataTable bandlist, string sqltable)
+        public void InsertSmallTable_002(string filename, DataTable bandlist, string sqltable)
         {
 
 

@@ -1,8 +1,0 @@
-using System.Data.SQLite;
-using Microsoft.VisualBasic;
-using ComputerID;
-using System.ServiceModel;
-
-namespace Subsystem
-{
-}

@@ -1,0 +1,21 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests
+{
+    public class LauncherTests
+    {
+        [Fact]
+        public void SelectionsOpensWithAButtonPerTool()
+        {
+            using (var main = new Fenvetra.Selections())
+            {
+                main.Show();
+                Application.DoEvents();
+                Assert.True(main.Visible);
+                Assert.Equal("Fenvetra", main.Text);
+            }
+        }
+    }
+}

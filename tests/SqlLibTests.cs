@@ -1,0 +1,33 @@
+using System.Data;
+using Subsystem;
+using Xunit;
+
+namespace Tests
+{
+    public class SqlLibTests
+    {
+        [Fact]
+        public void WritesAndReadsADatabaseUnderDbPath()
+        {
+            TestDb.NewFolder();
+            var sql = new SqlLib();
+            sql.sqlCommand("t1", "create table Data (Time text, v real)");
+            sql.sqlCommand("t1", "insert into Data values ('10:05', 1.5), ('10:10', 2.5)");
+            Assert.Equal("2", sql.ExecuteScalar("t1", "select count(*) from Data"));
+            DataTable dt = sql.GetDataSet("t1", "select * from Data order by Time");
+            Assert.Equal(2.5, (double)dt.Rows[1]["v"]);
+            Assert.Equal(new[] { "10:05", "10:10" }, sql.columnToList("t1", "select Time from Data order by Time").ToArray());
+        }
+
+        [Fact]
+        public void KeptCopytableCopiesATableOnSqlite()
+        {
+            TestDb.NewFolder();
+            var sql = new SqlLib();
+            sql.sqlCommand("DATALOG", "create table SETS (Issue text, ListName text)");
+            sql.sqlCommand("DATALOG", "insert into SETS values ('1', 'a')");
+            sql.copytable("DATALOG", "SETS", "ChannelLists");
+            Assert.Equal("a", sql.ExecuteScalar("DATALOG", "select ListName from ChannelLists"));
+        }
+    }
+}

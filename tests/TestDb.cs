@@ -1,0 +1,78 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Subsystem;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    // Test helpers: a fresh Globals.dbPath folder, databases made from data/schema, and closing the program's message boxes.
+    static class TestDb
+    {
+        public static string Root = FindRoot();
+
+        static string FindRoot()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "data", "schema"))) dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            return dir;
+        }
+
+        // Points Globals.dbPath at a new empty folder and returns it.
+        public static string NewFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "fenvetra-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            Globals.dbPath = dir;
+            return dir;
+        }
+
+        // Makes database `name` under Globals.dbPath from data/schema/<name>.sql.
+        public static void Make(string name, string file = null)
+        {
+            Run(file ?? name, File.ReadAllText(Path.Combine(Root, "data", "schema", name + ".sql")));
+        }
+
+        public static void Run(string name, string sql)
+        {
+            using (var c = new SQLiteConnection("Data Source=" + Globals.dbPath + name))
+            {
+                c.Open();
+                using (var cmd = new SQLiteCommand(sql, c)) cmd.ExecuteNonQuery();
+            }
+        }
+
+        public static object Scalar(string name, string sql)
+        {
+            using (var c = new SQLiteConnection("Data Source=" + Globals.dbPath + name))
+            {
+                c.Open();
+                using (var cmd = new SQLiteCommand(sql, c)) return cmd.ExecuteScalar();
+            }
+        }
+
+        // Runs action while a timer closes every message box it opens; returns the texts those boxes showed.
+        public static string[] WithMessageBoxes(Action action)
+        {
+            var seen = new System.Collections.Generic.List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f.GetType().Name.Contains("MessageBox"))
+                    {
+                        seen.Add(f.Text + ": " + string.Join(" ", f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            .Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f))));
+                        f.Close();
+                    }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Stop(); timer.Dispose(); }
+            return seen.ToArray();
+        }
+    }
+}
