@@ -55,6 +55,26 @@ namespace Tests
             }
         }
 
+        // Clicks the button `text` on `owner` (Launcher3's Selections, ZALDARIO's Main) and returns the form of type T it opened.
+        public static T Open<T>(Form owner, string text) where T : Form
+        {
+            owner.Show();
+            Button button = Find<Button>(owner).First(b => b.Text == text);
+            button.PerformClick();
+            Application.DoEvents();
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
+        // Every control of type T inside parent, at any depth.
+        public static System.Collections.Generic.IEnumerable<T> Find<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T t) yield return t;
+                foreach (T inner in Find<T>(c)) yield return inner;
+            }
+        }
+
         // Runs action while a timer closes every message box it opens; returns the texts those boxes showed.
         public static string[] WithMessageBoxes(Action action)
         {
