@@ -11,6 +11,7 @@ namespace Fenvetra
 		public Selections()
 		{
 			InitializeComponent();
+			AddTool("Change Matrix", () => new RALVENIASessionChange.RALVENIAChange());
 		}
 
 		void InitializeComponent()

@@ -23,6 +23,7 @@ namespace RALVENIASessionChange
             this.rd_NumberDifference.Checked = true;           
             splitContainer1.FixedPanel = FixedPanel.Panel1;
             tool_Tab(wt_str.MSATT);
+            this.Shown += delegate { gridThreshold(ExData_gridView1); };
         }
         private void SQL_CMD(string str_do, string str_Table)
         {
@@ -183,7 +184,7 @@ namespace RALVENIASessionChange
         }
         private List<string> ES2000_SESSION()
         {
-            string SESSION = lstbox_Session.GetItemText(lstbox_Session.SelectedValue);
+            string SESSION = Convert.ToString(lstbox_Session.SelectedValue);
             DataTable s = new DataTable();
             List<string> session_A_Array = new List<string>();
             s = sqlLib.GetDataSet(wt_str.Query_table, wt_str.SELET_SESSION + SESSION + wt_str.LIMIT_20);
@@ -200,7 +201,7 @@ namespace RALVENIASessionChange
         }
         private List<string> M4_SESSION()
         {
-            string SESSION = lstbox_Session.GetItemText(lstbox_Session.SelectedValue);
+            string SESSION = Convert.ToString(lstbox_Session.SelectedValue);
             DataTable s = new DataTable();
             List<string> session_A_Array = new List<string>();
             s = sqlLib.GetDataSet(wt_str.Query_table, wt_str.SELECT_1_FROM_DATA_RECORD_EQP_GROUP_WHERE + SESSION + wt_str.LIMIT_20);
@@ -280,11 +281,11 @@ namespace RALVENIASessionChange
         }
         private void rd_M4_CheckedChanged(object sender, EventArgs e)
         {
-            tool_Tab(wt_str.M4);
+            tool_Tab(rd_M4.Checked ? wt_str.M4 : wt_str.MSATT);
         }
         private void rd_ES2000_CheckedChanged(object sender, EventArgs e)
         {
-            tool_Tab(wt_str.MSATT);
+            tool_Tab(rd_M4.Checked ? wt_str.M4 : wt_str.MSATT);
         }
         public void gridThreshold(DataGridView dataGridViewSources)
         {
