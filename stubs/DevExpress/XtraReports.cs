@@ -77,7 +77,7 @@ namespace DevExpress.XtraReports.UI
         // Shows the report modally: header bands on top, then the detail bands, each control where the report puts it.
         public void ShowRibbonPreviewDialog()
         {
-            preview = new Form { Text = "Print Preview", AutoScroll = true, ClientSize = new Size(1150, 600), BackColor = Color.White };
+            preview = new Form { Text = "Print Preview", AutoScroll = true, ClientSize = new Size(1250, 600), BackColor = Color.White };
             float y = report.Margins.Top;
             foreach (Band band in report.Bands.OrderBy(b => b is ReportHeaderBand ? 0 : 1))
             {

@@ -40,11 +40,11 @@ namespace ProtocolRpt
             SQLiteConnectionParameters sqLiteConnectionsParameters2 = new SQLiteConnectionParameters(Globals.dbPath + ErrorCount, "");
 
 
-            SqlDataSource sqlDataSource1 = new SqlDataSource(sqLiteConnectionsParameters1);
+            SqlDataSource sqlDataSource1 = new SqlDataSource(sqLiteConnectionsParameters);
             SqlDataSource sqlDataSource2 = new SqlDataSource(sqLiteConnectionsParameters);
             SqlDataSource sqlDataSource3 = new SqlDataSource(sqLiteConnectionsParameters);
             SqlDataSource sqlDataSource4 = new SqlDataSource(sqLiteConnectionsParameters);
-            SqlDataSource sqlDataSource5 = new SqlDataSource(sqLiteConnectionsParameters2);
+            SqlDataSource sqlDataSource5 = new SqlDataSource(sqLiteConnectionsParameters1);
             SqlDataSource sqlDataSource6 = new SqlDataSource(sqLiteConnectionsParameters2);
 
 

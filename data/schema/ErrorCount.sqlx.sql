@@ -1,0 +1,1 @@
+CREATE TABLE ErrorCount (WarningCount INTEGER, ErrorCount INTEGER);

@@ -1,0 +1,1 @@
+CREATE TABLE FenvetraData (Item TEXT, Value TEXT);
