@@ -1,0 +1,3 @@
+CREATE TABLE Balocations (Location TEXT, x INTEGER, y INTEGER, z INTEGER);
+CREATE TABLE TenTwenty (x REAL, y REAL, z REAL, Loc TEXT);
+CREATE TABLE BAPair (Type TEXT, Location TEXT);
