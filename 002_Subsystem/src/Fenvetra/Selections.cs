@@ -11,6 +11,7 @@ namespace Fenvetra
 		public Selections()
 		{
 			InitializeComponent();
+			AddTool("Overlay", () => new SummartCht.Overlay());
 		}
 
 		void InitializeComponent()

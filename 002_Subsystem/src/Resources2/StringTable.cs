@@ -20,12 +20,12 @@ namespace Resources2
             { 4014, "\r\n\r\nSend this ID to support to get your installer key." },
             { 4140, "\\Fenvetra\\RuntimeInstaller.exe" },
             { 4210, "Verdana" },
-            { 4228, "Please wait while the data is loaded..." },
+            { 4228, "Importing the selected files,\r\nplease wait..." },
             { 4370, "Processing..." },
             { 4444, "$this.BackgroundImage" },
             { 4490, "Loading" },
             { 10334, "Microsoft Sans Serif" },
-            { 59846, "Loading chart data, please wait..." },
+            { 59846, "Please wait..." },
             { 59918, "MessageForm" },
         };
 

@@ -40,6 +40,18 @@ namespace SummartCht
         private System.ComponentModel.BackgroundWorker backgroundWorker1;
         private ToolTip toolTip1;
 
+        public Overlay()
+        {
+            InitializeComponent();
+            sqlLib = new SqlLib();
+            SamCol = sqlLib.sql_column_to_list("lpr_settings", "SELECT name FROM sqlite_master WHERE type = 'table' AND name NOT IN ('LPR_TRAINING', 'LPR_10MIN')");
+            AxisLabels = sqlLib.sql_column_to_list("lpr_settings", "SELECT name FROM pragma_table_info('LPR_TRAINING') WHERE name NOT IN ('ALLOY', 'ALLOYSID')");
+            chart();
+            onlyOneAlloy();
+            checkedListBox1.SetItemCheckState(0, CheckState.Checked);
+            SensorSlot.Checked = true;
+        }
+
         /*Inicializacion de la grafica*/
         private void chart()
         {
@@ -121,18 +133,18 @@ namespace SummartCht
 
                 if (valor == "NA")
                 {
-                    string na_max = sqlLib.ExecuteScalar("lpr_settings", "SELECT MAX(AVG_NA_123) FROM " + dataBase + " WHERE MODEL = '" + excludeFe + "' AND " + tableName + "." + AxisLabels[ctn] + " IS NOT NULL");
-                    string na_min = sqlLib.ExecuteScalar("lpr_settings", "SELECT MIN(AVG_NA_123) FROM " + dataBase + " WHERE MODEL = '" + excludeFe + "' AND " + tableName + "." + AxisLabels[ctn] + " IS NOT NULL");
+                    string na_max = sqlLib.ExecuteScalar("lpr_settings", "SELECT MAX(AVG_NA_123) FROM " + dataBase + ", " + tableName + " WHERE MODEL = '" + excludeFe + "' AND " + tableName + "." + AxisLabels[ctn] + " IS NOT NULL");
+                    string na_min = sqlLib.ExecuteScalar("lpr_settings", "SELECT MIN(AVG_NA_123) FROM " + dataBase + ", " + tableName + " WHERE MODEL = '" + excludeFe + "' AND " + tableName + "." + AxisLabels[ctn] + " IS NOT NULL");
                     rowData[1] = na_max;
                     if (Math.Abs(Convert.ToDouble(na_min)) > Math.Abs(Convert.ToDouble(na_max)))
                     {
                         rowData[1] = na_min;
                     }
 
-                    na_max = sqlLib.ExecuteScalar("lpr_settings", "SELECT MAX(AVG_NA_123) FROM " + dataBase + " WHERE MODEL = '" + excludeFe + "' AND " + tableName + "." + AxisLabels[ctn] + " IS NOT NULL");
-                    na_min = sqlLib.ExecuteScalar("lpr_settings", "SELECT MIN(AVG_NA_123) FROM " + dataBase + " WHERE MODEL = '" + excludeFe + "' AND " + tableName + "." + AxisLabels[ctn] + " IS NOT NULL");
+                    na_max = sqlLib.ExecuteScalar("lpr_settings", "SELECT MAX(AVG_NA_123) FROM " + dataBase + ", " + tableName + " WHERE MODEL = '" + excludeFe + "' AND " + tableName + "." + AxisLabels[ctn] + " IS NOT NULL");
+                    na_min = sqlLib.ExecuteScalar("lpr_settings", "SELECT MIN(AVG_NA_123) FROM " + dataBase + ", " + tableName + " WHERE MODEL = '" + excludeFe + "' AND " + tableName + "." + AxisLabels[ctn] + " IS NOT NULL");
                     rowData[2] = na_max;
-                    if (Math.Abs(Convert.ToDouble(na_min)) > Math.Abs(Convert.ToDouble(na_max)))
+                    if (Math.Abs(Convert.ToDouble(na_min)) < Math.Abs(Convert.ToDouble(na_max)))
                     {
                         rowData[2] = na_min;
                     }
@@ -140,12 +152,12 @@ namespace SummartCht
                 if (valor == "FE")
                 {
                     rowData[1] = sqlLib.ExecuteScalar("lpr_settings", "SELECT MAX(AVG_FE) FROM " + dataBase + "  WHERE MODEL = '" + excludeFe + "' AND " + AxisLabels[ctn] + " IS NOT NULL ");
-                    rowData[2] = sqlLib.ExecuteScalar("lpr_settings", "SELECT MAX(AVG_FE) FROM " + dataBase + "  WHERE MODEL = '" + excludeFe + "' AND " + AxisLabels[ctn] + " IS NOT NULL ");
+                    rowData[2] = sqlLib.ExecuteScalar("lpr_settings", "SELECT MIN(AVG_FE) FROM " + dataBase + "  WHERE MODEL = '" + excludeFe + "' AND " + AxisLabels[ctn] + " IS NOT NULL ");
                 }
                 if (valor == "RELATION")
                 {
-                    rowData[1] = sqlLib.ExecuteScalar("lpr_settings", "SELECT MAX(VALUE) FROM " + dataBase + " WHERE MODEL = '" + excludeFe + "' AND " + tableName + "." + AxisLabels[ctn] + " IS NOT NULL");
-                    rowData[2] = sqlLib.ExecuteScalar("lpr_settings", "SELECT MAX(VALUE) FROM " + dataBase + " WHERE MODEL = '" + excludeFe + "' AND " + tableName + "." + AxisLabels[ctn] + " IS NOT NULL");
+                    rowData[1] = sqlLib.ExecuteScalar("lpr_settings", "SELECT MAX(VALUE) FROM " + dataBase + ", " + tableName + " WHERE MODEL = '" + excludeFe + "' AND " + tableName + "." + AxisLabels[ctn] + " IS NOT NULL");
+                    rowData[2] = sqlLib.ExecuteScalar("lpr_settings", "SELECT MIN(VALUE) FROM " + dataBase + ", " + tableName + " WHERE MODEL = '" + excludeFe + "' AND " + tableName + "." + AxisLabels[ctn] + " IS NOT NULL");
                 }
                 tableValue.Rows.Add(rowData);
                 progress++;
@@ -174,11 +186,11 @@ namespace SummartCht
 
             if (SidSlot.Checked)
             {
-                param1 = "MIN_10MIN_" + sqlLib.GetSinglefield("lpr_settings", "COLOR") + "_PROCESS" + sqlLib.GetSinglefield("lpr_settings", "HEAT");
+                param1 = "MIN_10MIN_" + sqlLib.GetSinglefield("lpr_settings", "SELECT COLOR FROM LPR_10MIN") + "_PROCESS" + sqlLib.GetSinglefield("lpr_settings", "SELECT HEAT FROM LPR_10MIN");
             }
             else
             {
-                param1 = "MIN_10MIN_" + sqlLib.GetSinglefield("lpr_settings", "ALLOY") + "_PROCESS" + sqlLib.GetSinglefield("lpr_settings", "ALLOYSID");
+                param1 = "MIN_10MIN_" + sqlLib.GetSinglefield("lpr_settings", "SELECT ALLOY FROM LPR_TRAINING") + "_PROCESS" + sqlLib.GetSinglefield("lpr_settings", "SELECT ALLOYSID FROM LPR_TRAINING");
             }
         }
 
@@ -191,6 +203,9 @@ namespace SummartCht
 
         private void generateChart()
         {
+            MessageForm wait = new MessageForm();
+            wait.Show();
+            wait.Refresh();
             if (SensorSlot.Checked)
             {
                 title = "RELATION";
@@ -206,6 +221,7 @@ namespace SummartCht
                 title = "FE/NA";
                 funcionGrafica(dtChart(groupCond(), "RELATION"), SAMchart);
             }
+            wait.Close();
         }
 
         private string groupCond()
@@ -494,6 +510,7 @@ namespace SummartCht
             SAMchart.Size = new System.Drawing.Size(727, 599);
             SAMchart.TabIndex = 0;
             SAMchart.Text = "SAMchart";
+            backgroundWorker1.WorkerReportsProgress = true;
             backgroundWorker1.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(backgroundWorker1_ProgressChanged);
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
