@@ -11,6 +11,7 @@ namespace Fenvetra
 		public Selections()
 		{
 			InitializeComponent();
+			AddTool("Session Change", () => new SessionChange.Change());
 		}
 
 		void InitializeComponent()

@@ -115,16 +115,16 @@ namespace SessionChange
 
 
                 if (this.radioButtonField2.Checked) {
-                    system = m_sqlLib.getSingleField("LPR", "SELECT DISTINCT(Name) FROM Setup WHERE Parameter = 'SystemName1'");
-                    a = m_sqlLib.getSingleField("LPR", @"SELECT DISTINCT(Name) FROM Setup WHERE Parameter = 'RO_Phantom_Name'");
+                    system = m_sqlLib.GetSinglefield("LPR", "SELECT DISTINCT(Name) FROM Setup WHERE Parameter = 'SystemName1'");
+                    a = m_sqlLib.GetSinglefield("LPR", @"SELECT DISTINCT(Name) FROM Setup WHERE Parameter = 'RO_Phantom_Name'");
                     if (system == "No data" || a == "No data")
                     {
                         groupBox4.Enabled = false;
                     }
                 }
                 if (this.radioButtonField1.Checked){
-                    system = m_sqlLib.getSingleField("LPR", @"SELECT DISTINCT(Name) FROM Setup WHERE Parameter = 'SystemName2'");
-                    a = m_sqlLib.getSingleField("LPR", @"SELECT DISTINCT(Name) FROM Setup WHERE Parameter = 'RO_Phantom_Name2'");
+                    system = m_sqlLib.GetSinglefield("LPR", @"SELECT DISTINCT(Name) FROM Setup WHERE Parameter = 'SystemName2'");
+                    a = m_sqlLib.GetSinglefield("LPR", @"SELECT DISTINCT(Name) FROM Setup WHERE Parameter = 'RO_Phantom_Name2'");
                     if (system == "No data" || a == "No data")
                     {
                         groupBox4.Enabled = false;
@@ -146,8 +146,8 @@ namespace SessionChange
                 if (checkBox1.Checked == true)
                 {
 
-                    m_currentSessionBands = m_sqlLib.GetDataSet("LPR", "SELECT B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + add + "1");
-                    m_prevSessionBands = m_sqlLib.GetDataSet("LPR", "SELECT B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + add + "2");
+                    m_currentSessionBands = m_sqlLib.GetDataSet("LPR", "SELECT Time, g1 AS Session, B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + add + "1");
+                    m_prevSessionBands = m_sqlLib.GetDataSet("LPR", "SELECT Time, g1 AS Session, B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + add + "2");
                 }
                 else
                 {
@@ -156,12 +156,12 @@ namespace SessionChange
                     {
                         string s3 = sel[i].Substring(0, sel[i].Length - 1).Trim();
                         s3 = s3 + "g" + sel[i].Substring(sel[i].Length - 1, 1);
-                        t1 = m_sqlLib.GetDataSet("LPR", "SELECT Time, g1,B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + add + "1 WHERE Time Like '%" + s3.Replace("'", "''") + "'");
+                        t1 = m_sqlLib.GetDataSet("LPR", "SELECT Time, g1 AS Session, B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + add + "1 WHERE Time Like '%" + s3.Replace("'", "''") + "'");
                         m_currentSessionBands.Merge(t1);
                         t1.Clear();
 
 
-                        t = m_sqlLib.GetDataSet("LPR", "SELECT Time, g1,B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + add + "2" + " WHERE Time Like '%" + s3.Replace("'", "''") + "'");
+                        t = m_sqlLib.GetDataSet("LPR", "SELECT Time, g1 AS Session, B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + add + "2" + " WHERE Time Like '%" + s3.Replace("'", "''") + "'");
                         m_prevSessionBands.Merge(t);
                         t.Clear();
                     }
@@ -170,7 +170,7 @@ namespace SessionChange
                 m_currentSession = m_currentSessionBands.Copy();
 
 
-                for (int i = 6; i < m_currentSessionBands.Columns.Count; i++)
+                for (int i = 2; i < m_currentSessionBands.Columns.Count; i++)
                 {
                     for (int j = 0; j < m_currentSessionBands.Rows.Count; j++)
                     {
@@ -233,7 +233,7 @@ namespace SessionChange
 
         private List<string> getTcEnergyBands()
         {
-            string sel = listBox1.GetItemText(listBox1.SelectedValue);
+            string sel = listBox1.GetItemText(listBox1.SelectedItem);
             DataTable t = new DataTable();
             List<string> c = new List<string>();
 
@@ -252,7 +252,7 @@ namespace SessionChange
         }
         private List<string> getMoEnergyBands()
         {
-            string sel = listBox1.GetItemText(listBox1.SelectedValue);
+            string sel = listBox1.GetItemText(listBox1.SelectedItem);
             DataTable t = new DataTable();
             List<string> c = new List<string>();
 
@@ -276,7 +276,7 @@ namespace SessionChange
             dataGridView1.SuspendLayout();
 
             if (dataGridView1.ColumnCount > 12 && !radioButton3.Checked)
-                firstColumn = 6;
+                firstColumn = 2;
 
             for (int i = firstColumn; i < dataGridView1.ColumnCount; i++)
             {
@@ -347,7 +347,7 @@ namespace SessionChange
                 List<string> columns = new List<string>();
                 double mean = 0;
 
-                columns = m_sqlLib.GetDataColumnToList("LPR", "SELECT Band FROM Energy WHERE Name = '" + bands[i] + "'");
+                columns = m_sqlLib.sql_column_to_list("LPR", "SELECT Band FROM Energy WHERE Name = '" + bands[i] + "'");
                 double[] values = new double[columns.Count];
                 double[] means = new double[t.Rows.Count];
                 int u = 0;
@@ -399,7 +399,7 @@ namespace SessionChange
                 dataGridView1.DataSource = averageByEnergy(m_filteredSession);
                 dataGridView1.AlternatingRowsDefaultCellStyle.BackColor = Color.LightCyan;
             }
-            if (!radioButton3.Checked && !radioButton2.Checked)
+            if (!radioButton3.Checked)
             {
                 filterByDate(1);
             }
@@ -430,8 +430,6 @@ namespace SessionChange
             dataGridView1.Columns[5].Frozen = true;
             dataGridView1.Columns[0].Visible = false;
             dataGridView1.Columns[1].Visible = false;
-            dataGridView1.Columns[2].Visible = false;
-            dataGridView1.Columns[3].Visible = false;
 
             dataGridView1.AllowUserToAddRows = false;
             dataGridView1.RowsDefaultCellStyle.BackColor = Color.White;
@@ -572,7 +570,7 @@ namespace SessionChange
                 t.Rows[u]["Time"] = days[i];
                 t.Rows[u]["Session"] = "AVG";
 
-                for (int j = 1; (j < (sessions.Columns.Count - 5)); j++)
+                for (int j = 1; (j < (sessions.Columns.Count - 1)); j++)
                 {
                     double mean = Math.Round(sessions.Select().Where(p => p["B" + j.ToString()] != DBNull.Value).Average(c => Convert.ToDouble(c["B" + j.ToString()])),2);
                     t.Rows[u]["B" + j.ToString()] = mean;
