@@ -13,6 +13,7 @@ namespace Fenvetra
 			InitializeComponent();
 			AddTool("Change Matrix", () => new RALVENIASessionChange.RALVENIAChange());
 			AddTool("Overlay", () => new SummartCht.Overlay());
+			AddTool("Session Change", () => new SessionChange.Change());
 		}
 
 		void InitializeComponent()
