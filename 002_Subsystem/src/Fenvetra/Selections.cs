@@ -12,6 +12,7 @@ namespace Fenvetra
 		{
 			InitializeComponent();
 			AddTool("Change Matrix", () => new RALVENIASessionChange.RALVENIAChange());
+			AddTool("ZALDARIO", () => new ZALDARIO.Main());
 		}
 
 		void InitializeComponent()

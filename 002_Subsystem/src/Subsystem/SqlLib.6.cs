@@ -13,7 +13,7 @@ namespace Subsystem
         public void insertLORZ(string filename, string table, string filesel)
         {
             DataTable table1 = new DataTable();
-            table1 = GetDataSet("", "select * from " + filesel + " where FILESEL = '" + filesel + "'");
+            table1 = GetDataSet("TEMPZDATARXTXTB", "select * from Data_" + filesel);
             //sql执行语句，创建一个数据库连接对象
             SQLiteConnection sqliteconnection = new SQLiteConnection(@"Data Source=" + Globals.dbPath + filename + "");
             //创建命令对象

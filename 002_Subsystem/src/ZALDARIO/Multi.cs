@@ -30,7 +30,7 @@ namespace ZALDARIO
         public Multi()
         {
             InitializeComponent();
-            filelist = db.sql_column_to_list("TEMPZDATARXTXTB", "text");
+            filelist = db.sql_column_to_list("TEMPZDATARXTXTB", "select text from filelist");
             this.btImport.Enabled = false;
             this.rbCharac.Checked = true;
             this.Text = "Multi-Select Import";
@@ -45,7 +45,7 @@ namespace ZALDARIO
                     FileSelectionDialog.ShowNewFolderButton = false;
                     FileSelectionDialog.Description = "Select Target";
                     FileSelectionDialog.RootFolder = Environment.SpecialFolder.MyComputer;
-                    FileSelectionDialog.SelectedPath = db.ExecuteScalar("SRC", "path");
+                    FileSelectionDialog.SelectedPath = db.ExecuteScalar("SRC", "select path from importType where path is not null order by rowid desc");
 
                     if (System.IO.Directory.Exists(FileSelectionDialog.SelectedPath) == false)
                     {
@@ -55,6 +55,7 @@ namespace ZALDARIO
                     if (FileSelectionDialog.ShowDialog() == DialogResult.OK)
                     {
                         files = System.IO.Directory.GetFiles(FileSelectionDialog.SelectedPath);
+                        Array.Sort(files, (a, b) => string.Compare(Path.GetFileName(a), Path.GetFileName(b)));
                         tbNumCommitted.Text = files.Length.ToString();
                         tbSourceFolder.Text = FileSelectionDialog.SelectedPath;
                         foreach (string file in System.IO.Directory.GetFiles(FileSelectionDialog.SelectedPath))
@@ -76,7 +77,7 @@ namespace ZALDARIO
             header.Add("Tool ID\tData Item\tTX/RX\tProc.Ctl (EPC)\tFrequency\tTest Durat. (m)\tTP (All/Any)\t% Out Ref Lim");
             header.Add("Tool ID\tData Item\tTX/RX\tProc.Ctl (EPC)\tFrequency\tTest Durat. (m)\tTP (All/Any)\t% Out Ref Lim\tLots in use");
             header.Add("Tool ID\tData Item\tTX/RX\tProc.Ctl (EPC)\tFrequency\tTest Durat. (m)\tTP (All/Any)\t% Out Ref Lim\tLot in use");
-            header.Add("Tool ID\tData Item\tTX/RX\tProc.Ctl (EPC)\tFrequency\tTest Durat. (m)\tTP (All/Any)\t% Out Ref Lim\tLot in use");
+            header.Add("Tool ID\tData Item\tTX/RX\tProc.Ctl (EPC)\tFrequency\tTest Durat. (m)\tTP (All/Any)\t% Out Ref Lim\tLot\tused");
             header.Add("Tool ID\tData Item\tTX/RX\tProc.Ctl (EPC)\tFrequency\tTest Durat. (m)\tTP (All/Any)\t% Out Ref Lim\tLots\tused");
             using (StreamReader sr = File.OpenText(filename))
             {
@@ -393,8 +394,8 @@ namespace ZALDARIO
             {
                 db.insertJTFAfilename("SRC", "importType", "ZDATA2", verfiletype);
                 db.insertZdata2(Mainfrm.getFFTData(fullpath, 5), "TEMPZDATARXTXTB", verfiletype);
-                db.insertJTFAfilename("SRC", "importType", "metrics(" + verfiletype, crunlot + $",0,0,0,0,0,0,0,0,0,'CAR','Charac',0,0,0,0,0,0,0,0,'0.00','0.00','0.00','0.00','0.00','0.00'");               
-                db.insertLORZ("SRC", "source from Windosework ZDATA TABLE-" + sourcetype, verfiletype);
+                db.insertJTFAfilename("SRC", "importType", "metrics" + verfiletype, crunlot + $",0,0,0,0,0,0,0,0,0,'CAR','Charac',0,0,0,0,0,0,0,0,'0.00','0.00','0.00','0.00','0.00','0.00'");               
+                db.insertLORZ("SRC", "SourceZDATA" + verfiletype, verfiletype);
                 loadmp_dashzdata();
                 SVC.getMetrics(verfiletype);
                 SVC.CopyDataGridToReports(verfiletype);
@@ -403,8 +404,8 @@ namespace ZALDARIO
             {
                 db.insertJTFAfilename("SRC", "importType", "ZDATA2", verfiletype);
                 db.insertRawData2(Mainfrm.getFFTData(fullpath,6), "TEMPZDATARXTXTB", verfiletype);
-                db.insertJTFAfilename("SRC", "importType", "metrics(" + verfiletype, crunlot + $",0,0,0,0,0,0,0,0,0,'CAR','Repeats',0,0,0,0,0,0,0,0,'0.00','0.00','0.00','0.00','0.00','0.00'");
-                db.insertLORR("SRC", "source from Windosework RAW TABLE-" + sourcetype, verfiletype);
+                db.insertJTFAfilename("SRC", "importType", "metrics" + verfiletype, crunlot + $",0,0,0,0,0,0,0,0,0,'CAR','Repeats',0,0,0,0,0,0,0,0,'0.00','0.00','0.00','0.00','0.00','0.00'");
+                db.insertLORR("SRC", "SourceRAW" + verfiletype, verfiletype);
                 loadmp_dashswr();
                 SVC.getMetricsR(verfiletype);
             }
@@ -412,15 +413,15 @@ namespace ZALDARIO
             {
                 DataTable zlockdata = new DataTable();
                 zlockdata = readJTFAfile(fullpath);
-                db.loadZLockmetrics(zlockdata, "Metrics", "ZLock(" + verfiletype);
-                db.insertJTFAfilename("SRC", "importType", "metrics(" + verfiletype, crunlot);
+                db.loadZLockmetrics(zlockdata, "Metrics", "ZLock" + verfiletype);
+                db.insertJTFAfilename("SRC", "importType", "metrics" + verfiletype, crunlot);
             }
             if (iType == 3)// 80 lockzdata
             {
                 DataTable zlockdata = new DataTable();
                 zlockdata = readJTFAfile(fullpath);
-                db.loadZLockmetrics(zlockdata, "Metrics", "ZLock8(" + verfiletype);
-                db.insertJTFAfilename("SRC", "importType", "metrics(" + verfiletype, crunlot);
+                db.loadZLockmetrics(zlockdata, "Metrics", "ZLock8" + verfiletype);
+                db.insertJTFAfilename("SRC", "importType", "metrics" + verfiletype, crunlot);
             }
             if (iType == 2) // ralvenia20
             {
@@ -430,8 +431,8 @@ namespace ZALDARIO
                 {
                     sourcetype = "source(GOLD TABLE-ZDATA)";
                 }
-                db.ImportRalveniaTable(ralvenia20data, "TEMPZDATARXTXTB", "GOLDZDATA(" + sourcetype);
-                db.insertJTFAfilename("SRC", "importType", "ralvenia20(" + verfiletype, crunlot);
+                db.ImportRalveniaTable(ralvenia20data, "TEMPZDATARXTXTB", "GOLDZDATA" + verfiletype);
+                db.insertJTFAfilename("SRC", "importType", "ralvenia20" + verfiletype, crunlot);
             }
             if (iType == 1) // raw500
             {
@@ -441,8 +442,8 @@ namespace ZALDARIO
                 {
                     sourcetype = "source(GOLD TABLE-ZDATA)";
                 }
-                db.ImportRalveniaTable(ralvenia20data, "TEMPZDATARXTXTB", "GOLDRAW(" + sourcetype);
-                db.insertJTFAfilename("SRC", "importType", "raw500(" + verfiletype, crunlot);
+                db.ImportRalveniaTable(ralvenia20data, "TEMPZDATARXTXTB", "GOLDRAW" + verfiletype);
+                db.insertJTFAfilename("SRC", "importType", "raw500" + verfiletype, crunlot);
             }
 
             if (iType == 0) // ralvenia500
@@ -453,8 +454,8 @@ namespace ZALDARIO
                 {
                     sourcetype = "source(GOLD TABLE-ZDATA)";
                 }
-                db.ImportRalveniaTable(ralvenia500data, "TEMPZDATARXTXTB", "GOLDZDATA(" + sourcetype);
-                db.insertJTFAfilename("SRC", "importType", "ralvenia500(" + verfiletype, crunlot);
+                db.ImportRalveniaTable(ralvenia500data, "TEMPZDATARXTXTB", "GOLDZDATA" + verfiletype);
+                db.insertJTFAfilename("SRC", "importType", "ralvenia500" + verfiletype, crunlot);
             }
         }
 
@@ -505,7 +506,7 @@ namespace ZALDARIO
                     //skip other tempblock files server to user
                     if (items.Length > 9)
                     {
-                        return null;
+                        continue;
                     }
                     if (filelist.Any(s => items[0].Contains(s)) & items[0].Length > 1)
                     {
@@ -604,7 +605,9 @@ namespace ZALDARIO
         private void btnCommit_Click(object sender, EventArgs e)
         {
             //method to transfer list of files from listboxes to database
-
+            Loading wait = new Loading();
+            wait.Show();
+            Application.DoEvents();
             if (lbCommitted.Items.Count > 0 & fBad == false)
             {
 
@@ -627,6 +630,7 @@ namespace ZALDARIO
                     normalgrid(filetype, "1", filename, fullpath);
                 }
             }
+            wait.Close();
             if (lbCommitted.Items.Count > 0 || lbFileSample.Items.Count > 0)
             {
                 MessageBox.Show((lbCommitted.Items.Count + lbFileSample.Items.Count) + " file(s) has(ve) been imported");
