@@ -15,10 +15,10 @@ namespace Tests
         const string Head = "Tool ID\tData Item\tTX/RX\tProc.Ctl (EPC)\tFrequency\tTest Durat. (m)\tTP (All/Any)\t% Out Ref Lim";
         static readonly string[] Suffix = { "", "\tLots in use", "\tLot in use", "\tLot\tused", "\tLots\tused" };
 
-        static string folder;
+        internal static string folder;
 
         // Fresh databases and an empty folder of import files; the tool-ID list holds "TL".
-        static void Setup()
+        internal static void Setup()
         {
             TestDb.NewFolder();
             foreach (string db in new[] { "SRC", "TEMPZDATARXTXTB", "Metrics", "userrights" }) TestDb.Make(db);
@@ -34,12 +34,12 @@ namespace Tests
         }
 
         // A csv file of `lines` lines (71820: type 5, 95760: type 6), each line from its index.
-        static void CsvFile(string name, int lines, Func<int, string> line)
+        internal static void CsvFile(string name, int lines, Func<int, string> line)
         {
             File.WriteAllLines(Path.Combine(folder, name), Enumerable.Range(0, lines).Select(line));
         }
 
-        static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(o);
         }

@@ -129,7 +129,7 @@ namespace Subsystem
                         cmd.Parameters.Add(newfield7);
 
                         // create the Field Fit Test table
-                        cmd.CommandText = "CREATE TABLE " + table + " ( data1, data2, data3, data4, data5, data6, data7 ) ";
+                        cmd.CommandText = "CREATE TABLE IF NOT EXISTS " + table + " ( data1, data2, data3, data4, data5, data6, data7 ) ";
                         cmd.ExecuteNonQuery();
 
                         // copy the datatable to sql
@@ -192,7 +192,7 @@ namespace Subsystem
                         cmd.Parameters.Add(newfield2);
                         cmd.Parameters.Add(newfield3);
 
-                        cmd.CommandText = "CREATE TABLE " + table + " ( data1, data2, data3 ) ";
+                        cmd.CommandText = "CREATE TABLE IF NOT EXISTS " + table + " ( data1, data2, data3 ) ";
 
                         cmd.ExecuteNonQuery();
 
@@ -251,7 +251,7 @@ namespace Subsystem
                         cmd.Parameters.Add(newfield2);
                         cmd.Parameters.Add(newfield3);
 
-                        cmd.CommandText = "CREATE TABLE " + table + " ( data1, data2, data3 ) ";
+                        cmd.CommandText = "CREATE TABLE IF NOT EXISTS " + table + " ( data1, data2, data3 ) ";
 
                         cmd.ExecuteNonQuery();
 

@@ -337,7 +337,7 @@ namespace Subsystem
                     }
                     System.Windows.Forms.Application.DoEvents();
                 }
-                loadMinMax(table, filename2, filesel);
+                loadMinMax(table, filename2, "MinMax_" + filesel);
             }
         }
 

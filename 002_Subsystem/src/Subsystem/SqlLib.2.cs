@@ -99,7 +99,7 @@ namespace Subsystem
 
                     foreach (System.Data.DataRow dr in rdata.Rows)
                     {
-                        sqlithcmd.CommandText = "INSERT INTO " + quotedTable + " (label, area, value, color, Tue, Eng1, Eng2, Eng3, Tot, Wed, Pre1, Pre2, Pre3, Thu, AM, Fri, PM, Sat, ER, Sun) Values (@paramlabel , @paramarea, @paramvalue, @paramcolor, @parama01, @parama02, @parama03, @parama04, @parama05, @parama06, @parama07, @parama08, @parama09, @parama10, @parama11, @parama12, @paramsite, @parampt1, @parampt2, @parampt3, @parampt4)";
+                        sqlithcmd.CommandText = "INSERT INTO " + quotedTable + " (label, area, value, color, Tue, Eng1, Eng2, Eng3, Tot, Wed, Pre1, Pre2, Pre3, Thu, AM, Fri, PM, Sat, ER, Sun, Mon) Values (@paramlabel , @paramarea, @paramvalue, @paramcolor, @parama01, @parama02, @parama03, @parama04, @parama05, @parama06, @parama07, @parama08, @parama09, @parama10, @parama11, @parama12, @paramsite, @parampt1, @parampt2, @parampt3, @parampt4)";
                         sqlithcmd.Parameters["@paramarea"].Value = dr[0];
                         sqlithcmd.Parameters["@paramlabel"].Value = dr[1];
                         sqlithcmd.Parameters["@paramvalue"].Value = dr[2];

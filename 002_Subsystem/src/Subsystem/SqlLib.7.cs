@@ -179,7 +179,7 @@ namespace Subsystem
                     command.ExecuteNonQuery();
                     foreach (DataRow row in table.Rows)
                     {
-                        command.CommandText = "insert into " + filesel + " (_date, maxpitchplus,maxpitchminus, maxrollplus,maxrollminus,maxyawplus,maxyawminus) values(@_date, @maxpitchplus,@maxpitchminus, @maxrollplus,@maxrollminus,@maxyawplus,@maxyawminus)";
+                        command.CommandText = "insert into " + filesel + " (_date, maxpitchplus,maxpitchminus, maxrollplus,maxrollminus,maxyawplus,maxyawminus,currime) values(@_date, @maxpitchplus,@maxpitchminus, @maxrollplus,@maxrollminus,@maxyawplus,@maxyawminus,@currime)";
                         parameter.Value = row[0];
                         parameter2.Value = row[1];
                         parameter3.Value = row[2];

@@ -34,9 +34,9 @@ namespace ZALDARIO
                 DataRow row = simdata.NewRow();
                 string nodenum = "D" + Convert.ToString(k);
                 row[0] = k;
-                row[12] = sql.ExecuteScalar("sim", "select ABS(wdrx_gal) WDtrxga from " + fileSel + "_rpt_mth where Bus2 = '" + nodenum + "' union select ABS(dvar) WDtrxga from rpt_mth where Bus1 = '" + nodenum + "' and filesel = '" + fileSel + "'");
+                row[12] = sql.ExecuteScalar("sim", "select ABS(wdrx_gal) WDtrxga from \"" + fileSel + "_rpt_mth\" where Bus2 = '" + nodenum + "' union select ABS(dvar) WDtrxga from rpt_mth where Bus1 = '" + nodenum + "' and filesel = '" + fileSel + "'");
                 //meters
-                row[11] = sql.ExecuteScalar("sim", "select (wdrx_gal) WDtrxga from " + fileSel + "_rpt_mth where Bus2 = '" + nodenum + "' union select (dvarg_wt) WDtrxga from rpt_mth where Bus1 = '" + nodenum + "' and filesel = '" + fileSel + "'");
+                row[11] = sql.ExecuteScalar("sim", "select (wdrx_gal) WDtrxga from \"" + fileSel + "_rpt_mth\" where Bus2 = '" + nodenum + "' union select (dvarg_wt) WDtrxga from rpt_mth where Bus1 = '" + nodenum + "' and filesel = '" + fileSel + "'");
 
                 row[1] = sql.ExecuteScalar("sim", "select wdkw from rpt_mtr where Bus2 = '" + nodenum + "' and filesel = '" + fileSel + "'"); //kva1 vmag1
                 row[2] = sql.ExecuteScalar("sim", "select wdkw from rpt_mtr where Bus1 = '" + nodenum + "' and filesel = '" + fileSel + "'"); //kva2 vmag2
@@ -96,7 +96,7 @@ namespace ZALDARIO
 
             }
 
-            sql.loadmetrics(simdata, "sim", fileSel);
+            sql.loadmetrics(simdata, "sim", "metrics" + fileSel);
 
         }
 
@@ -126,16 +126,16 @@ namespace ZALDARIO
 
                 row[0] = k;
                 //bus1
-                row[12] = sql.ExecuteScalar("sim", "select ABS(wdrx_gal) WDtrxga from " + fileSel + "_rpt_mth where Bus2 = '" + nodenum + "' union select ABS(dvar) WDtrxga from rpt_mth where Bus1 = '" + nodenum + "' and Name Not Like '%tpmtr%' and filesel = '" + fileSel + "'");
+                row[12] = sql.ExecuteScalar("sim", "select ABS(wdrx_gal) WDtrxga from \"" + fileSel + "_rpt_mth\" where Bus2 = '" + nodenum + "' union select ABS(dvar) WDtrxga from rpt_mth where Bus1 = '" + nodenum + "' and Name Not Like '%tpmtr%' and filesel = '" + fileSel + "'");
 
                 //meters
-                row[11] = sql.ExecuteScalar("sim", "select (wdrx_gal) WDtrxga from " + fileSel + "_rpt_mth where Bus2 = '" + nodenum + "' union select (dvarg_wt) WDtrxga from rpt_mth where Bus1 = '" + nodenum + "' and Name Not Like '%tpmtr%' and filesel = '" + fileSel + "'");
+                row[11] = sql.ExecuteScalar("sim", "select (wdrx_gal) WDtrxga from \"" + fileSel + "_rpt_mth\" where Bus2 = '" + nodenum + "' union select (dvarg_wt) WDtrxga from rpt_mth where Bus1 = '" + nodenum + "' and Name Not Like '%tpmtr%' and filesel = '" + fileSel + "'");
 
                 //kva1
                 row[1] = sql.ExecuteScalar("sim", "select wdkw from rpt_mtr where Bus2 = '" + nodenum + "' and Name Not Like '%tpmtr%' and filesel = '" + fileSel + "'");
 
                 //tpkva
-                row[3] = sql.ExecuteScalar("sim", "select wTPMkw from rpt_mtr where Bus2 = '" + nodenum + "' and Name Not Like '%tpmtr%' and filesel = '" + fileSel ?? "");
+                row[3] = sql.ExecuteScalar("sim", "select wTPMkw from rpt_mtr where Bus2 = '" + nodenum + "' and Name Not Like '%tpmtr%' and filesel = '" + (fileSel ?? "") + "'");
 
                 //kva2
                 row[2] = sql.ExecuteScalar("sim", "select wdkw from rpt_mtr where Bus1 = '" + nodenum + "' and Name Not Like '%tpmtr%' and filesel = '" + fileSel + "'");
@@ -288,7 +288,7 @@ namespace ZALDARIO
             {
                 netname = Constants.net812;
             }
-            if (freq > 8 && freq <= 12)
+            if (freq > 8 && freq <= 10)
             {
                 netname = Constants.net810;
             }

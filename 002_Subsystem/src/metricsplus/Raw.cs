@@ -90,7 +90,7 @@ namespace metricsplus
              
                  
                
-                raw_list=sql.getXyz(connString, "Select XPosition,YPosition, ZPosition from coordinate_Metrics where CoordinateID="+ Convert.ToInt32(dr[2]) + "");
+                raw_list=sql.getXyz(connString, "Select XPosition,YPosition, ZPosition from coordinate_Metrics inner join location on location.LocationID=coordinate_Metrics.LocationID where UtID='"+SqlValue(utest_id)+"' and LocationName='"+SqlValue(rawTypes[i])+"' and XPosition="+ Convert.ToInt32(dr[2]) + " and YPosition=" + dr[1]);
 				dr[3]=raw_list[0];
 				dr[4]=raw_list[1];
 				dr[5]=raw_list[2];
@@ -159,7 +159,7 @@ namespace metricsplus
             for (int i = 0; i < band.Count; i++)
             {
                 analysis.Columns.Add(band[i],typeof(decimal));
-                listDB[i]=sql.GetDataColumnToList(connString, "Select " + band[i] + " from Test_Resulta");
+                listDB[i]=sql.sql_column_to_list(connString, "Select " + band[i] + " from Test_Resulta");
             }
             for (int i = 0; i < dtred.Rows.Count; i++)
             {

@@ -1,0 +1,17 @@
+CREATE TABLE _rpt_mth (Bus2, wdrx_gal);
+CREATE TABLE "1_rpt_mth" (Bus2, wdrx_gal);
+CREATE TABLE rpt_mth (Bus1, dvar, dvarg_wt, filesel, Name);
+CREATE TABLE rpt_mtr (Bus1, Bus2, wdkw, wTPMkw, filesel, Name);
+CREATE TABLE DSSCircuit_BusNames (Elem1, kV, NumPhases, X1pu, R1pu, Connection);
+CREATE TABLE DSSCircuit_BusCoords (Elem1, x, y, z);
+CREATE TABLE rpt_skmod (Bus2, filesel, devname, convratio, Name);
+CREATE TABLE rpt_meta (devname, filesel, ondir, numequipmentexceptmeters, Name);
+CREATE TABLE _equiplist (devname, bus1, bus2);
+CREATE TABLE scl_rpt_mth (devname, bus2, WHtrxga, Bus1);
+CREATE TABLE net_rpt_mth (devname, bus2, WHtrxga, Bus1);
+CREATE TABLE _rpt_skpeakw_freq (FreqBand, NetName, frequency, ColBus, kvabin, kvacycle3, ColOverUnder);
+CREATE TABLE rpt (data1, data2, data3, data4, data5, data6, data7);
+CREATE TABLE metrics (xt, data, xt_date, gap, H0, H1, H2, H3, H4, H5, H6, H7, H8, H9, H10, H11, H12, H13, H14, H15, H16);
+CREATE TABLE metrics1 (xt, data, xt_date, gap, H0, H1, H2, H3, H4, H5, H6, H7, H8, H9, H10, H11, H12, H13, H14, H15, H16);
+CREATE TABLE "" (label, area, value, color, Tue, Eng1, Eng2, Eng3, Tot, Wed, Pre1, Pre2, Pre3, Thu, AM, Fri, PM, Sat, ER, Sun, Mon);
+CREATE TABLE "1" (label, area, value, color, Tue, Eng1, Eng2, Eng3, Tot, Wed, Pre1, Pre2, Pre3, Thu, AM, Fri, PM, Sat, ER, Sun, Mon);
