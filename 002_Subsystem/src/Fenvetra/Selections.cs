@@ -14,6 +14,7 @@ namespace Fenvetra
 			AddTool("Change Matrix", () => new RALVENIASessionChange.RALVENIAChange());
 			AddTool("Overlay", () => new SummartCht.Overlay());
 			AddTool("Session Change", () => new SessionChange.Change());
+			AddTool("ZALDARIO", () => new ZALDARIO.Main());
 		}
 
 		void InitializeComponent()
