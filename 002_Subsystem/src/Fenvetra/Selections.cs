@@ -11,6 +11,7 @@ namespace Fenvetra
 		public Selections()
 		{
 			InitializeComponent();
+			AddTool("Polar view", () => new Radar1.polarview());
 		}
 
 		void InitializeComponent()

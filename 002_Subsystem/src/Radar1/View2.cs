@@ -63,6 +63,32 @@ namespace Radar1
         /// 组件容器
         /// </summary>
         private System.ComponentModel.IContainer components;
+        /// <summary>
+        /// 比较两组数据（第一组：流入，第二组：流出）
+        /// </summary>
+        public View2(DataTable dtfirst, DataTable dtsecond, int radarmode, int avgmode, List<int> hidden, string line1info, string line2info, double top, double down, string title, string chtype)
+        {
+            Initialize();
+            dtallBase = dtfirst;
+            dtpredict = dtsecond;
+            ShowTYCure = radarmode;
+            bAdd = avgmode;
+            gMc = hidden;
+            outgoing_col = line1info;
+            inflow_col = line2info;
+            type = chtype == "Area" ? "波段" : chtype;
+            Text = title;
+            seriesNames = new Subsystem.SqlLib().CreateStringList("db1", "SELECT DISTINCT LineUD FROM db1 WHERE LineUD IS NOT NULL");
+            parcode1 = new List<string> { "Min", "LowerQ", "Mid", "UpperQ", "Max" };
+            if (top == down) { top = double.NaN; down = double.NaN; } //未设Y范围时自动缩放
+            chartArea2(top, down, dtfirst, dtsecond);
+            chartArea(top, down, dtfirst);
+            chartArea3();
+            for (int i = 2; i < dtfirst.Columns.Count; i++)
+            {
+                listeningOperatorList.Items.Add(dtfirst.Columns[i].ColumnName);
+            }
+        }
        /// <summary>
        /// 绘制两个波段图
        /// </summary>
@@ -75,7 +101,7 @@ namespace Radar1
             #region 历史曲线绘制
             //绘制显示结果
             ChartArea size = new ChartArea();
-            size.Name = "流入示数";
+            size.Name = "AreaSeries流入";
             chart1.ChartAreas.Add(size);
             this.chart1.Dock = DockStyle.Fill;  
             this.chart1.Palette = ChartColorPalette.Bright; //配置渲染颜色
@@ -88,7 +114,7 @@ namespace Radar1
 
             #region 预测曲线绘制
             ChartArea size2 = new ChartArea();
-            size2.Name = "流出示数";
+            size2.Name = "AreaSeries流出";
             chart2.ChartAreas.Add(size2);
             this.chart2.Dock = DockStyle.Fill;
             this.chart2.Palette = ChartColorPalette.Bright; //配置渲染颜色
@@ -103,7 +129,7 @@ namespace Radar1
         {
             #region 预测曲线绘制
             ChartArea size3 = new ChartArea();
-            size3.Name = "雷达图";
+            size3.Name = "AreaSeries流入";
             this.chart3.ChartAreas.Add(size3);
             this.chart3.Dock = DockStyle.Fill;
             this.chart3.Palette = ChartColorPalette.Bright; //配置渲染颜色

@@ -65,6 +65,8 @@ namespace Radar1
         public polarview()
         {
             InitializeComponent();
+            ChartArea();
+            arrdata = dbsqlite.CreateStringList("db1", "SELECT DISTINCT LineUD FROM db1 WHERE LineUD IS NOT NULL");
         }
         private void FilterCheckbox(string chtype)
         {
@@ -81,8 +83,8 @@ namespace Radar1
             if (chtype == "Staff")
             {
                 dtstore = dbsqlite.GetDataSet("db1", "SELECT DISTINCT obj FROM db1 ORDER BY obj");
-                lstcheck.DisplayMember = "amp";
-                lstcheck.ValueMember = "amp";
+                lstcheck.DisplayMember = "obj";
+                lstcheck.ValueMember = "obj";
                 lstcheck.DataSource = dtstore;
                 lalstore.Text = "Staff"; 
             }
@@ -132,8 +134,8 @@ namespace Radar1
                     cbochart.Series[i].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Radar;
                     chradar.Enabled = true;
                 }                
-                if (chradar.Checked) { cbochart.Series[i]["PolarDrawingStyle"] = "Marker"; }
-                if (charConnectPoint.Checked) { cbochart.Series[i]["PolarDrawingStyle"] = "Area"; } 
+                if (chradar.Checked) { cbochart.Series[i]["RadarDrawingStyle"] = "Marker"; }
+                if (charConnectPoint.Checked) { cbochart.Series[i]["RadarDrawingStyle"] = "Area"; } 
             }
             if (ychart.Checked)
             {
@@ -254,7 +256,7 @@ namespace Radar1
                 string xx = arr[i].Substring(0, arr[i].Length - 1).Trim();
                 xx = xx + " " + arr[i].Substring(arr[i].Length - 1, 1);
 
-                dtFieldsName = dbsqlite.GetDataSet("db1", "SELECT " + field + ", stt, " + "'" + xx.Replace("'", "''") + "'");
+                dtFieldsName = dbsqlite.GetDataSet("db1", "SELECT * FROM " + field + " WHERE stt = " + "'" + xx.Replace("'", "''") + "'");
                 dbrawdt.Merge(dtFieldsName);
                 dtFieldsName.Clear();
             }
@@ -297,7 +299,7 @@ namespace Radar1
             {
                 List<string> numlist = new List<string>();
                 double avg = 0;
-                numlist = dbsqlite.GetDataColumnToList("db1", "SELECT amp FROM db1 WHERE LineUD=" + "'" + arrdata[j].Replace("'", "''") + "'");
+                numlist = dbsqlite.CreateStringList("db1", "SELECT amp FROM db1 WHERE LineUD=" + "'" + arrdata[j].Replace("'", "''") + "'");
 
                 double[] colArray = new double[numlist.Count];
                 double[] rowArray = new double[dt.Rows.Count];
@@ -359,7 +361,7 @@ namespace Radar1
                 dt.Rows.Add();
                 dt.Rows[k]["stt"] = liststar[j];
                 dt.Rows[k]["obj"] = "All Camera";
-                for (int n = 1; n < dtnew.Columns.Count - 5; n++)
+                for (int n = 1; n < dtnew.Columns.Count - 1; n++)
                 {
                     var avg = Math.Round(dtnew.Select().Where(p => p["amp" + n.ToString()] == DBNull.Value == false).Select(c => Convert.ToDouble(c["amp" + n.ToString()])).Average(), 2);
                     dt.Rows[k]["amp" + n.ToString()] = avg;
@@ -370,15 +372,15 @@ namespace Radar1
         }
         private List<string> avgbyobj()
         {
-            var selectedItem = lstcheck.GetItemText(lstcheck.SelectedValue);
+            var selectedItem = lstcheck.GetItemText(lstcheck.SelectedItem);
             DataTable data = new DataTable();
             List<string> liststar = new List<string>();
-            data = dbsqlite.GetDataSet("db1", "SELECT DISTINCT obj,stt FROM db1 where amp = " + "'" + selectedItem.Replace("'", "''") + "'");
-            for (int i = 2; i < data.Columns.Count; i++)
+            data = dbsqlite.GetDataSet("db1", "SELECT DISTINCT obj,stt FROM db1 where obj = " + "'" + selectedItem.Replace("'", "''") + "'");
+            for (int i = 0; i < data.Rows.Count; i++)
             {
-                if (data.Rows[0][i].ToString() != "")
+                if (data.Rows[i][1].ToString() != "")
                 {
-                    liststar.Add(data.Rows[0][i].ToString());
+                    liststar.Add(data.Rows[i][1].ToString());
                 }
             }
             cboasset.Text = "From " + selectedItem;
@@ -388,15 +390,15 @@ namespace Radar1
         }
         private List<string> avgbystar()
         {
-            var selectedItem = lstcheck.GetItemText(lstcheck.SelectedValue);
+            var selectedItem = lstcheck.GetItemText(lstcheck.SelectedItem);
             DataTable data = new DataTable();
             List<string> liststar = new List<string>();
-            data = dbsqlite.GetDataSet("db1", "SELECT DISTINCT amp,stt FROM db1 where obj = " + "'" + selectedItem.Replace("'", "''") + "'");
-            for (int i = 2; i < data.Columns.Count; i++)
+            data = dbsqlite.GetDataSet("db1", "SELECT DISTINCT amp,stt FROM db1 where amp = " + "'" + selectedItem.Replace("'", "''") + "'");
+            for (int i = 0; i < data.Rows.Count; i++)
             {
-                if (data.Rows[0][i].ToString() != "")
+                if (data.Rows[i][1].ToString() != "")
                 {
-                    liststar.Add(data.Rows[0][i].ToString());
+                    liststar.Add(data.Rows[i][1].ToString());
                 }
             }
             cboasset.Text = "From " + selectedItem;
