@@ -15,6 +15,7 @@ namespace Fenvetra
 			AddTool("Overlay", () => new SummartCht.Overlay());
 			AddTool("Session Change", () => new SessionChange.Change());
 			AddTool("ZALDARIO", () => new ZALDARIO.Main());
+			AddTool("Polar view", () => new Radar1.polarview());
 		}
 
 		void InitializeComponent()
