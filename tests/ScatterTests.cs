@@ -7,9 +7,6 @@ namespace Tests
 {
     public class ScatterTests
     {
-        // Mono's System.Windows.Forms.DataVisualization throws NotImplementedException on Chart.Series.Add / ChartAreas.Add.
-        const string MonoChart = "Mono's MS Chart cannot add a series; passes with a chart that can";
-
         static Chart Show(_3DView.Scatter scatter)
         {
             scatter.Show();
@@ -23,7 +20,7 @@ namespace Tests
         }
 
         // Startup2's job: the Balocations points, the 10-20 electrodes and each pair's segment, in the top (x, y), front (x, z) and side (y, z) views.
-        [Fact(Skip = MonoChart)]
+        [Fact]
         public void ScatterPlotsPointsElectrodesAndPairSegments()
         {
             TestDb.NewFolder();
@@ -47,7 +44,7 @@ namespace Tests
         }
 
         // A database without the tables: each loader reports its SQL error and the window opens with nothing plotted.
-        [Fact(Skip = MonoChart)]
+        [Fact]
         public void MissingTablesAreReportedAndNothingIsPlotted()
         {
             TestDb.NewFolder();
