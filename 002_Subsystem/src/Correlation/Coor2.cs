@@ -37,6 +37,16 @@ namespace Correlation
 
         private System.ComponentModel.IContainer components = null;
 
+        public Coor2()
+        {
+            InitializeComponent();
+            crearcolumnas(30);
+            initchart();
+            _pV = new double[31];
+            _sV = new double[31];
+            Load += Coor2_Load;
+        }
+
         #endregion
 
         #region Gestion de controles
@@ -181,8 +191,8 @@ namespace Correlation
 
                 punto++;
             }
-            LB1_PT_CORR.Text = Math.Round(_pV.Average(), 2).ToString();
-            LB1_ST_CORR.Text = Math.Round(_sV.Average(), 2).ToString();
+            LB1_PT_CORR.Text = Math.Round(_pV.Skip(1).Average(), 2).ToString();
+            LB1_ST_CORR.Text = Math.Round(_sV.Skip(1).Average(), 2).ToString();
         }
 
         //Metodo que actualice los controles y el grafico
@@ -485,7 +495,7 @@ namespace Correlation
             if (auxSelectedSeries < 0) return;
             LB1_SV_CORR.SetSelected(auxSelectedSeries, true);                   // lo pone como seleccionado en LB1_SV
 
-            primero = LB1_PV_CORR.GetItemText(LB1_PV_CORR.SelectedItem).Substring(1, 2);
+            primero = LB1_PV_CORR.GetItemText(LB1_PV_CORR.SelectedItem).Substring(10, 2);
             tipo = LB1_PV_CORR.GetItemText(LB1_PV_CORR.SelectedItem);
             segundo = LB1_SV_CORR.Items[auxSelectedSeries].ToString();
 
@@ -591,8 +601,8 @@ namespace Correlation
                 DataTable aux_corrf = new DataTable();
 
                 //Se pasan las tablas
-                aux_corr = sql.GetDataSet("dblpr.sqlite", "SELECT * from '" + location + "'");
-                aux_corrf = sql.GetDataSet("dblpr.sqlite", "SELECT * from ArrayData WHERE tipo ='" + location + "' ");
+                aux_corr = sql.GetDataSet("dblpr.sqlite", "SELECT tag, XF, X from '" + location + "'");
+                aux_corrf = sql.GetDataSet("dblpr.sqlite", "SELECT tag, YF from ArrayData WHERE tipo ='" + location + "' ");
 
 
                 aux_corr.Columns.Add("Nombre", typeof(String));

@@ -11,6 +11,7 @@ namespace Fenvetra
 		public Selections()
 		{
 			InitializeComponent();
+			AddTool("Correlation", () => new Correlation.Coor2());
 		}
 
 		void InitializeComponent()
