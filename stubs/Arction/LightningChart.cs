@@ -245,8 +245,12 @@ namespace Arction.WinForms.Charting.SeriesXY
         public PointShapeStyle PointStyle { get; } = new PointShapeStyle();
         public bool MouseInteraction { get; set; } = true;
         public Caption Title { get; } = new Caption();
-        public bool Visible { get; set; } = true;
-        public SeriesPoint[] Points { get; set; } = new SeriesPoint[0];
+        bool visible = true;
+        SeriesPoint[] points = new SeriesPoint[0];
+
+        // The chart draws again when the points or their visibility change.
+        public bool Visible { get { return visible; } set { visible = value; view.Chart.Invalidate(); } }
+        public SeriesPoint[] Points { get { return points; } set { points = value; view.Chart.Invalidate(); } }
 
         public void Clear() { Points = new SeriesPoint[0]; }
 
