@@ -16,6 +16,7 @@ namespace Fenvetra
 			AddTool("Session Change", () => new SessionChange.Change());
 			AddTool("ZALDARIO", () => new ZALDARIO.Main());
 			AddTool("Polar view", () => new Radar1.polarview());
+			AddTool("Correlation", () => new Correlation.Coor2());
 		}
 
 		void InitializeComponent()
