@@ -28,7 +28,7 @@ namespace FFT_ProtocolEd
             resultRaw = new List<MetricView>();
             resultCooked = new List<MetricView>();
             streamRow = new List<string>();
-            channelColumn = new List<string>();
+            channelColumn = new List<string> {"Delta", "Theta", "Alpha", "Alpha1", "Alpha2", "Beta", "Beta1", "Beta2", "Beta3", "Hbeta"};
             server = new SqlLib();
             showSQLdata = new DataTable();
             commbLib = new LprLib();
@@ -103,7 +103,7 @@ namespace FFT_ProtocolEd
             gridBands.SuspendLayout();
 
             this.resultRaw = this.util.ToMetricViews(this.server.FFTbands(""), this.streamRow);
-            this.resultCooked = this.util.ToMetricViews(this.server.FFTbands(" where mathClass='Cooked'"), this.streamRow);
+            this.resultCooked = this.util.ToMetricViews(this.server.FFTbands("Cooked"), this.streamRow);
             if (!radioCooked.Checked)
             {
                 gridBands.DataSource = this.util.ToDataTable(this.resultRaw);
@@ -188,7 +188,7 @@ namespace FFT_ProtocolEd
 
         private List<string> getcustomProtocollist()
         {
-            var protolist = listProtocols.GetItemText(listProtocols.SelectedValue);
+            var protolist = listProtocols.GetItemText(listProtocols.SelectedItem);
             var dt = new DataTable();
             var stream = new List<string>();
 
@@ -206,7 +206,7 @@ namespace FFT_ProtocolEd
 
         private List<string> getgroupProtocollist()
         {
-            var grouplist = listProtocols.GetItemText(listProtocols.SelectedValue);
+            var grouplist = listProtocols.GetItemText(listProtocols.SelectedItem);
             var dt = new DataTable();
             var stream = new List<string>();
 
@@ -248,11 +248,11 @@ namespace FFT_ProtocolEd
         {
             if (radioBands.Checked && radioRaw.Checked)
             {
-                gridBands.DataSource = util.ToDataTable(filterByChannel(server.GetStringcolumnToList("dbph", "select top 1 * from FFTRaw3")));
+                gridBands.DataSource = util.ToDataTable(filterByChannel(server.GetStringcolumnToList("dbph", "select * from FFTRaw3 limit 1")));
             }
             if (radioBands.Checked && radioCooked.Checked)
             {
-                gridBands.DataSource = util.ToDataTable(filterByChannel(server.GetStringcolumnToList("dbph", "select top 1 * from FFTRaw3Cooked")));
+                gridBands.DataSource = util.ToDataTable(filterByChannel(server.GetStringcolumnToList("dbph", "select * from FFTRaw3Cooked limit 1")));
             }
             if (radioProtocol.Checked)
             {
@@ -271,7 +271,7 @@ namespace FFT_ProtocolEd
 
         private void displayChabel()
         {
-            showSQLdata = server.GetDataSet("dbph", "select top 1 * from lightfile");
+            showSQLdata = server.GetDataSet("dbph", "select * from lightfile limit 1");
         }
 
         private void setChangingheader()
@@ -283,6 +283,7 @@ namespace FFT_ProtocolEd
             }
             if (radioFileName.Checked)
             {
+                displayChabel();
                 Text = showSQLdata.Rows[0]["filename" + id].ToString();
             }
         }
@@ -322,11 +323,10 @@ namespace FFT_ProtocolEd
 
         private void selectSingleGroup()
         {
-            var groupName = listProtocols.GetItemText(listProtocols.SelectedValue);
+            var groupName = listProtocols.GetItemText(listProtocols.SelectedItem);
             gridBands.SuspendLayout();
             var protocollist =
-                server.SingleColumnToList("dbph",
-                    "select protocoledname from TableGroup where protocoledname='" + groupName.Replace("'", "''") + "'", 0);
+                getgroupProtocollist();
 
             if (protocollist.Count > 0)
             {
@@ -520,10 +520,10 @@ namespace FFT_ProtocolEd
                         dtb.Rows.Add(new object[]
                         {
                             protocolName,
-                            drv.Cells[0].Value,
+                            drv.Cells[3].Value,
                             drv.Cells[1].Value,
                             drv.Cells[2].Value,
-                            drv.Cells[3].Value
+                            drv.Cells[0].Value
                         });
                     }
                     if (dtb.Rows.Count > 0)
@@ -542,7 +542,7 @@ namespace FFT_ProtocolEd
         {
             if (radioGroup.Checked)
             {
-                var protocoldel = listProtocols.GetItemText(listProtocols.SelectedValue);
+                var protocoldel = listProtocols.GetItemText(listProtocols.SelectedItem);
 
                 if (MessageBox.Show("Confirm delete The protocol " + protocoldel + "?", "Delete", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {

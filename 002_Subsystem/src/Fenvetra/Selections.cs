@@ -11,6 +11,7 @@ namespace Fenvetra
 		public Selections()
 		{
 			InitializeComponent();
+			AddTool("FFT Protocol Editor", () => new FFT_ProtocolEd.ProtocolEditorForm());
 		}
 
 		void InitializeComponent()

@@ -149,7 +149,7 @@ namespace Subsystem
 
         public List<string> GetStringcolumnToList(string filename, string sql)
         {
-            SQLiteConnection connection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ".db");
+            SQLiteConnection connection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename);
             List<string> list = new List<string>();
             try
             {
