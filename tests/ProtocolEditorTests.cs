@@ -31,24 +31,24 @@ namespace Tests
             return TestDb.Open<ProtocolEditorForm>(new Fenvetra.Selections(), "FFT Protocol Editor");
         }
 
-        static T Field<T>(Form form, string name)
+        internal static T Field<T>(Form form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
-        static void ClickCell(DataGridView grid, int row, int col)
+        internal static void ClickCell(DataGridView grid, int row, int col)
         {
             typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(col, row) });
         }
 
-        static string[] Column(DataGridView grid, int col)
+        internal static string[] Column(DataGridView grid, int col)
         {
             return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[col].Value)).ToArray();
         }
 
-        // Runs action while a timer fills the first form of type T it opens (name dialog, file dialog) and confirms it.
-        static string[] WithDialog<T>(Func<Form, bool> isIt, Action<Form> fill, Action action)
+        // Runs action while a timer fills and confirms the first open form isIt picks (name dialog, file dialog, Yes/No box).
+        internal static void WithDialog(Func<Form, bool> isIt, Action<Form> fill, Action action)
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += delegate
@@ -57,7 +57,7 @@ namespace Tests
                 if (f != null && f.Visible) { timer.Stop(); try { fill(f); } finally { if (f.Visible) f.Close(); } }
             };
             timer.Start();
-            try { return TestDb.WithMessageBoxes(action); } finally { timer.Stop(); timer.Dispose(); }
+            try { action(); } finally { timer.Stop(); timer.Dispose(); }
         }
 
         [Fact]
@@ -80,11 +80,11 @@ namespace Tests
             Assert.Equal(new object[] { "Delta", "CH2", -2.1 }, saved.Rows[0].ItemArray);
             Assert.Equal(new object[] { "Theta", "CH1", 2.0 }, saved.Rows[1].ItemArray);
 
-            boxes = WithDialog<CustomID>(f => f is CustomID, f =>
+            boxes = TestDb.WithMessageBoxes(() => WithDialog(f => f is CustomID, f =>
             {
                 TestDb.Find<TextBox>(f).First().Text = " Pick 1.utest ";
                 TestDb.Find<Button>(f).First().PerformClick();
-            }, () => Field<Button>(form, "buttonNewProtocol").PerformClick());
+            }, () => Field<Button>(form, "buttonNewProtocol").PerformClick()));
             Assert.Contains(boxes, b => b.Contains("Import to FFT list success"));
             var prot = new SqlLib().GetDataSet("dbph", "select protocoledname, Band, ID, Value, Location from cfgFFTcustom order by rowid");
             Assert.Equal(new object[] { "Pick 1", "Theta", "CH1", 2.0, "CH" }, prot.Rows[0].ItemArray);
@@ -151,7 +151,7 @@ namespace Tests
             Field<RadioButton>(form, "radioAll").Checked = true;
             Field<RadioButton>(form, "radioGroup").Checked = true;
             string file = Path.Combine(Globals.dbPath, "out.csv");
-            WithDialog<Form>(f => f.GetType().Name == "DialogForm", f =>
+            WithDialog(f => f.GetType().Name == "DialogForm", f =>
             {
                 TestDb.Find<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
                 TestDb.Find<Button>(f).First(b => b.Text.Replace("&", "") == "Save").PerformClick();

@@ -12,6 +12,7 @@ namespace Fenvetra
 		{
 			InitializeComponent();
 			AddTool("FFT Protocol Editor", () => new FFT_ProtocolEd.ProtocolEditorForm());
+			AddTool("JTA Validation and Logic", () => new RALVENIA.JTFAselect());
 		}
 
 		void InitializeComponent()

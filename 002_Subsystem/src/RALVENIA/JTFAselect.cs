@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Resources;
+using Fenvetra;
 
 namespace RALVENIA
 {
@@ -88,7 +89,7 @@ public class JTFAselect:Form
 			listBoxDataTables.Visible=true;
 			rtbXColumns.Visible=true;
 			rtbXDATA.Visible=true;
-			dtTable = sqlLib.GetDataSet("DOMAIN","SELECT * FROM dbo.LU_JTFAPORTS where VisibilityFlats = 1 ORDER BY VisibilityFlats ASC");
+			dtTable = sqlLib.GetDataSet("DOMAIN","SELECT * FROM LU_JTFAPORTS where VisibilityFlats = 1 ORDER BY VisibilityFlats ASC");
 			listBoxDataTables.DisplayMember="Port_Name";
 			listBoxDataTables.ValueMember="Port_Name";
 			listBoxDataTables.DataSource=dtTable;
@@ -98,7 +99,7 @@ public class JTFAselect:Form
 			listBoxDataTables.Visible=true;
 			rtbXColumns.Visible=true;
 			rtbXDATA.Visible=true;
-			dtTable = sqlLib.GetDataSet("DOMAIN","SELECT * FROM dbo.LU_JTFAPORTS where VisibilityPressure = 1 ORDER BY VisibilityFlats ASC");
+			dtTable = sqlLib.GetDataSet("DOMAIN","SELECT * FROM LU_JTFAPORTS where VisibilityPressure = 1 ORDER BY VisibilityFlats ASC");
 			listBoxDataTables.DisplayMember="Port_Name";
 			listBoxDataTables.ValueMember="Port_Name";
 			listBoxDataTables.DataSource=dtTable;
@@ -109,7 +110,7 @@ public class JTFAselect:Form
 			listBoxDataTables.Visible=true;
 			rtbXColumns.Visible=false;
 			rtbXDATA.Visible=false;
-			dtTable = sqlLib.GetDataSet("DOMAIN","SELECT DISTINCT TestMethod AS Port_Name FROM dbo.OB_RALVENIA_MM_OUTDATA_PROTOCOL");
+			dtTable = sqlLib.GetDataSet("DOMAIN","SELECT DISTINCT TestMethod AS Port_Name FROM OB_RALVENIA_MM_OUTDATA_PROTOCOL");
 			listBoxDataTables.DisplayMember="Port_Name";
 			listBoxDataTables.ValueMember="Port_Name";
 			listBoxDataTables.DataSource=dtTable;
@@ -225,7 +226,7 @@ public class JTFAselect:Form
 	//Get spots from the selected port, match in lu naming convention
 	List<string> GetSources()
 	{
-		string source = listBoxDataTables.GetItemText(listBoxDataTables.SelectedValue);
+		string source = listBoxDataTables.GetItemText(listBoxDataTables.SelectedItem);
 		DataTable data = new DataTable();
 		List<string> dataList = new List<string>();
 		
@@ -261,7 +262,7 @@ public class JTFAselect:Form
 	
 	List<string> GetPressureSources()
 	{
-		string source = listBoxDataTables.GetItemText(listBoxDataTables.SelectedValue);
+		string source = listBoxDataTables.GetItemText(listBoxDataTables.SelectedItem);
 		DataTable data = new DataTable();
 		List<string> dataList = new List<string>();
 		
@@ -426,7 +427,7 @@ public class JTFAselect:Form
 
         for (int i = 0; i < metrics.Count; i++)
         {
-            reDataTop10OutData = sqlLib.GetDataSet("DOMAIN","SELECT DT_QSX,EQUIP_TRKNG_NUM_ID,"+metrics[i]+" FROM "+table+" ORDER BY "+metrics[i]+" ASC");
+            reDataTop10OutData = sqlLib.GetDataSet("DOMAIN","SELECT DT_QSX,EQUIP_TRKNG_NUM_ID,\""+metrics[i]+"\" FROM "+table+" ORDER BY \""+metrics[i]+"\" ASC");
             for (int x = 0; x < reDataTop10OutData.Rows.Count; x++)
             {
                 string doorID = reDataTop10OutData.Rows[x]["EQUIP_TRKNG_NUM_ID"].ToString();
@@ -434,7 +435,7 @@ public class JTFAselect:Form
 
                 data.Rows.Add(doorID,metrics[i], Convert.ToDouble(value));
             }
-            reDataTop10OutData = sqlLib.GetDataSet("DOMAIN","SELECT DT_QSX,EQUIP_TRKNG_NUM_ID,"+metrics[i]+" FROM "+table+" ORDER BY "+metrics[i]+" DESC");
+            reDataTop10OutData = sqlLib.GetDataSet("DOMAIN","SELECT DT_QSX,EQUIP_TRKNG_NUM_ID,\""+metrics[i]+"\" FROM "+table+" ORDER BY \""+metrics[i]+"\" DESC");
             for (int x = 0; x < reDataTop10OutData.Rows.Count; x++)
             {
                 string doorID = reDataTop10OutData.Rows[x]["EQUIP_TRKNG_NUM_ID"].ToString();
@@ -443,8 +444,8 @@ public class JTFAselect:Form
             }
         }
         sqlLib.createTop10(data, "DOMAIN", sqlTable);
-        reDataTop10OutData = sqlLib.GetDataSet("DOMAIN","SELECT * FROM "+sqlTable+" ORDER BY NEG_VALUE ASC");
-        reDataTop10OutData.Merge(sqlLib.GetDataSet("DOMAIN","SELECT * FROM "+sqlTable+" ORDER BY POS_VALUE DESC"));
+        reDataTop10OutData = sqlLib.GetDataSet("DOMAIN","SELECT * FROM "+sqlTable+" WHERE NEG_VALUE IS NOT NULL ORDER BY NEG_VALUE ASC");
+        reDataTop10OutData.Merge(sqlLib.GetDataSet("DOMAIN","SELECT * FROM "+sqlTable+" WHERE POS_VALUE IS NOT NULL ORDER BY POS_VALUE DESC"));
         
         return reDataTop10OutData;
 
@@ -453,7 +454,7 @@ public class JTFAselect:Form
 	// Data of the selected protocol
 	void LoadProtocolData()
 	{
-		string protocol = listBoxDataTables.GetItemText(listBoxDataTables.SelectedValue);
+		string protocol = listBoxDataTables.GetItemText(listBoxDataTables.SelectedItem);
 	    dataGridView1.SuspendLayout();
 	    string op = "";
 	    string op2 = "";
@@ -480,7 +481,7 @@ public class JTFAselect:Form
 		
 	    DataTable sourceData = new DataTable();
 	    DataTable data = new DataTable();
-	    foreach (string s in sqlLib.SingleColumnToList("DOMAIN", "SELECT EQUIP_TRKNG_NUM_ID FROM OB_RALVENIA_MM_OUTDATA_PROTOCOL WHERE TestMethod = '" + SqlText(protocol) + "' AND EQUIPT_ID = '" + SqlText(op2) + "'", 0))
+	    foreach (string s in sqlLib.SingleColumnToList("DOMAIN", "SELECT DISTINCT EQUIP_TRKNG_NUM_ID FROM OB_RALVENIA_MM_OUTDATA_PROTOCOL WHERE TestMethod = '" + SqlText(protocol) + "' AND EQUIPT_ID = '" + SqlText(op2) + "'", 0))
 	    {
 	        sourceData = sqlLib.GetDataSet("DOMAIN","SELECT * FROM "+op+" WHERE EQUIP_TRKNG_NUM_ID = '" + SqlText(s) + "'");
 	        data.Merge(sourceData);
@@ -757,7 +758,7 @@ public class JTFAselect:Form
 	{
 		if (radioButtonSkipADU.Checked)
 		{
-			string protocol = listBoxDataTables.GetItemText(listBoxDataTables.SelectedValue);
+			string protocol = listBoxDataTables.GetItemText(listBoxDataTables.SelectedItem);
 			if (MessageBox.Show("Delete protocol " + protocol + "?", "Confirm", MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				sqlLib.ExecuteScalar("DOMAIN","DELETE FROM OB_RALVENIA_MM_OUTDATA_PROTOCOL WHERE TestMethod = '"+SqlText(protocol)+"'");
