@@ -17,6 +17,8 @@ namespace Fenvetra
 			AddTool("ZALDARIO", () => new ZALDARIO.Main());
 			AddTool("Polar view", () => new Radar1.polarview());
 			AddTool("Correlation", () => new Correlation.Coor2());
+			AddTool("FFT Protocol Editor", () => new FFT_ProtocolEd.ProtocolEditorForm());
+			AddTool("JTA Validation and Logic", () => new RALVENIA.JTFAselect());
 		}
 
 		void InitializeComponent()
