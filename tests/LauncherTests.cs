@@ -15,6 +15,8 @@ namespace Tests
                 Application.DoEvents();
                 Assert.True(main.Visible);
                 Assert.Equal("Fenvetra", main.Text);
+                Assert.Equal(new[] { "FFT Protocol Editor", "JTA Validation and Logic", "Change Matrix", "Session Change", "Correlation", "Polar view", "Overlay", "ZALDARIO" },
+                    TestDb.Find<Button>(main).Select(b => b.Text).ToArray());
             }
         }
     }

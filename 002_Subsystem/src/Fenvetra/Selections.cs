@@ -11,14 +11,14 @@ namespace Fenvetra
 		public Selections()
 		{
 			InitializeComponent();
-			AddTool("Change Matrix", () => new RALVENIASessionChange.RALVENIAChange());
-			AddTool("Overlay", () => new SummartCht.Overlay());
-			AddTool("Session Change", () => new SessionChange.Change());
-			AddTool("ZALDARIO", () => new ZALDARIO.Main());
-			AddTool("Polar view", () => new Radar1.polarview());
-			AddTool("Correlation", () => new Correlation.Coor2());
 			AddTool("FFT Protocol Editor", () => new FFT_ProtocolEd.ProtocolEditorForm());
 			AddTool("JTA Validation and Logic", () => new RALVENIA.JTFAselect());
+			AddTool("Change Matrix", () => new RALVENIASessionChange.RALVENIAChange());
+			AddTool("Session Change", () => new SessionChange.Change());
+			AddTool("Correlation", () => new Correlation.Coor2());
+			AddTool("Polar view", () => new Radar1.polarview());
+			AddTool("Overlay", () => new SummartCht.Overlay());
+			AddTool("ZALDARIO", () => new ZALDARIO.Main());
 		}
 
 		void InitializeComponent()
