@@ -7,10 +7,14 @@ namespace Subsystem
     /// <summary>
     /// The program's settings and switches, read throughout SqlLib.
     /// dbPath is the "dbPath" appSetting of the program's .config when set, else the program's own folder.
+    /// ftpAddress, smtpHost and smtpPort (Upload Run ID's servers) are appSettings too, else the addresses the code names.
     /// </summary>
     public static class Globals
     {
         public static string dbPath = Folder(Setting("dbPath", AppDomain.CurrentDomain.BaseDirectory));
+        public static string ftpAddress = Setting("ftpAddress", "ftp://files.example:21/ZALDARIO/Run_IDs/");
+        public static string smtpHost = Setting("smtpHost", "smtp.gmail.com");
+        public static int smtpPort = int.Parse(Setting("smtpPort", "587"));
         public static string strConnection = "Data Source=";
         public static string AppDbSuffix = ";Version=3;";
         public static string dbLocation = "";

@@ -15,6 +15,7 @@ namespace ZALDARIO
         {
             InitializeComponent();
             AddTool("Multi-Select Import", () => new Multi().Show());
+            AddTool("Upload Run ID", () => new UploadID(App.Licensing.MachineId.Compute(true, true, false, true, true, false)).Show());
         }
 
         void InitializeComponent()

@@ -38,7 +38,7 @@ namespace ZALDARIO {
                 using (WebClient client = new WebClient()) {
                     try {
                         client.Credentials = new NetworkCredential("FTP_USER", "FTP_PASSWORD");
-                        client.UploadFile(@"ftp://files.example:21/ZALDARIO/Run_IDs/" + str, WebRequestMethods.Ftp.UploadFile, Globals.dbPath + str);
+                        client.UploadFile(Globals.ftpAddress + str, WebRequestMethods.Ftp.UploadFile, Globals.dbPath + str);
                     }
                     catch (WebException exception) {
                         MessageBox.Show(exception.Message);
@@ -52,14 +52,14 @@ namespace ZALDARIO {
         private void sendMail(string text) {
             try {
                 MailMessage message = new MailMessage();
-                SmtpClient client = new SmtpClient("smtp.gmail.com") {
-                    Port = 0x24b,
+                SmtpClient client = new SmtpClient(Globals.smtpHost) {
+                    Port = Globals.smtpPort,
                     Credentials = new NetworkCredential("SMTP_USER", "SMTP_PASSWORD"),
                     EnableSsl = true
                 };
                 message.From = new MailAddress(this.mailBox.Text);
                 message.To.Add("requests@mail.example");
-                message.Subject = "DraneTro ZALDARIO " + this.Line1Txt.Text + "\n" + this.Line2Txt.Text + " Request";
+                message.Subject = "DraneTro ZALDARIO " + this.Line1Txt.Text + " " + this.Line2Txt.Text + " Request";
                 message.Body = text;
                 client.Send(message);
                 MessageBox.Show("Sent encrypted");
