@@ -67,10 +67,10 @@ namespace Subsystem
                     sqlconn.Open();
                     using (SQLiteTransaction sqlTrans = sqlconn.BeginTransaction())
                     {
-                        cmd.CommandText = @"DROP TABLE IF EXISTS " + dest + "";
+                        cmd.CommandText = @"CREATE TABLE IF NOT EXISTS " + dest + " AS SELECT * FROM " + source + " WHERE 0; DELETE FROM " + dest + "";
                         cmd.ExecuteNonQuery();
 
-                        cmd.CommandText = @"CREATE TABLE " + dest + " AS SELECT *" + " FROM " + source + "";
+                        cmd.CommandText = @"INSERT INTO " + dest + " SELECT *" + " FROM " + source + "";
                         cmd.ExecuteNonQuery();
                         sqlTrans.Commit();
                     }

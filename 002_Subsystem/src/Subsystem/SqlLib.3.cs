@@ -123,8 +123,8 @@ namespace Subsystem
                     cmd.Parameters.Add(prm31);
                     if (rowid > 0)
                     {
-                        cmd.CommandText = "UPDATE sCL SET " +
-                             "paramID=@paramID, " +
+                        cmd.CommandText = "UPDATE NeutralNumbersLists SET " +
+                             "ListName=@paramID, " +
                              "paramDeviceID=@paramDeviceID, " +
                              "paramDeviceName=@paramDeviceName, " +
                              "paramGroupID=@paramGroupID, " +
@@ -155,11 +155,11 @@ namespace Subsystem
                              "paramPlaceCond3=@paramPlaceCond3, " +
                              "paramPlaceCond4=@paramPlaceCond4, " +
                              "paramPlaceCond5=@paramPlaceCond5 " +
-                             "WHERE id=@id";
+                             "WHERE Issue=@id";
                     }
                     else
                     {
-                        cmd.CommandText = @"INSERT INTO sCL (paramID, paramDeviceID, paramDeviceName, 
+                        cmd.CommandText = @"INSERT INTO NeutralNumbersLists (ListName, paramDeviceID, paramDeviceName, 
                                         paramGroupID, paramGroupName,  paramTeamID, 
                                         paramTeamName, paramControlYear, paramControlMonth, 
                                         paramControlNo, paramPlaceID, paramPlaceName, 
@@ -374,8 +374,8 @@ namespace Subsystem
                     cmd.Parameters.Add(prm40);
                     if (rowid > 0)
                     {
-                        cmd.CommandText = "UPDATE ネット従来ログ SET " +
-                             "paramID=@paramID, " +
+                        cmd.CommandText = "UPDATE ChannelLists SET " +
+                             "ListName=@paramID, " +
                              "paramDeviceID=@paramDeviceID, " +
                              "paramDeviceName=@paramDeviceName, " +
                              "paramGroupID=@paramGroupID, " +
@@ -416,11 +416,11 @@ namespace Subsystem
                              "paramCageType=@paramCageType, " +
                              "paramCageNo=@paramCageNo, " +
                              "paramCageForward=@paramCageForward " +
-                             "WHERE id=@id";
+                             "WHERE Issue=@id";
                     }
                     else
                     {
-                        cmd.CommandText = @"INSERT INTO ネット従来ログ (paramID, paramDeviceID, paramDeviceName, 
+                        cmd.CommandText = @"INSERT INTO ChannelLists (ListName, paramDeviceID, paramDeviceName, 
                                         paramGroupID, paramGroupName, paramTeamID, 
                                         paramTeamName, paramControlYear, paramControlMonth, 
                                         paramControlNo, paramPlaceID, paramPlaceName, 

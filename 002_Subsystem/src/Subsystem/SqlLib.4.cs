@@ -24,6 +24,7 @@ namespace Subsystem {
 						comm.CommandText = "DELETE FROM JTAF WHERE _ROWID_=" + row + ";";
 					}
 					if (nslist == "SCL") { comm.CommandText = "DELETE FROM SCL WHERE _ROWID_=" + row + ";"; }
+					if (nslist == "ChannelLists" || nslist == "NeutralNumbersLists") { comm.CommandText = "DELETE FROM " + nslist + " WHERE Issue=" + row + ";"; }
 					comm.ExecuteNonQuery();
 					tr.Commit();
 				}

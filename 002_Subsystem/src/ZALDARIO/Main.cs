@@ -15,6 +15,7 @@ namespace ZALDARIO
         {
             InitializeComponent();
             AddTool("Multi-Select Import", () => new Multi().Show());
+            AddTool("List Editor", () => new sclEditor().Show());
         }
 
         void InitializeComponent()

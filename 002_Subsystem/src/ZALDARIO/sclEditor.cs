@@ -31,14 +31,14 @@ namespace ZALDARIO
             List<String> list = new List<String>();
             if (tb_name == "ChannelLists")
             {
-                list = sqL.GetDatatableList("DATALOG", "ListName");
+                list = sqL.GetDatatableList("DATALOG", tb_name);
                 listBox_Lists.DataSource = list;
                 this.Text = "Channel Lists";
             }
 
             if (tb_name == "NeutralNumbersLists")
             {
-                list = sqL.GetDatatableList("DATALOG", "ListName");
+                list = sqL.GetDatatableList("DATALOG", tb_name);
                 listBox_Lists.DataSource = list;
                 this.Text = "NeutralNumbersLists";
             }
@@ -60,7 +60,7 @@ namespace ZALDARIO
         private List<String> fillCheckList()
         {
             String listName; List<String> items; DataTable clList;
-            listName = listBox_Lists.GetItemText(listBox_Lists.SelectedValue);
+            listName = listBox_Lists.GetItemText(listBox_Lists.SelectedValue ?? "");
             clList = new DataTable();
             items = new List<String>();
             if (radioButton_CL.Checked == true)
@@ -96,7 +96,7 @@ namespace ZALDARIO
 
         private void checkCheckboxes(List<string> items)
         {
-            foreach (int x in checkedListBox_MeasurementList.CheckedIndices)
+            foreach (int x in checkedListBox_MeasurementList.CheckedIndices.Cast<int>().ToList())
             {
                 checkedListBox_MeasurementList.SetItemCheckState(x, CheckState.Unchecked);
             }
@@ -276,7 +276,7 @@ namespace ZALDARIO
             listBox_Lists.Enabled = false;
             panel4.Visible = false;
             groupBox_Save.Visible = true;
-            foreach (int x in checkedListBox_MeasurementList.CheckedIndices)
+            foreach (int x in checkedListBox_MeasurementList.CheckedIndices.Cast<int>().ToList())
             {
                 checkedListBox_MeasurementList.SetItemCheckState(x, CheckState.Unchecked);
             }
