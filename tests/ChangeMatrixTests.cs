@@ -136,18 +136,7 @@ INSERT INTO BIN5 VALUES ('A', 5, 'FAIL');");
             using (RALVENIAChange f = Open())
             {
                 string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
-                var timer = new Timer { Interval = 200 };
-                timer.Tick += delegate
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(d => d.Text == "Save As");
-                    if (dialog == null) return;
-                    timer.Stop();
-                    TestDb.Find<ComboBox>(dialog).First(c => c.Text == "").Text = file;
-                    TestDb.Find<Button>(dialog).First(b => b.Text == "Save").PerformClick();
-                };
-                timer.Start();
-                TestDb.Find<Button>(f).First(b => b.Text == "Save").PerformClick();
-                timer.Dispose();
+                TestDb.WithFileDialog(file, () => TestDb.Find<Button>(f).First(b => b.Text == "Save").PerformClick());
                 Assert.Equal(new[] { "COLUMN_NAME,BIN1", "A,2", "B,-5" }, File.ReadAllLines(file));
             }
         }

@@ -55,7 +55,7 @@ namespace Tests
             ClickCell(grid, 0, 1);
             ClickCell(grid, 2, 8);
             ClickCell(grid, 0, 2);
-            boxes = TestDb.WithMessageBoxes(() => WithDialog(f => f is Fenvetra.CustomID, f =>
+            boxes = TestDb.WithMessageBoxes(() => TestDb.WithDialog(f => f is Fenvetra.CustomID, f =>
             {
                 TestDb.Find<TextBox>(f).First().Text = "P1.utx";
                 TestDb.Find<Button>(f).First().PerformClick();
@@ -68,7 +68,7 @@ namespace Tests
             Assert.Equal("P1", list.GetItemText(list.SelectedItem));
             Assert.Equal(new[] { "A-1", "C-3" }, Column(grid, 0));
 
-            WithDialog(f => f.GetType().Name.Contains("MessageBox"), f => TestDb.Find<Button>(f).First(b => b.Text.Replace("&", "") == "Yes").PerformClick(),
+            TestDb.WithDialog(f => f.GetType().Name.Contains("MessageBox"), f => TestDb.Find<Button>(f).First(b => b.Text.Replace("&", "") == "Yes").PerformClick(),
                 () => Field<Button>(form, "buttonToBox").PerformClick());
             Assert.Equal(0L, Db("select count(*) from OB_RALVENIA_MM_OUTDATA_PROTOCOL"));
             Assert.Empty(list.Items);

@@ -47,19 +47,6 @@ namespace Tests
             return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[col].Value)).ToArray();
         }
 
-        // Runs action while a timer fills and confirms the first open form isIt picks (name dialog, file dialog, Yes/No box).
-        internal static void WithDialog(Func<Form, bool> isIt, Action<Form> fill, Action action)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(isIt);
-                if (f != null && f.Visible) { timer.Stop(); try { fill(f); } finally { if (f.Visible) f.Close(); } }
-            };
-            timer.Start();
-            try { action(); } finally { timer.Stop(); timer.Dispose(); }
-        }
-
         [Fact]
         public void PickedCellsAreSavedAndSavedAsANamedProtocol()
         {
@@ -80,7 +67,7 @@ namespace Tests
             Assert.Equal(new object[] { "Delta", "CH2", -2.1 }, saved.Rows[0].ItemArray);
             Assert.Equal(new object[] { "Theta", "CH1", 2.0 }, saved.Rows[1].ItemArray);
 
-            boxes = TestDb.WithMessageBoxes(() => WithDialog(f => f is CustomID, f =>
+            boxes = TestDb.WithMessageBoxes(() => TestDb.WithDialog(f => f is CustomID, f =>
             {
                 TestDb.Find<TextBox>(f).First().Text = " Pick 1.utest ";
                 TestDb.Find<Button>(f).First().PerformClick();
@@ -151,11 +138,7 @@ namespace Tests
             Field<RadioButton>(form, "radioAll").Checked = true;
             Field<RadioButton>(form, "radioGroup").Checked = true;
             string file = Path.Combine(Globals.dbPath, "out.csv");
-            WithDialog(f => f.GetType().Name == "DialogForm", f =>
-            {
-                TestDb.Find<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                TestDb.Find<Button>(f).First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-            }, () => Field<Button>(form, "buttonExport").PerformClick());
+            TestDb.WithFileDialog(file, () => Field<Button>(form, "buttonExport").PerformClick());
             string[] lines = File.ReadAllLines(file);
             Assert.Equal("Location,Delta,Theta,Alpha,Alpha1,Alpha2,Beta,Beta1,Beta2,Beta3,Hbeta", lines[0]);
             Assert.Equal(3, lines.Length);

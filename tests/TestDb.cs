@@ -75,6 +75,29 @@ namespace Tests
             }
         }
 
+        // Runs action while a timer fills and confirms the first open form isIt picks (name dialog, file dialog, Yes/No box).
+        public static void WithDialog(Func<Form, bool> isIt, Action<Form> fill, Action action)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(isIt);
+                if (f != null && f.Visible) { timer.Stop(); try { fill(f); } finally { if (f.Visible) f.Close(); } }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        // Runs action while Mono's Open or Save dialog is given `file` and confirmed.
+        public static void WithFileDialog(string file, Action action)
+        {
+            WithDialog(f => f.GetType().Name == "DialogForm", f =>
+            {
+                Find<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                Find<Button>(f).First(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
+            }, action);
+        }
+
         // Runs action while a timer closes every message box it opens; returns the texts those boxes showed.
         public static string[] WithMessageBoxes(Action action)
         {

@@ -391,7 +391,7 @@ namespace Subsystem
 
         public void loadLockmetrics(DataTable tableName, string filename, string tblname)
         {
-            if (!Globals.loadImage)
+            if (Globals.loadImage)
             {
                 DataTable dtphasereport = new DataTable();
                 dtphasereport = tableName.Copy();

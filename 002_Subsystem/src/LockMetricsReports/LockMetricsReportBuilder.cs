@@ -68,7 +68,7 @@ namespace LockMetricsReports
                     {
                         if (line.Length <= 2)
                         {
-                            line = line + "\t";
+                            line = line + "\t\t";
                         }
                         if (prefixes.Contains(line.Substring(0, 2)))
                         {
@@ -177,7 +177,7 @@ namespace LockMetricsReports
                     {
                         if (line.Length <= 2)
                         {
-                            line = line + "\t";
+                            line = line + "\t\t";
                         }
                         if (line.Contains(StringTable.GetString(6994)) || line.Contains(StringTable.GetString(47858)))
                         {

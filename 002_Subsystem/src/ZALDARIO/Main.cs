@@ -15,6 +15,7 @@ namespace ZALDARIO
         {
             InitializeComponent();
             AddTool("Multi-Select Import", () => new Multi().Show());
+            AddTool("Lock File Import", () => new LockMetricsReports.LockMetricsReportBuilder().ImportLockFile(Resources2.StringTable.GetString(1882)));
         }
 
         void InitializeComponent()
