@@ -15,8 +15,8 @@ namespace ZALDARIO
         {
             InitializeComponent();
             AddTool("Multi-Select Import", () => new Multi().Show());
-            AddTool("Upload Run ID", () => new UploadID(App.Licensing.MachineId.Compute(true, true, false, true, true, false)).Show());
             AddTool("List Editor", () => new sclEditor().Show());
+            AddTool("Upload Run ID", () => new UploadID(App.Licensing.MachineId.Compute(true, true, false, true, true, false)).Show());
             AddTool("Lock File Import", () => new LockMetricsReports.LockMetricsReportBuilder().ImportLockFile(Resources2.StringTable.GetString(1882)));
         }
 
