@@ -85,7 +85,8 @@ namespace Tests
             // band averages per test result: Band_1 lists A and B, Band_2 lists A and C
             Assert.Equal("3|5.5|3|3;7|4.5|7|7", Q("RD", "select group_concat(region||'|'||filename||'|'||Band||'|'||dataset, ';') from Zbands"));
             Assert.Equal("3|5.5|3|3;7|4.5|7|7", Q("RD", "select group_concat(region||'|'||filename||'|'||Band||'|'||Trow, ';') from Rbands"));
-            // raw node metrics into sim table "1"; reports into sim table rpt
+            // node metrics of the type 5 file into sim table metrics, of the raw file into sim table "1"; reports into sim table rpt
+            Assert.Equal(30L, Q("sim", "select count(*) from metrics"));
             Assert.Equal(40L, Q("sim", "select count(*) from \"1\""));
             Assert.Equal("80|8|47 1|0.5|2", Q("sim", "select color||'|'||Pre1||'|'||Fri||'|'||Sun||'|'||Mon from \"1\" where area = '8'"));
             Assert.Equal("140|-7|16 2|0.25|1", Q("sim", "select color||'|'||Pre1||'|'||Fri||'|'||Sun||'|'||Mon from \"1\" where area = '7'"));
@@ -97,9 +98,7 @@ namespace Tests
         public void NodeMetricsFollowTheStrongerMeterAndItsBusCoordinates()
         {
             Data();
-            Globals.onlinedemo = true;
-            try { new ReportService().getMetrics(""); }
-            finally { Globals.onlinedemo = false; }
+            new ReportService().getMetrics("");
             Assert.Equal(30L, Q("sim", "select count(*) from metrics"));
             // even nodes: the Bus1 meter (2) is stronger, so the bus is |wdrx_gal|; odd nodes keep wdrx_gal and a negative phase count
             Assert.Equal("1|2|80|8|12.47|47 1|0.5|2", Q("sim", "select data||'|'||xt_date||'|'||gap||'|'||H6||'|'||H9||'|'||H11||'|'||H15||'|'||H16 from metrics where xt = '8'"));

@@ -276,7 +276,7 @@ namespace Subsystem
 
         public void loadmetrics(DataTable tableName, string filename,string filesel)
         {
-            if (Globals.onlinedemo == true)
+            if (Globals.onlinedemo == false)
             {
                 DataTable table = new DataTable();
                 table = tableName.Copy();
