@@ -135,18 +135,7 @@ namespace Tests
             MakeTags();
             Coor2 f = OpenWithMhl();
             string file = Path.Combine(Subsystem.Globals.dbPath, "corr.csv");
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == "Save As");
-                if (dlg == null) return;
-                timer.Stop();
-                TestDb.Find<ComboBox>(dlg).First(c => c.Text == "").Text = file;
-                TestDb.Find<Button>(dlg).First(b => b.Text == "Save").PerformClick();
-            };
-            timer.Start();
-            F<ToolStripMenuItem>(f, "exportarDatosCorr").PerformClick();
-            timer.Dispose();
+            TestDb.WithFileDialog(file, () => F<ToolStripMenuItem>(f, "exportarDatosCorr").PerformClick());
             string[] lines = File.ReadAllLines(file);
             Assert.Equal(40, lines.Length);
             Assert.Equal("Nombre;" + string.Join(";", Enumerable.Range(1, 30).Select(n => "X_" + n + ";Y_" + n)), lines[0]);

@@ -21,21 +21,13 @@ namespace Tests
 
             string[] labels = null;
             List<string[]> grids = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
+            var form = new ProtocolRpt.Form1();
+            TestDb.WithDialog(f => f.Text == "Print Preview", preview =>
             {
-                Form preview = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Print Preview");
-                if (preview == null) return;
-                timer.Stop();
                 labels = TestDb.Find<Label>(preview).Select(l => l.Text).ToArray();
                 grids = TestDb.Find<DataGridView>(preview).Select(g => g.Rows.Cast<DataGridViewRow>()
                     .Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray()).ToList();
-                preview.Close();
-            };
-            timer.Start();
-            var form = new ProtocolRpt.Form1();
-            form.Show();
-            timer.Dispose();
+            }, form.Show);
 
             Assert.True(form.IsDisposed);
             Assert.Equal("Fenvetra Output", labels[0]);

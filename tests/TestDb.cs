@@ -23,8 +23,10 @@ namespace Tests
         }
 
         // Points Globals.dbPath at a new empty folder and returns it.
+        // Mono's file dialogs open the last folder kept in ~/.mono/mwf_config and hang when it is gone: each test starts without it.
         public static string NewFolder()
         {
+            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".mono", "mwf_config"));
             string dir = Path.Combine(Path.GetTempPath(), "fenvetra-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(dir);
             Globals.dbPath = dir;
@@ -75,14 +77,14 @@ namespace Tests
             }
         }
 
-        // Runs action while a timer fills and confirms the first open form isIt picks (name dialog, file dialog, Yes/No box).
+        // Runs action while a timer fills and confirms the first visible form isIt picks (name dialog, file dialog, Yes/No box).
         public static void WithDialog(Func<Form, bool> isIt, Action<Form> fill, Action action)
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(isIt);
-                if (f != null && f.Visible) { timer.Stop(); try { fill(f); } finally { if (f.Visible) f.Close(); } }
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && isIt(x));
+                if (f != null) { timer.Stop(); try { fill(f); } finally { if (f.Visible) f.Close(); } }
             };
             timer.Start();
             try { action(); } finally { timer.Stop(); timer.Dispose(); }

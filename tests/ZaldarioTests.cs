@@ -55,18 +55,8 @@ namespace Tests
         internal static void Browse(Multi multi)
         {
             TestDb.Run("SRC", "insert into importType(path) values('" + folder + "')");
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Browse For Folder").ToArray())
-                {
-                    timer.Stop();
-                    TestDb.Find<Button>(f).First(b => b.Text == "OK").PerformClick();
-                }
-            };
-            timer.Start();
-            TestDb.Find<Button>(multi).First(b => b.Text == "Browse").PerformClick();
-            timer.Dispose();
+            TestDb.WithDialog(f => f.Text == "Browse For Folder", f => TestDb.Find<Button>(f).First(b => b.Text == "OK").PerformClick(),
+                () => TestDb.Find<Button>(multi).First(b => b.Text == "Browse").PerformClick());
         }
 
         // Clicks the file `name` in the folder list (queues it in the chosen mode).
