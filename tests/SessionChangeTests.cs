@@ -27,7 +27,7 @@ namespace Tests
             TestDb.Make("LPR");
             TestDb.Run("LPR",
                 "INSERT INTO Data(Session,Time,E1,E2) VALUES('S1','202101051','202101051','202101052'),('S1','202101052','202101051','202101052'),('S2','202101061','202101061',NULL);" +
-                "INSERT INTO Data2(Session,Time,E1) VALUES('S1','202101051','202101051'),('S3','202101061','202101061');" +
+                "INSERT INTO Data2(Session,Time,E1) VALUES('M1','202101051','202101051'),('S3','202101061','202101061');" +
                 "INSERT INTO Setup VALUES('SystemName2','SysA'),('RO_Phantom_Name2','PhA'),('SystemName1','SysB'),('RO_Phantom_Name','PhB');" +
                 "INSERT INTO Energy VALUES('B1','B1'),('B1','B2')," + string.Join(",", Enumerable.Range(2, 11).Select(i => "('B" + i + "','B" + i + "')")) + ";" +
                 "INSERT INTO Days VALUES('20210105g1');" +
@@ -148,6 +148,8 @@ namespace Tests
             Check("moRadioButton");
             ListBox list = Get<ListBox>("listBox1");
             Assert.Equal("Mo99", Get<Label>("label1").Text);
+            Assert.Equal(new[] { "M1", "S3" }, list.Items.Cast<object>().Select(list.GetItemText));
+            Assert.Equal("202101051", Get<TextBox>("textBox2").Text);
             list.SelectedIndex = 1; // S3
             Assert.Equal("202101061", Get<TextBox>("textBox2").Text);
             Assert.Equal("S2", Text(0, "Session"));
@@ -155,6 +157,10 @@ namespace Tests
             TestDb.Run("LPR", "UPDATE Setup SET Name = 'No data' WHERE Parameter = 'SystemName2'");
             list.SelectedIndex = 0;
             Assert.False(Get<GroupBox>("groupBox4").Enabled);
+
+            Check("tcRadioButton");
+            Assert.Equal(new[] { "S1", "S2" }, list.Items.Cast<object>().Select(list.GetItemText));
+            Assert.Equal("202101051,202101052", Get<TextBox>("textBox2").Text);
         }
     }
 }

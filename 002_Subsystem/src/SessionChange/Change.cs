@@ -524,13 +524,15 @@ namespace SessionChange
 
         private void tcRadioButton_CheckedChanged(object sender, EventArgs e)
         {
-            getIsotopes("Tc");
+            if (tcRadioButton.Checked)
+                getIsotopes("Tc");
 
         }
 
         private void moRadioButton_CheckedChanged(object sender, EventArgs e)
         {
-            getIsotopes("Mo99");
+            if (moRadioButton.Checked)
+                getIsotopes("Mo99");
 
         }
 
