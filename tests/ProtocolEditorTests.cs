@@ -76,6 +76,18 @@ namespace Tests
             var prot = new SqlLib().GetDataSet("dbph", "select protocoledname, Band, ID, Value, Location from cfgFFTcustom order by rowid");
             Assert.Equal(new object[] { "Pick 1", "Theta", "CH1", 2.0, "CH" }, prot.Rows[0].ItemArray);
             Assert.Equal(new object[] { "Pick 1", "Delta", "CH2", -2.1, "CH" }, prot.Rows[1].ItemArray);
+
+            // The List view: a protocol without a TableGroup row shows no channels, one with a row shows that row's channels.
+            TestDb.Run("dbph", "insert into cfgFFTcustom(protocoledname) values ('Occipital B'); insert into TableGroup(protocoledname, customprotocol, ch1, ch2) values ('Occipital B', '', '2', '3')");
+            Field<RadioButton>(form, "radioList").Checked = true;
+            var list = Field<ListBox>(form, "listProtocols");
+            var channels = Field<TextBox>(form, "textChannels");
+            Assert.Equal("Pick 1", list.GetItemText(list.SelectedItem));
+            Assert.Equal("", channels.Text);
+            Assert.Equal(0, bands.Rows.Count);
+            list.SelectedIndex = list.Items.Count - 1;
+            Assert.Equal("2,3", channels.Text);
+            Assert.Equal(new[] { "CH2", "CH3" }, Column(bands, 0));
             form.Close();
         }
 

@@ -212,7 +212,7 @@ namespace FFT_ProtocolEd
 
             dt = server.GetDataSet("dbph", "select * from TableGroup where protocoledname='" + grouplist.Replace("'", "''") + "'");
 
-            for (var n = 2; n < dt.Columns.Count; n++)
+            for (var n = 2; dt.Rows.Count > 0 && n < dt.Columns.Count; n++)
             {
                 if (dt.Rows[0][n].ToString() != string.Empty)
                     stream.Add(dt.Rows[0][n].ToString());
