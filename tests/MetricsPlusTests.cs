@@ -73,6 +73,8 @@ namespace Tests
             Assert.Equal("7", Q("SRC", "select DATE_Y from SourceZDATA where PN = 'P7'"));
             Assert.Equal(95760L, Q("TEMPZDATARXTXTB", "select count(*) from RawData_1"));
             Assert.Equal(7.5, Q("TEMPZDATARXTXTB", "select Capacitance from RawData_1 where Hue = 'H7'"));
+            Assert.Equal(95760L, Q("SRC", "select count(*) from SourceRAW1"));
+            Assert.Equal(7.5, Q("SRC", "select Capacitance from SourceRAW1 where Hue = 'H7'"));
             Assert.Equal("zdata.csv,0,0,0,0,0,0,0,0,0,'CAR','Charac',0,0,0,0,0,0,0,0,'0.00','0.00','0.00','0.00','0.00','0.00'", Q("SRC", "select metrics from importType where metrics is not null"));
             // min/max lists (Form1: val1..30 by block; Raw: T1..T40 by dataset)
             Assert.Equal(30L, Q("ANALYSIS", "select count(*) from MinMax_P1"));

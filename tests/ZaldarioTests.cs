@@ -21,7 +21,7 @@ namespace Tests
         internal static void Setup()
         {
             TestDb.NewFolder();
-            foreach (string db in new[] { "SRC", "TEMPZDATARXTXTB", "Metrics", "userrights" }) TestDb.Make(db);
+            foreach (string db in new[] { "SRC", "TEMPZDATARXTXTB", "Metrics" }) TestDb.Make(db);
             TestDb.Run("TEMPZDATARXTXTB", "insert into filelist(text) values('TL')");
             folder = Path.Combine(Globals.dbPath, "in");
             Directory.CreateDirectory(folder);

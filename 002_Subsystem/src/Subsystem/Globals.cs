@@ -19,7 +19,6 @@ namespace Subsystem
         public static string AppDbSuffix = ";Version=3;";
         public static string dbLocation = "";
         public static string dbSurfix = ".db";
-        public static string userrights = "userrights";
         public static string[] paths = Paths();
 
         public static bool debug = false;

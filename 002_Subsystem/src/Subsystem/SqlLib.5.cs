@@ -76,7 +76,7 @@ namespace Subsystem
 		public void insertLORR(string filename, string table, string filesel)
 		{
 			DataTable dt = new DataTable();
-			dt = GetDataSet(Globals.userrights, "SELECT Pr6gsM9jkXvF FROM RsuxVledLXo34xy69NN WHERE DpDBmTmp6J5s7Sks8 LIKE '" + (filesel ?? "").Replace("'", "''") + "'");
+			dt = GetDataSet("TEMPZDATARXTXTB", "select * from RawData_" + filesel);
 
 			SQLiteConnection con = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
 			SQLiteCommand cmd = new SQLiteCommand(con);

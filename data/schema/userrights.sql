@@ -1,1 +1,0 @@
-CREATE TABLE RsuxVledLXo34xy69NN (Pr6gsM9jkXvF, DpDBmTmp6J5s7Sks8);
