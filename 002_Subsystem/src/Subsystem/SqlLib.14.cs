@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data.SQLite;
 
 namespace Subsystem
 {
@@ -10,20 +9,7 @@ namespace Subsystem
         /// </summary>
         public List<string> GetDatatableList(string filename, string tablename)
         {
-            List<string> list = new List<string>();
-            using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename))
-            {
-                connection.Open();
-                using (SQLiteCommand command = new SQLiteCommand("SELECT ListName FROM " + tablename, connection))
-                using (SQLiteDataReader reader = command.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        list.Add(reader[0].ToString());
-                    }
-                }
-            }
-            return list;
+            return SingleColumnToList(filename, "SELECT ListName FROM " + tablename, 0);
         }
     }
 }
