@@ -29,5 +29,19 @@ namespace Tests
             sql.copytable("DATALOG", "SETS", "ChannelLists");
             Assert.Equal("a", sql.ExecuteScalar("DATALOG", "select ListName from ChannelLists"));
         }
+
+        [Fact]
+        public void RestoreProtocolTablesKeepsThePatientsItCopies()
+        {
+            string dir = TestDb.NewFolder();
+            Globals.paths[0x530] = dir + "Patient";
+            System.IO.Directory.CreateDirectory(dir + "Patient");
+            System.IO.File.WriteAllText(dir + "Patient/keep", "");
+            string cols = "(PatientID, InternalPatientId, FirstName, LastName, Birthday, AccessNum, MRNum, RecDate";
+            TestDb.Run(@"\Patient\PatientData.db", "create table patient " + cols + ", ID)");
+            TestDb.Run(@"\LPR.db", "create table patient " + cols + "); insert into patient values (7, 1, 'Ann', 'Lee', '', '', '', '')");
+            TestDb.WithMessageBoxes(() => new SqlLib().RestoreProtocolTables());
+            Assert.Equal("Ann", TestDb.Scalar(@"\Patient\PatientData.db", "select FirstName from patient"));
+        }
     }
 }

@@ -49,6 +49,8 @@ namespace Subsystem
                                         command.CommandText = "alter table patient_fake rename to patient";
                                         command.ExecuteScalar();
                                     }
+                                    command.CommandText = "commit";
+                                    command.ExecuteScalar();
                                 }
                                 scope.Complete();
                             }
