@@ -49,7 +49,7 @@ namespace Subsystem {
 				using (SQLiteTransaction tr = conn.BeginTransaction()) {
 					comm.CommandText = "DROP TABLE IF EXISTS " + dest + ";";
 					comm.ExecuteNonQuery();
-					comm.CommandText = "SELECT * INTO " + dest + " FROM " + source + ";";
+					comm.CommandText = "CREATE TABLE " + dest + " AS SELECT * FROM " + source + ";";
 					comm.ExecuteNonQuery();
 					tr.Commit();
 				}
@@ -67,7 +67,7 @@ namespace Subsystem {
 		/// <param name="table"></param>
 		/// 
 		public void loadFFTrpt_002(System.Data.DataTable tableName, string filename, string table) {
-			if (Globals.debug) {
+			if (!Globals.debug) {
 				DataTable pTable = new DataTable();
 				pTable = tableName.Copy();
 				SQLiteConnection conn2 = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
@@ -125,7 +125,7 @@ namespace Subsystem {
 		/// <param name="filename"></param>
 		/// <param name="table"></param>
 		public void loadSCLrpt_002(System.Data.DataTable tableName, string filename, string table) {
-			if (Globals.debug) {
+			if (!Globals.debug) {
 				DataTable pTable = new DataTable();
 				pTable = tableName.Copy();
 				SQLiteConnection conn2 = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
@@ -245,11 +245,14 @@ namespace Subsystem {
 				cmd.ExecuteNonQuery();
 				cmd.CommandText = string.Format(@"CREATE TABLE {0} 
 				(CH1AM FLOAT,CH1FQ FLOAT,CH1Cos FLOAT,CH1CAng FLOAT,CH2AM FLOAT,CH2PH FLOAT,CH3Cos FLOAT)", dTable.TableName);
+				cmd.ExecuteNonQuery();
+				cmd.CommandText = "SELECT * FROM " + dTable.TableName + ";";
 				SQLiteDataAdapter adptr = new SQLiteDataAdapter(cmd);
 				SQLiteCommandBuilder bldr = new SQLiteCommandBuilder(adptr);
+				dTable.AcceptChanges();
+				foreach (DataRow r in dTable.Rows) { r.SetAdded(); }
 				using (SQLiteTransaction tr = cnn.BeginTransaction()) {
 					adptr.Update(dTable);
-					cmd.ExecuteNonQuery();
 					tr.Commit();
 				}
 				cnn.Close();
