@@ -333,24 +333,24 @@ namespace Subsystem
                         string str2 = "tmp" + (i + 1).ToString();
                         DataRow row2 = table2.NewRow();
                         row2[0] = str2;
-                        using (SQLiteCommand command = new SQLiteCommand("select " + str2 + " from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid where fleetname=@fleetname", conn))
+                        using (SQLiteCommand command = new SQLiteCommand("select pi.uuid, max(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid where fleetname=@fleetname", conn))
                         {
                             command.Parameters.AddWithValue("@fleetname", list[k]);
                             using (SQLiteDataReader reader = command.ExecuteReader())
                             {
-                                while (reader.Read())
+                                while (reader.Read() && !reader.IsDBNull(1))
                                 {
                                     row2[1] = Convert.ToString(reader.GetInt32(0));
                                     row2[2] = Convert.ToString(reader.GetDouble(1));
                                 }
                             }
                         }
-                        using (SQLiteCommand command2 = new SQLiteCommand("select min(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid  where fleetname=@fleetname", conn))
+                        using (SQLiteCommand command2 = new SQLiteCommand("select pi.uuid, min(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid  where fleetname=@fleetname", conn))
                         {
                             command2.Parameters.AddWithValue("@fleetname", list[k]);
                             using (SQLiteDataReader reader2 = command2.ExecuteReader())
                             {
-                                while (reader2.Read())
+                                while (reader2.Read() && !reader2.IsDBNull(1))
                                 {
                                     row2[3] = Convert.ToString(reader2.GetInt32(0));
                                     row2[4] = Convert.ToString(reader2.GetDouble(1));
@@ -367,7 +367,7 @@ namespace Subsystem
                     }
                     Application.DoEvents();
                 }
-                this.loadMinMax(table2, name, filesel);
+                this.loadMinMax(table2, name, "MinMax_" + filesel);
             }
         }
 
@@ -400,24 +400,24 @@ namespace Subsystem
                         string str2 = "tmp" + (i + 1).ToString();
                         DataRow row2 = table2.NewRow();
                         row2[0] = str2;
-                        using (SQLiteCommand command = new SQLiteCommand("select " + str2 + " from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid where fleetname=@fleetname", conn))
+                        using (SQLiteCommand command = new SQLiteCommand("select pi.uuid, max(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid where fleetname=@fleetname", conn))
                         {
                             command.Parameters.AddWithValue("@fleetname", list[k]);
                             using (SQLiteDataReader reader = command.ExecuteReader())
                             {
-                                while (reader.Read())
+                                while (reader.Read() && !reader.IsDBNull(1))
                                 {
                                     row2[1] = Convert.ToString(reader.GetInt32(0));
                                     row2[2] = Convert.ToString(reader.GetDouble(1));
                                 }
                             }
                         }
-                        using (SQLiteCommand command2 = new SQLiteCommand("select min(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid  where fleetname=@fleetname", conn))
+                        using (SQLiteCommand command2 = new SQLiteCommand("select pi.uuid, min(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid  where fleetname=@fleetname", conn))
                         {
                             command2.Parameters.AddWithValue("@fleetname", list[k]);
                             using (SQLiteDataReader reader2 = command2.ExecuteReader())
                             {
-                                while (reader2.Read())
+                                while (reader2.Read() && !reader2.IsDBNull(1))
                                 {
                                     row2[3] = Convert.ToString(reader2.GetInt32(0));
                                     row2[4] = Convert.ToString(reader2.GetDouble(1));
@@ -434,7 +434,7 @@ namespace Subsystem
                     }
                     Application.DoEvents();
                 }
-                this.loadMinMaxR(table2, name, filesel);
+                this.loadMinMaxR(table2, name, "MinMax_" + filesel);
             }
         }
     }
