@@ -77,7 +77,7 @@ namespace Subsystem
                     if (num == "15")
                         num = "B";
 
-                    int b1 = Convert.ToInt32(num) * 2 + iAlpha;
+                    int b1 = (num == "A" || num == "B" ? Convert.ToInt32(num, 16) : Convert.ToInt32(num)) * 2 + iAlpha;
                     p.Index1 = b1;
 
                     // Also assign the Band order
@@ -101,7 +101,7 @@ namespace Subsystem
                     if (num2 == "12")
                         num2 = "B";
 
-                    int b2 = Convert.ToInt32(num2) * 2 + iAlpha;
+                    int b2 = (num2 == "A" || num2 == "B" ? Convert.ToInt32(num2, 16) : Convert.ToInt32(num2)) * 2 + iAlpha;
                     p.Index2 = b2;
                 }
             }
