@@ -22,12 +22,15 @@ namespace Subsystem
                 var command = new SQLiteCommand(m_dbConn);
                 command.CommandText = sql;
                 result = command.ExecuteNonQuery();
-                m_dbConn.Close();
 
             }
                 catch (Exception e)
                 {
                     MessageBox.Show("Error In:" + e.Message);
+                }
+                finally
+                {
+                    m_dbConn.Close();
                 }
 
             return result;
@@ -55,12 +58,14 @@ namespace Subsystem
                 }
 
 
-                m_dbConn.Close();
-
             }
             catch (Exception e)
             {
                 MessageBox.Show("Error In:" + e.Message);
+            }
+            finally
+            {
+                m_dbConn.Close();
             }
 
             return result;

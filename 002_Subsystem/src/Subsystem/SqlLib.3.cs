@@ -219,12 +219,14 @@ namespace Subsystem
 
                     transaction.Commit();
                 }
-
-                con.Close();
             }
             catch (Exception)
             {
                 throw;
+            }
+            finally
+            {
+                con.Close();
             }
         }
 
@@ -497,12 +499,14 @@ namespace Subsystem
                     cmd.ExecuteNonQuery();
                     transaction.Commit();
                 }
-
-                con.Close();
             }
             catch (Exception)
             {
                 throw;
+            }
+            finally
+            {
+                con.Close();
             }
         }
     }

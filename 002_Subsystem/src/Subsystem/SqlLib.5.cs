@@ -64,12 +64,14 @@ namespace Subsystem
 					}
 					tr.Commit();
 				}
-
-				con.Close();
 			}
 			catch (Exception)
 			{
 				throw;
+			}
+			finally
+			{
+				con.Close();
 			}
 		}
 
@@ -343,12 +345,14 @@ namespace Subsystem
 					}
 					tr.Commit();
 				}
-
-				con.Close();
 			}
 			catch (Exception)
 			{
 				throw;
+			}
+			finally
+			{
+				con.Close();
 			}
 		}
 	}

@@ -187,11 +187,14 @@ namespace Subsystem
                     }
                     sqlitetransaction.Commit();
                 }
-                sqliteconnection.Close();
             }
             catch (Exception ex)
             {
                 throw;
+            }
+            finally
+            {
+                sqliteconnection.Close();
             }
 
         }
@@ -353,11 +356,14 @@ namespace Subsystem
                     }
                     sqlitetransaction.Commit();
                 }
-                sqliteconnection.Close();
             }
             catch (Exception ex)
             {
                 throw;
+            }
+            finally
+            {
+                sqliteconnection.Close();
             }
         }
     }

@@ -80,12 +80,14 @@ namespace Subsystem
                     dbTrans.Commit();
                 }//using - closes the transaction 
 
-                cnn.Close();
-
             }
             catch (Exception ex)
             {
                 throw;
+            }
+            finally
+            {
+                cnn.Close();
             }
         }
 

@@ -64,7 +64,8 @@ namespace Subsystem
 
 
 
-                    command.CommandText = "update zbands set band=@Band,voltage=@Voltage,gmetric=@Gmetric,ghertz=@Ghertz,intens=@Intesity,tune=@Tune,power=@Power,zcorr=@z,btype=@btype,bfrq=@bfrq where sel=" + filesel;
+                    command.CommandText = "delete from zbands where sel=@filesel";
+                    command.Parameters.AddWithValue("@filesel", filesel);
                     command.ExecuteNonQuery();
 
 
@@ -156,13 +157,14 @@ namespace Subsystem
 
 
 
-                    command.CommandText = "update zbands set band=@Band,voltage=@Voltage,gmetric=@Gmetric,ghertz=@Ghertz,intens=@Intesity,tune=@Tune,power=@Power,zcorr=@z,btype=@btype,bfrq=@bfrq where sel=" + filesel;
+                    command.CommandText = "delete from rbands where sel=@filesel";
+                    command.Parameters.AddWithValue("@filesel", filesel);
                     command.ExecuteNonQuery();
 
 
                     foreach (System.Data.DataRow dr in dt.Rows)
                     {
-                        command.CommandText = "insert into zbands select * from " + filesel + " where band = @Band and voltage=@Voltage and gmetric=@Gmetric and ghertz=@Ghertz and intens=@Intesity and tune=@Tune and power=@Power and zcorr=@z and btype=@btype and bfrq=@bfrq and x=@x and y=@y";
+                        command.CommandText = "insert into rbands select * from " + filesel + " where band = @Band and voltage=@Voltage and gmetric=@Gmetric and ghertz=@Ghertz and intens=@Intesity and tune=@Tune and power=@Power and zcorr=@z and btype=@btype and bfrq=@bfrq and x=@x and y=@y";
                         paramBand.Value = dr[0];
                         paramVoltage.Value = dr[1];
                         paramGmetric.Value = dr[2];
@@ -255,7 +257,7 @@ namespace Subsystem
 
 
 
-                    command.CommandText = "DROP TABLE if exists " + tablename + ";";
+                    command.CommandText = "DELETE FROM " + tablename + ";";
 
                     command.ExecuteNonQuery();
 
@@ -351,7 +353,7 @@ namespace Subsystem
 
 
 
-                    command.CommandText = "DROP TABLE IF EXISTS  " + tblname + ";";
+                    command.CommandText = "DELETE FROM " + tblname + ";";
 
                     command.ExecuteNonQuery();
 
@@ -461,7 +463,7 @@ namespace Subsystem
                 var output = new List<string>();
                 foreach (var item in dt.Rows)
                 {
-                    var row = ((DataRow)item)[0].ToString().Replace("0", string.Empty);
+                    var row = System.Text.RegularExpressions.Regex.Replace(((DataRow)item)[0].ToString(), "^0+(?=\\d)", string.Empty);
 
                     output.Add(row);
                 }
@@ -497,7 +499,7 @@ namespace Subsystem
             {
                 m_dbConnection.Open();
 
-                command.CommandText = "DROP TABLE if exists " + sqltable + null;
+                command.CommandText = "DELETE FROM " + sqltable + null;
                 command.ExecuteNonQuery();
 
                 SQLiteDataAdapter da = new SQLiteDataAdapter("SELECT * FROM " + sqltable + null, m_dbConnection);
