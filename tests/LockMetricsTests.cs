@@ -57,7 +57,7 @@ namespace Tests
                 () => TestDb.Find<Button>(main).First(b => b.Text == "Lock File Import").PerformClick()));
             main.Close();
 
-            Assert.Equal(2, boxes.Length);
+            Assert.Empty(boxes);
             Assert.Equal(171L, Db("select count(*) from Lock8"));
             Assert.Equal("0.0|170.0|10.0|27.0", Db("select min(Level) || '|' || max(Level) || '|' || min(region) || '|' || max(region) from Lock8"));
             Assert.Equal("171.0,172.0,173.0,174.0,175.0,176.0,177.0,178.0,179.0|19.0|1.0|10.0|180.0|187.0",

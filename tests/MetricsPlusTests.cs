@@ -23,11 +23,11 @@ namespace Tests
                 + "alter table Test_Resulta add A; alter table Test_Resulta add B; alter table Test_Resulta add C;"
                 + "insert into Test_Resulta values('P1','A','A','A','A','A','A','A','A','A','A','A','A',2,4,9), ('P1','B','C','B','B','B','B','B','B','B','B','B','B',6,8,3);"
                 + "create table P1 (_date, maxpitchplus, maxpitchminus, maxrollplus, maxrollminus, maxyawplus, maxyawminus, currime)");
-            TestDb.Run("ANALYSIS", "insert into BLOCK_TABLE_MASTER values('B1');"
+            TestDb.Run("ANALYSIS", "insert into BLOCK_TABLE_MASTER values('B1'), ('B2');"
                 + "create table P1 (LOTNUMBER_VAL INTEGER, " + Vals("val{0} REAL, ") + "TRIALS_BLOCK TEXT);"
-                + "insert into P1 values(100, " + Vals("{0}, ") + "'B1'), (200, " + Vals("{0}*3.0, ") + "'B1');"
+                + "insert into P1 values(100, " + Vals("{0}, ") + "'B1'), (200, " + Vals("{0}*3.0, ") + "'B1'), (300, " + Vals("{0}, ") + "'B2'), (400, " + Vals("{0}*3.0, ") + "'B2');"
                 + "create table MinMax_P1 (_date, maxpitchplus, maxpitchminus, maxrollplus, maxrollminus, maxint)");
-            string t = "insert into listdataset values('D1');create table P1 (_date, maxpitchplus, maxpitchminus, maxrollplus, maxrollminus, maxint);";
+            string t = "insert into listdataset values('D1'), ('D2');create table P1 (_date, maxpitchplus, maxpitchminus, maxrollplus, maxrollminus, maxint);";
             for (int j = 1; j <= 40; j++) t += string.Format("insert into T{0} values({0}, {0}*0.5, 'P1', 'D1'), ({0}+10, {0}*2.0, 'P1', 'D1'), (999, 999, 'P0', 'D1');", j);
             TestDb.Run("minMaxRaw.db", t);
             TestDb.Run("sim", Nodes + "insert into _rpt_mth select 'D' || k, -k from n;"
@@ -76,12 +76,12 @@ namespace Tests
             Assert.Equal(95760L, Q("SRC", "select count(*) from SourceRAW1"));
             Assert.Equal(7.5, Q("SRC", "select Capacitance from SourceRAW1 where Hue = 'H7'"));
             Assert.Equal("zdata.csv,0,0,0,0,0,0,0,0,0,'CAR','Charac',0,0,0,0,0,0,0,0,'0.00','0.00','0.00','0.00','0.00','0.00'", Q("SRC", "select metrics from importType where metrics is not null"));
-            // min/max lists (Form1: val1..30 by block; Raw: T1..T40 by dataset)
-            Assert.Equal(30L, Q("ANALYSIS", "select count(*) from MinMax_P1"));
-            Assert.Equal("val7|100|7|200|21|B1", Q("ANALYSIS", "select _date||'|'||maxpitchplus||'|'||maxpitchminus||'|'||maxrollplus||'|'||maxrollminus||'|'||maxint from MinMax_P1 where _date = 'val7'"));
-            Assert.Equal(2L, Q("ANALYSIS", "select count(*) from P1"));
-            Assert.Equal(40L, Q("minMaxRaw.db", "select count(*) from P1"));
-            Assert.Equal("T5|5|2.5|15|10|D1", Q("minMaxRaw.db", "select _date||'|'||maxpitchplus||'|'||maxpitchminus||'|'||maxrollplus||'|'||maxrollminus||'|'||maxint from P1 where _date = 'T5'"));
+            // min/max lists (Form1: val1..30 by block, B2 repeating B1's values under other lots; Raw: T1..T40 by dataset, D2 without rows)
+            Assert.Equal(60L, Q("ANALYSIS", "select count(*) from MinMax_P1"));
+            Assert.Equal("val7|100|7|200|21|B1", Q("ANALYSIS", "select _date||'|'||maxpitchplus||'|'||maxpitchminus||'|'||maxrollplus||'|'||maxrollminus||'|'||maxint from MinMax_P1 where _date = 'val7' and maxint = 'B1'"));
+            Assert.Equal(4L, Q("ANALYSIS", "select count(*) from P1"));
+            Assert.Equal(80L, Q("minMaxRaw.db", "select count(*) from P1"));
+            Assert.Equal("T5|5|2.5|15|10|D1", Q("minMaxRaw.db", "select _date||'|'||maxpitchplus||'|'||maxpitchminus||'|'||maxrollplus||'|'||maxrollminus||'|'||maxint from P1 where _date = 'T5' and maxint = 'D1'"));
             // one row per location: the extreme of larger |Y|, its point, distance to the location's lowest point / 7, raw value
             Assert.Equal("North|-9|4|4|-9|3|1.73|10°;South|7|3|3|7|1|1.01|50°", Q("ASAPResults", "select group_concat(_date||'|'||maxpitchplus||'|'||maxpitchminus||'|'||maxrollplus||'|'||maxrollminus||'|'||maxyawplus||'|'||maxyawminus||'|'||currime, ';') from (select * from P1 order by _date)"));
             // band averages per test result: Band_1 lists A and B, Band_2 lists A and C

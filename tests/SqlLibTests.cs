@@ -29,5 +29,20 @@ namespace Tests
             sql.copytable("DATALOG", "SETS", "ChannelLists");
             Assert.Equal("a", sql.ExecuteScalar("DATALOG", "select ListName from ChannelLists"));
         }
+
+        [Fact]
+        public void InsertSmallTableKeepsTheOldRowsWhenTheNewOnesFail()
+        {
+            TestDb.NewFolder();
+            var sql = new SqlLib();
+            sql.sqlCommand("DOMAIN", "create table t (id integer primary key, v text); insert into t values (1, 'old')");
+            var dt = new DataTable();
+            dt.Columns.Add("id", typeof(long));
+            dt.Columns.Add("v");
+            dt.Rows.Add(2, "new");
+            dt.Rows.Add(2, "twice");
+            Assert.ThrowsAny<System.Exception>(() => sql.InsertSmallTable("DOMAIN", dt, "t"));
+            Assert.Equal("old", sql.ExecuteScalar("DOMAIN", "select group_concat(v) from t"));
+        }
     }
 }

@@ -90,7 +90,7 @@ namespace Subsystem
                         cmd.Parameters.Add(x20);
                         cmd.Parameters.Add(x21);
                         #endregion
-                        cmd.CommandText = @"CREATE TABLE IF NOT EXISTS " + QuoteName(filesel);
+                        cmd.CommandText = @"CREATE TABLE IF NOT EXISTS " + QuoteName(filesel) + @" (ID TEXT,dut TEXT,idd TEXT,density TEXT,error TEXT,per1 TEXT,per2 TEXT,per3 TEXT,per4 TEXT,per5 TEXT,per6 TEXT,per7 TEXT,per8 TEXT,per9 TEXT,per10 TEXT,per11 TEXT,per12 TEXT,per13 TEXT,per14 TEXT,per15 TEXT,per16 TEXT)";
                         cmd.ExecuteNonQuery();
                         foreach (DataRow rdr in myDatas.Rows)
                         {
@@ -123,13 +123,16 @@ namespace Subsystem
                         }
                         tran.Commit();
                     }
-                    myConn.Close();
 
                 }
                 catch (Exception ed)
                 {
 
                     throw;
+                }
+                finally
+                {
+                    myConn.Close();
                 }
             }
         }
@@ -347,13 +350,10 @@ namespace Subsystem
                 MyAdapter.Fill(myData);
                 myConn.Close();
                 List<string> myList = new List<string>();
+                int width = Math.Max(8, myData.Rows.Cast<DataRow>().Select(r => r[0].ToString().Length).DefaultIfEmpty(0).Max());
                 for (int i = 0; i <= myData.Rows.Count - 1; i++)
                 {
-                    if (myData.Rows[i][0].ToString().Length <= 2)
-                    {
-                        myData.Rows[i][0] = "0000000" + myData.Rows[i][0];
-                    }
-                    myList.Add(myData.Rows[i][0].ToString());
+                    myList.Add(myData.Rows[i][0].ToString().PadLeft(width, '0'));
 
                 }
                 myList.Sort();

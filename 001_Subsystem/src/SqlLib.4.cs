@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.SQLite;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Subsystem
 {
@@ -294,9 +295,9 @@ namespace Subsystem
                 List<string> lst = new List<string>();
 
                 // Convert DataTable to List
-                for (int i = 1; i < dt.Columns.Count; i++)
+                for (int i = 1; dt.Rows.Count > 0 && i < dt.Columns.Count; i++)
                 {
-                    if (dt.Rows[0][i].ToString().Length > 0) // avoid blank string causing bug for row[count-1]
+                    if (dt.Rows[0][i].ToString().Length > 1) // avoid blank string causing bug for row[count-1]
                     {
                         lst.Add("NS" + dt.Rows[0][i].ToString().Substring(0, dt.Rows[0][i].ToString().Length - 2)); // 20220623
                     }
@@ -334,6 +335,9 @@ namespace Subsystem
                     cmd.ExecuteNonQuery();
 
                     cmd.CommandText = @"DROP TABLE IF EXISTS " + table + "";
+                    cmd.ExecuteNonQuery();
+
+                    cmd.CommandText = @"CREATE TABLE " + table + " (\"" + string.Join("\",\"", newtable.Columns.Cast<DataColumn>().Select(c => c.ColumnName)) + "\")";
                     cmd.ExecuteNonQuery();
 
                     cmd.CommandText = string.Format(@"SELECT * FROM {0}", newtable.TableName);

@@ -26,7 +26,7 @@ namespace Subsystem
             //执行select语句
             string selectStr = "Select * from ";
             
-            tableName = GetDataSet(selectStr, "Select * from " + filesel + " except select * from " + filesel + "");
+            tableName = GetDataSet(filename, selectStr + filesel);
 
             using (var cnn = new SQLiteConnection(@"Data Source=" + Globals.dbPath + filename + ";Version=3;FailIfMissing=False;"))
             using (var cmd = new SQLiteCommand(cnn))

@@ -49,7 +49,7 @@ namespace Subsystem
                         cmdInsert.Parameters.Add(param8);
 
                         //****************insert into max_metrics**********
-                        cmdInsert.CommandText = "INSERT INTO " + filesel;
+                        cmdInsert.CommandText = "DELETE FROM " + filesel;
                         cmdInsert.ExecuteNonQuery();
 
                         foreach (DataRow r in data.Rows)
@@ -114,7 +114,7 @@ namespace Subsystem
                         cmdInsert.Parameters.Add(param6);
                         cmdInsert.Parameters.Add(param7);
                         cmdInsert.Parameters.Add(param8);
-                        cmdInsert.CommandText = "INSERT INTO " + filesel;
+                        cmdInsert.CommandText = "DELETE FROM " + filesel;
                         cmdInsert.ExecuteNonQuery();
 
                         //****************insert into max_metrics_RAW**********
@@ -178,7 +178,7 @@ namespace Subsystem
                         cmdInsert.Parameters.Add(param6);
 
                         //***************INSERT INTO minmax_table  ***********
-                        cmdInsert.CommandText = "INSERT INTO " + filesel;
+                        cmdInsert.CommandText = "DELETE FROM " + filesel;
                         cmdInsert.ExecuteNonQuery();
 
                         //****************insert into minmax_list**************
@@ -236,7 +236,7 @@ namespace Subsystem
                         cmdInsert.Parameters.Add(param4);
                         cmdInsert.Parameters.Add(param5);
                         cmdInsert.Parameters.Add(param6);
-                        cmdInsert.CommandText = "INSERT INTO " + filesel;
+                        cmdInsert.CommandText = "DELETE FROM " + filesel;
                         cmdInsert.ExecuteNonQuery();
 
                         //****************insert into minmax_list_RAW**************
@@ -297,7 +297,7 @@ namespace Subsystem
                         string column = "val" + j.ToString();
                         DataRow dr = table.NewRow();
                         dr[0] = column;
-                        using (SQLiteCommand selectCommand = new SQLiteCommand("SELECT LOTNUMBER_VAL, " + column + " FROM " + filesel + " WHERE " + column + "=(SELECT min(" + column + ") FROM " + filesel + " WHERE TRIALS_BLOCK=@block)", conn))
+                        using (SQLiteCommand selectCommand = new SQLiteCommand("SELECT LOTNUMBER_VAL, " + column + " FROM " + filesel + " WHERE TRIALS_BLOCK=@block AND " + column + "=(SELECT min(" + column + ") FROM " + filesel + " WHERE TRIALS_BLOCK=@block)", conn))
                         {
                             selectCommand.Parameters.AddWithValue("@block", uniqueblocklist[i]);
 
@@ -312,7 +312,7 @@ namespace Subsystem
                             }
                         }
 
-                        using (SQLiteCommand selectCommand = new SQLiteCommand("SELECT LOTNUMBER_VAL, " + column + " FROM " + filesel + " WHERE " + column + "=(SELECT max(" + column + ") FROM " + filesel + " WHERE TRIALS_BLOCK=@block)", conn))
+                        using (SQLiteCommand selectCommand = new SQLiteCommand("SELECT LOTNUMBER_VAL, " + column + " FROM " + filesel + " WHERE TRIALS_BLOCK=@block AND " + column + "=(SELECT max(" + column + ") FROM " + filesel + " WHERE TRIALS_BLOCK=@block)", conn))
                         {
                             selectCommand.Parameters.AddWithValue("@block", uniqueblocklist[i]);
                             using (SQLiteDataReader r = selectCommand.ExecuteReader())

@@ -60,7 +60,7 @@ namespace Subsystem
                             cmd.Parameters.AddWithValue("@dataset", clr[k]);
                             using (SQLiteDataReader rd = cmd.ExecuteReader())  //rerun the query and extract the data
                             {
-                                while (rd.Read())
+                                while (rd.Read() && !rd.IsDBNull(0))
                                 {
 
                                     dr328[1] = Convert.ToString(rd.GetInt32(0));  //MinLevel
@@ -74,7 +74,7 @@ namespace Subsystem
                             cmd.Parameters.AddWithValue("@dataset", clr[k]);
                             using (SQLiteDataReader rd = cmd.ExecuteReader())  //rerun the query and extract the data
                             {
-                                while (rd.Read())
+                                while (rd.Read() && !rd.IsDBNull(0))
                                 {
                                     dr328[3] = Convert.ToString(rd.GetInt32(0));  //MaxLevel
                                     dr328[4] = Convert.ToString(rd.GetDouble(1)); //MaxNMtrs
@@ -401,7 +401,6 @@ namespace Subsystem
                 try
                 {
                     sqlite_conn.Open();
-                    MessageBox.Show("Load Died");
                     // Define a transaction; updating ";
 
                     using (SQLiteTransaction mytransaction = sqlite_conn.BeginTransaction())
@@ -488,6 +487,7 @@ namespace Subsystem
                 }
                 catch (Exception Ex)
                 {
+                    MessageBox.Show("Load Died");
                     throw;
                 }
             }

@@ -53,11 +53,15 @@ namespace Subsystem
             try
             {
                 con.Open();
-                tran.CommandText = "delete from " + QuoteTableName(sqltable);
-                tran.ExecuteNonQuery();
-                SQLiteDataAdapter adapter = new SQLiteDataAdapter("Select * from " + QuoteTableName(sqltable), con);
-                SQLiteCommandBuilder builder = new SQLiteCommandBuilder(adapter);
-                adapter.Update(bandlist);
+                using (SQLiteTransaction transaction = con.BeginTransaction())
+                {
+                    tran.CommandText = "delete from " + QuoteTableName(sqltable);
+                    tran.ExecuteNonQuery();
+                    SQLiteDataAdapter adapter = new SQLiteDataAdapter("Select * from " + QuoteTableName(sqltable), con);
+                    SQLiteCommandBuilder builder = new SQLiteCommandBuilder(adapter);
+                    adapter.Update(bandlist);
+                    transaction.Commit();
+                }
                 con.Close();
             }
             catch (Exception)
@@ -194,8 +198,6 @@ namespace Subsystem
                         tran.Parameters.Add(par19);
                         tran.Parameters.Add(par20);
                         tran.Parameters.Add(par21);
-                        tran.CommandText = "insert into EEG3(s_ff, Fp1, Fp2, F7, F3, Fz, F4, F8, T3, C3, Cz, C4, T4, T5, P3, Pz, P4, T6, O1, O2, L_EOG_Elec1) Values(:s_ff, :Fp1, :Fp2, :F7, :F3, :Fz, :F4, :F8, :T3, :C3, :Cz, :C4, :T4, :T5, :P3, :Pz, :P4, :T6, :O1, :O2, :L_EOG_Elec1)";
-                        tran.ExecuteNonQuery();
                         foreach (DataRow row in source.Rows)
                         {
                             tran.CommandText = "Insert into " + QuoteTableName(table) + "(s_ff, Fp1, Fp2, F7, F3, Fz, F4, F8, T3, C3, Cz, C4, T4, T5, P3, Pz, P4, T6, O1, O2, L_EOG_Elec1)values(:s_ff, :Fp1, :Fp2, :F7, :F3, :Fz, :F4, :F8, :T3, :C3, :Cz, :C4, :T4, :T5, :P3, :Pz, :P4, :T6, :O1, :O2, :L_EOG_Elec1);";

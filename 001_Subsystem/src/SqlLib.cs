@@ -73,7 +73,7 @@ namespace Subsystem
                     cmd.Parameters.Add(desc);
                     cmd.Parameters.Add(sel);
 
-                    cmd.CommandText = "DROP TABLE IF EXISTS FFTSTKSEL";
+                    cmd.CommandText = "DROP TABLE IF EXISTS FFTSTKSEL; CREATE TABLE FFTSTKSEL (Ticker,Description,Selected)";
                     cmd.ExecuteNonQuery();
                     foreach (DataRow rw in dt.Rows)
                     {
@@ -213,7 +213,7 @@ namespace Subsystem
                     cmd.Parameters.Add(dv23);
                     cmd.Parameters.Add(dv24);
 
-                    cmd.CommandText = "DROP TABLE IF EXISTS MULTIOPT";
+                    cmd.CommandText = "DROP TABLE IF EXISTS MULTIOPT; CREATE TABLE MULTIOPT (Tdate,Ticker,Description,seldate,MAE,MFE,STD,kd_highclose,kd_hlhighlow,kd_r1,kd_r2,S1,S2,Pivot,YHigh,YLow,YClose,opening,high,low,prclo,corradjprc,Volume,SMA20,varianceP,YOpen,boll_upper,boll_lower,ma5,ma10,yopen5)";
                     cmd.ExecuteNonQuery();
 
                     foreach (DataRow rw in dt.Rows)
@@ -399,7 +399,7 @@ namespace Subsystem
                     cmd.Parameters.Add(dv16);
                     cmd.Parameters.Add(dv17);
 
-                    cmd.CommandText = "DROP TABLE IF EXISTS " + table;
+                    cmd.CommandText = "DROP TABLE IF EXISTS " + table + "; CREATE TABLE " + table + "(Tdate,Ticker,Description,seldate,MAE,MFE,STD,kd_highclose,kd_hlhighlow,kd_r1,kd_r2,S1,S2,Pivot,YHigh,YLow,YClose,opening,high,low,prclo)";
                     cmd.ExecuteNonQuery();
 
                     foreach (DataRow rw in dt.Rows)

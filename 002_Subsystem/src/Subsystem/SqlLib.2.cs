@@ -278,7 +278,7 @@ namespace Subsystem
 
                         foreach (System.Data.DataRow dr in dddata.Rows)
                         {
-                            sqlithcmd.CommandText = "INSERT INTO TBLDATA (labela01, labela02, labela03, labela04, labela05, labela06, labela07, labela08, labela09, labela10, labela11, labela12, labela13, labela14, labela15, labela16, labela17, labela18, labela19, labela20, labela21, labela22, labela23, labela24, labela25, labela26, labela27, labela28, labela29, labela30, labela31, labela32, labela33, labela34, labela35, labela36, labela37, labela38, labela39, labela40, labela41, labela42) Values (@parama01 , @parama02, @parama03, @parama04, @parama05, @parama06, @parama07, @parama08, @parama09, @parama10, @parama11, @parama12, @parama13, @parama14, @parama15, @parama16, @parama17, @parama18, @parama19, @parama20, @parama21, @parama22, @parama23, @parama24, @parama25, @parama26, @parama27, @parama28, @parama29, @parama30, @parama31, @parama32, @parama33, @parama34, @parama35, @parama36, @parama37, @parama38, @parama39, @parama40, @parama41, @parama42)";
+                            sqlithcmd.CommandText = "INSERT INTO TBLDATA (labela01, labela02, labela03, labela04, labela05, labela06, labela07, labela08, labela09, labela10, labela11, labela12, labela13, labela14, labela15, labela16, labela17, labela18, labela19, labela20, labela21, labela22, labela23, labela24, labela25, labela26, labela27, labela28, labela29, labela30, labela31, labela32, labela33, labela34, labela35, labela36, labela37, labela38, labela39, labela40, labela41) Values (@parama01 , @parama02, @parama03, @parama04, @parama05, @parama06, @parama07, @parama08, @parama09, @parama10, @parama11, @parama12, @parama13, @parama14, @parama15, @parama16, @parama17, @parama18, @parama19, @parama20, @parama21, @parama22, @parama23, @parama24, @parama25, @parama26, @parama27, @parama28, @parama29, @parama30, @parama31, @parama32, @parama33, @parama34, @parama35, @parama36, @parama37, @parama38, @parama39, @parama40, @parama41)";
                             sqlithcmd.Parameters["@parama01"].Value = dr[0];
                             sqlithcmd.Parameters["@parama02"].Value = dr[1];
                             sqlithcmd.Parameters["@parama03"].Value = dr[2];
@@ -346,13 +346,10 @@ namespace Subsystem
                 localconn.Close();
 
                 List<String> temparray = new List<String>();
+                int width = Math.Max(2, dt.Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString().Length).DefaultIfEmpty(0).Max());
                 for (int i = 0; i <= dt.Rows.Count - 1; i++)
                 {
-                    if (dt.Rows[i][0].ToString().Length <= 2)
-                    {
-                        dt.Rows[i][0] = "0" + dt.Rows[i][0];
-                    }
-                    temparray.Add(dt.Rows[i][0].ToString());
+                    temparray.Add(dt.Rows[i][0].ToString().PadLeft(width, '0'));
                 }
                 temparray.Sort();
                 return string.Join(" - ", temparray);
