@@ -43,5 +43,20 @@ namespace Tests
             TestDb.WithMessageBoxes(() => new SqlLib().RestoreProtocolTables());
             Assert.Equal("Ann", TestDb.Scalar(@"\Patient\PatientData.db", "select FirstName from patient"));
         }
+
+        [Fact]
+        public void InsertSmallTableKeepsTheOldRowsWhenTheNewOnesFail()
+        {
+            TestDb.NewFolder();
+            var sql = new SqlLib();
+            sql.sqlCommand("DOMAIN", "create table t (id integer primary key, v text); insert into t values (1, 'old')");
+            var dt = new DataTable();
+            dt.Columns.Add("id", typeof(long));
+            dt.Columns.Add("v");
+            dt.Rows.Add(2, "new");
+            dt.Rows.Add(2, "twice");
+            Assert.ThrowsAny<System.Exception>(() => sql.InsertSmallTable("DOMAIN", dt, "t"));
+            Assert.Equal("old", sql.ExecuteScalar("DOMAIN", "select group_concat(v) from t"));
+        }
     }
 }
