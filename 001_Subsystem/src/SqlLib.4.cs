@@ -343,6 +343,8 @@ namespace Subsystem
                     cmd.CommandText = string.Format(@"SELECT * FROM {0}", newtable.TableName);
                     SQLiteDataAdapter sda = new SQLiteDataAdapter(cmd);
                     SQLiteCommandBuilder scb = new SQLiteCommandBuilder(sda);
+                    newtable.AcceptChanges();
+                    foreach (DataRow r in newtable.Rows) { r.SetAdded(); }
                     using (SQLiteTransaction sqlTrans = sqlconn.BeginTransaction())
                     {
                         sda.Update(newtable);
