@@ -102,5 +102,20 @@ namespace Tests
             Assert.All(Column(report, 0), t => Assert.Equal("Start", t));
             form.Close();
         }
+
+        [Fact]
+        public void EmptyCellsAreNotColouredPickedOrRanked()
+        {
+            var form = Open("insert into BaselneFilter(EQUIP_TRKNG_NUM_ID, DT_QSX) values ('D-4', 20240104);");
+            var grid = Field<DataGridView>(form, "dataGridView1");
+            var report = Field<DataGridView>(form, "dataGridView2");
+            Assert.Equal(new[] { "A-1", "B-2", "C-3", "D-4" }, Column(grid, 0));
+            ClickCell(grid, 3, 1);
+            Assert.Equal(0, report.Rows.Count);
+            Field<Button>(form, "buttonLoadData").PerformClick();
+            Assert.Equal(20, report.Rows.Count);
+            Assert.DoesNotContain("D-4", Column(report, 1));
+            form.Close();
+        }
     }
 }

@@ -172,6 +172,8 @@ public class JTFAselect:Form
 			{
 				row.Cells[col].Style.BackColor = Color.White;
 				row.Cells[col].Style.ForeColor = Color.Black;
+				if (row.Cells[col].Value is DBNull)
+					continue;
 				if (Convert.ToDecimal(row.Cells[col].Value) >= numUpThresholdPositive.Value)
 				{
 					row.Cells[col].Style.BackColor = Color.LightCoral;
@@ -427,7 +429,7 @@ public class JTFAselect:Form
 
         for (int i = 0; i < metrics.Count; i++)
         {
-            reDataTop10OutData = sqlLib.GetDataSet("DOMAIN","SELECT DT_QSX,EQUIP_TRKNG_NUM_ID,\""+metrics[i]+"\" FROM "+table+" ORDER BY \""+metrics[i]+"\" ASC");
+            reDataTop10OutData = sqlLib.GetDataSet("DOMAIN","SELECT DT_QSX,EQUIP_TRKNG_NUM_ID,\""+metrics[i]+"\" FROM "+table+" WHERE \""+metrics[i]+"\" IS NOT NULL ORDER BY \""+metrics[i]+"\" ASC");
             for (int x = 0; x < reDataTop10OutData.Rows.Count; x++)
             {
                 string doorID = reDataTop10OutData.Rows[x]["EQUIP_TRKNG_NUM_ID"].ToString();
@@ -435,7 +437,7 @@ public class JTFAselect:Form
 
                 data.Rows.Add(doorID,metrics[i], Convert.ToDouble(value));
             }
-            reDataTop10OutData = sqlLib.GetDataSet("DOMAIN","SELECT DT_QSX,EQUIP_TRKNG_NUM_ID,\""+metrics[i]+"\" FROM "+table+" ORDER BY \""+metrics[i]+"\" DESC");
+            reDataTop10OutData = sqlLib.GetDataSet("DOMAIN","SELECT DT_QSX,EQUIP_TRKNG_NUM_ID,\""+metrics[i]+"\" FROM "+table+" WHERE \""+metrics[i]+"\" IS NOT NULL ORDER BY \""+metrics[i]+"\" DESC");
             for (int x = 0; x < reDataTop10OutData.Rows.Count; x++)
             {
                 string doorID = reDataTop10OutData.Rows[x]["EQUIP_TRKNG_NUM_ID"].ToString();
@@ -565,7 +567,7 @@ public class JTFAselect:Form
 	// Send the clicked value to the report grid
 	void DataGridView1CellContentClick(object sender, DataGridViewCellEventArgs e)
 	{
-		if (e.RowIndex != -1 && e.ColumnIndex > 0 && dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
+		if (e.RowIndex != -1 && e.ColumnIndex > 0 && dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null && !(dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value is DBNull))
 		{
 			string type = "Flat";
 			if (radioButtonLaminarF.Checked)
