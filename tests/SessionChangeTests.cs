@@ -94,6 +94,17 @@ namespace Tests
         }
 
         [Fact]
+        public void Field2EnergyAveragesTakeTheLastTwoBands()
+        {
+            TestDb.Run("LPR", Row("g21", "20210105g2", "S1", 4) + Row("g22", "20210105g2", "S1", 5));
+            Check("radioButtonField2");
+            Check("radioButton3");
+            Check("radioButton2");
+            Check("radioButtonAverage"); // per day, % Change of the Energy means: 24 -> 36, 48 -> 60
+            Assert.Equal(new[] { 50.0, 25 }, new[] { Cell(0, "B12"), Cell(1, "B12") });
+        }
+
+        [Fact]
         public void AverageAndDaysFilterTheSessionRows()
         {
             Check("radioButtonAverage");

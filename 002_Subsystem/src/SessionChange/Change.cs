@@ -588,6 +588,8 @@ namespace SessionChange
         private DataTable AverageTableForSingularResults(DataTable t)
         {
             List<string> bands = new List<string>() { "B1", "B2", "B3", "B4", "B5", "B6", "B7", "B8", "B9", "B10" };
+            if (!radioButtonField1.Checked)
+                bands.AddRange(new[] { "B11", "B12" });
 
             DataTable t1 = new DataTable(), t2 = new DataTable();
             List<string> days = new List<string>();
