@@ -41,11 +41,11 @@ INSERT INTO BIN5 VALUES ('A', 5, 'FAIL');");
             Application.DoEvents();
         }
 
-        // Each grid row as "name=value" (value rounded to 2 places).
+        // Each grid row as "name=value" (value rounded to 2 places, empty when there is none).
         static string[] Grid(RALVENIAChange f)
         {
             return Get<DataGridView>(f, "ExData_gridView1").Rows.Cast<DataGridViewRow>()
-                .Select(r => r.Cells[0].Value + "=" + Math.Round(Convert.ToDouble(r.Cells[1].Value), 2)).ToArray();
+                .Select(r => r.Cells[0].Value + "=" + (r.Cells[1].Value is DBNull ? "" : Math.Round(Convert.ToDouble(r.Cells[1].Value), 2).ToString())).ToArray();
         }
 
         static string Colour(RALVENIAChange f, int row)
@@ -103,14 +103,30 @@ INSERT INTO BIN5 VALUES ('A', 5, 'FAIL');");
                 Assert.Equal(new[] { "C=-2" }, Grid(f));
                 Check(f, "rd_Session");
                 Assert.Equal(new[] { "A=2", "B=-5" }, Grid(f));
+                TestDb.Run("Query_table", "INSERT INTO BIN1 VALUES ('AB', 7, 'PASS')");
                 Check(f, "rd_LOT");
                 Assert.False(list.Enabled);
-                // FAIL lots - PASS lots, by name
-                Assert.Equal(new[] { "A=1", "B=-2" }, Grid(f));
+                // FAIL lots - PASS lots, by name (AB has no FAIL lot)
+                Assert.Equal(new[] { "A=1", "AB=", "B=-2" }, Grid(f));
                 Check(f, "rd_BIN5");
                 Assert.Empty(Grid(f));
                 Assert.StartsWith("Change Matrix XX", f.Text);
                 Assert.False(Get<GroupBox>(f, "groupBox2").Enabled);
+            }
+        }
+
+        [Fact]
+        public void NoSessionsOrGroupsShowAnEmptyGrid()
+        {
+            using (RALVENIAChange f = Open())
+            {
+                TestDb.Run("Query_table", "DELETE FROM LOT_EVENT_LOT_GROUP; DELETE FROM DATA_RECORD_EQP_GROUP;");
+                Check(f, "rd_M4");
+                Check(f, "rd_Percent");
+                Assert.Empty(Grid(f));
+                Check(f, "rd_Session");
+                Check(f, "rd_NumberDifference");
+                Assert.Empty(Grid(f));
             }
         }
 

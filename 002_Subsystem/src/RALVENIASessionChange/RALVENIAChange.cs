@@ -103,7 +103,13 @@ namespace RALVENIASessionChange
             {
                 for (int j = 0; j < ChangeTitration_Now.Rows.Count; j++)
                 {
-                    double datagridvule = Convert.ToDouble(ChangeTitration_Last.Rows[j][i]);
+                    DataRow lastRow = ChangeTitration_Last.AsEnumerable().FirstOrDefault(r => Equals(r[0], ChangeTitration_Now.Rows[j][0]));
+                    if (lastRow == null)
+                    {
+                        dtg.Rows[j][i] = DBNull.Value;
+                        continue;
+                    }
+                    double datagridvule = Convert.ToDouble(lastRow[i]);
                     double changeadgridVule = Convert.ToDouble(ChangeTitration_Now.Rows[j][i]);
                     if (rd_Percent.Checked == true)
                     {
@@ -188,7 +194,7 @@ namespace RALVENIASessionChange
             DataTable s = new DataTable();
             List<string> session_A_Array = new List<string>();
             s = sqlLib.GetDataSet(wt_str.Query_table, wt_str.SELET_SESSION + SESSION + wt_str.LIMIT_20);
-            for (int t = 2; t < s.Columns.Count; t++)
+            for (int t = 2; t < s.Columns.Count && s.Rows.Count > 0; t++)
             {
                 if (s.Rows[0][t].ToString() != (""))
                 {
@@ -205,7 +211,7 @@ namespace RALVENIASessionChange
             DataTable s = new DataTable();
             List<string> session_A_Array = new List<string>();
             s = sqlLib.GetDataSet(wt_str.Query_table, wt_str.SELECT_1_FROM_DATA_RECORD_EQP_GROUP_WHERE + SESSION + wt_str.LIMIT_20);
-            for (int t = 2; t < s.Columns.Count; t++)
+            for (int t = 2; t < s.Columns.Count && s.Rows.Count > 0; t++)
             {
                 if (s.Rows[0][t].ToString() != (""))
                 {
@@ -314,6 +320,7 @@ namespace RALVENIASessionChange
                     }
                 }
             }
+            dataGridViewSources.ResumeLayout();
         }
 
         private void nup_minusTolerance_ValueChanged(object sender, EventArgs e)
