@@ -7,7 +7,8 @@ namespace Subsystem
     /// <summary>
     /// The program's settings and switches, read throughout SqlLib.
     /// dbPath is the "dbPath" appSetting of the program's .config when set, else the program's own folder.
-    /// ftpAddress, smtpHost and smtpPort (Upload Run ID's servers) are appSettings too, else the addresses the code names.
+    /// ftpAddress, smtpHost and smtpPort (Upload Run ID's servers) and their accounts ftpUser, ftpPassword, smtpUser and smtpPassword
+    /// are appSettings too, else the addresses and accounts the code names.
     /// </summary>
     public static class Globals
     {
@@ -15,6 +16,10 @@ namespace Subsystem
         public static string ftpAddress = Setting("ftpAddress", "ftp://files.example:21/ZALDARIO/Run_IDs/");
         public static string smtpHost = Setting("smtpHost", "smtp.gmail.com");
         public static int smtpPort = int.Parse(Setting("smtpPort", "587"));
+        public static string ftpUser = Setting("ftpUser", "FTP_USER");
+        public static string ftpPassword = Setting("ftpPassword", "FTP_PASSWORD");
+        public static string smtpUser = Setting("smtpUser", "SMTP_USER");
+        public static string smtpPassword = Setting("smtpPassword", "SMTP_PASSWORD");
         public static string strConnection = "Data Source=";
         public static string AppDbSuffix = ";Version=3;";
         public static string dbLocation = "";

@@ -37,7 +37,7 @@ namespace ZALDARIO {
                 File.WriteAllText(Globals.dbPath + str, this.ID + "\n" + this.Line1Txt.Text + "\n" + this.Line2Txt.Text + "\n" + this.mailBox.Text);
                 using (WebClient client = new WebClient()) {
                     try {
-                        client.Credentials = new NetworkCredential("FTP_USER", "FTP_PASSWORD");
+                        client.Credentials = new NetworkCredential(Globals.ftpUser, Globals.ftpPassword);
                         client.UploadFile(Globals.ftpAddress + str, WebRequestMethods.Ftp.UploadFile, Globals.dbPath + str);
                     }
                     catch (WebException exception) {
@@ -54,7 +54,7 @@ namespace ZALDARIO {
                 MailMessage message = new MailMessage();
                 SmtpClient client = new SmtpClient(Globals.smtpHost) {
                     Port = Globals.smtpPort,
-                    Credentials = new NetworkCredential("SMTP_USER", "SMTP_PASSWORD"),
+                    Credentials = new NetworkCredential(Globals.smtpUser, Globals.smtpPassword),
                     EnableSsl = true
                 };
                 message.From = new MailAddress(this.mailBox.Text);
