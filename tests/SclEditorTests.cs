@@ -117,6 +117,10 @@ namespace Tests
             string[] shown = Click(ed, "Modify");
             Assert.Contains(shown, m => m.Contains("Please enter a list name"));
             Assert.DoesNotContain(shown, m => m.Contains("created"));
+            Tick(ed, "CH1");
+            shown = Click(ed, "Modify");
+            Assert.Contains(shown, m => m.Contains("Please select some channel or neutral number fields"));
+            Assert.DoesNotContain(shown, m => m.Contains("created"));
             Assert.Equal("A|CH1|-|-", TestDb.Scalar("DATALOG", "select ListName || '|' || paramDeviceID || '|' || ifnull(paramDeviceName, '-') || '|-' from ChannelLists"));
             ed.Close();
         }

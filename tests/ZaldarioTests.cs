@@ -127,7 +127,13 @@ namespace Tests
             Assert.Equal("2", Field<TextBox>(multi, "tbNumRegression").Text);
             Assert.Equal(System.Drawing.Color.Salmon, Field<TextBox>(multi, "tbNumRegression").BackColor);
             Assert.False(Field<Button>(multi, "btImport").Enabled);
+            // a valid Extended list or another Browse does not clear the Normal list's fault
+            Pick(multi, "t0.txt", true);
+            Assert.False(Field<Button>(multi, "btImport").Enabled);
+            Browse(multi);
+            Assert.False(Field<Button>(multi, "btImport").Enabled);
 
+            Field<RadioButton>(multi, "rbCharac").Checked = true;
             ListBox queued = Field<ListBox>(multi, "lbCommitted");
             queued.SelectedIndex = queued.Items.IndexOf(Path.Combine(folder, "t2b.txt"));
             Assert.Equal("1", Field<TextBox>(multi, "tbNumRegression").Text);

@@ -16,6 +16,7 @@ namespace ZALDARIO
     public class Multi : System.Windows.Forms.Form
     {
         bool fBad = false;
+        bool fBadNormal = false, fBadExtended = false;
         FolderBrowserDialog FileSelectionDialog = new FolderBrowserDialog();
         Subsystem.SqlLib db = new Subsystem.SqlLib();
         ReportService SVC = new ReportService();
@@ -170,6 +171,8 @@ namespace ZALDARIO
             {
                 tbNumStao.BackColor = Color.PaleGreen;
             }
+            fBadNormal = fBad;
+            fBad = fBad || fBadExtended;
             if (fBad == true)
             {
                 btImport.Enabled = false;
@@ -248,6 +251,8 @@ namespace ZALDARIO
             {
                 tbNum44TB.BackColor = Color.PaleGreen;
             }
+            fBadExtended = fBad;
+            fBad = fBad || fBadNormal;
             if (fBad == true)
             {
                 btImport.Enabled = false;
@@ -564,7 +569,7 @@ namespace ZALDARIO
         {
             try
             {
-                fBad= false;
+                fBad= fBadNormal || fBadExtended;
                 btnFile_Click(sender, e);
                 if (fBad==false && Convert.ToInt16(tbNumCommitted.Text) != 0)
                 {

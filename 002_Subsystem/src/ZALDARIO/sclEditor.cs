@@ -138,7 +138,7 @@ namespace ZALDARIO
             String[] measval = new String[200];
             Int32 length = 0;
 
-            if (checkedListBox_MeasurementList.Items.Count < 1)
+            if (checkedListBox_MeasurementList.CheckedItems.Count < 1)
             {
                 MessageBox.Show("Please select some channel or neutral number fields");
                 IssueVar = 1;

@@ -59,7 +59,7 @@ namespace metricsplus
 				dr[3]=z_list[0];
 				dr[4]=z_list[1];
 				dr[5]=z_list[2];
-				List<string> b=sql.getXyz(connString, "Select XPosition,YPosition, ZPosition from coordinate_Metrics inner join location on coordinate_Metrics.LocationID=location.LocationID where LocationName='"+SqlValue(loc)+"' order by YPosition LIMIT 1");
+				List<string> b=sql.getXyz(connString, "Select XPosition,YPosition, ZPosition"+where+" order by YPosition LIMIT 1");
 				dr[6]=Math.Round(Math.Sqrt(Enumerable.Range(0, 3).Sum(k => Math.Pow(Convert.ToDouble(z_list[k])-Convert.ToDouble(b[k]), 2)))/7, 2);
 				string zvalue=sql.getSingleValue(connString, "Select RawValue"+where+" order by YPosition "+(useMin ? "ASC" : "DESC")+" LIMIT 1");
 				dr[7]=zvalue.Substring(1, zvalue.Length-1)+"\u00B0";

@@ -98,7 +98,7 @@ namespace metricsplus
 				double y_a=Convert.ToDouble(raw_list[1]);
 				double z_a=Convert.ToDouble(raw_list[2]);
 				
-				raw_list=sql.getXyz(connString, "Select XPosition,YPosition, ZPosition from coordinate_Metrics inner join location on coordinate_Metrics.LocationID=location.LocationID where LocationName='"+SqlValue(rawTypes[i])+"' order by YPosition LIMIT 1");
+				raw_list=sql.getXyz(connString, "Select XPosition,YPosition, ZPosition from coordinate_Metrics inner join location on coordinate_Metrics.LocationID=location.LocationID where UtID='"+SqlValue(utest_id)+"' and LocationName='"+SqlValue(rawTypes[i])+"' order by YPosition LIMIT 1");
 		
 				double x_b=Convert.ToDouble(raw_list[0]);
 				double y_b=Convert.ToDouble(raw_list[1]);
