@@ -53,8 +53,9 @@ namespace Tests
         public void MhlCpuListsItsCorrelationsAndAverages()
         {
             MakeTags();
+            TestDb.Run("dblpr.sqlite", "INSERT INTO Data VALUES ('CPU2','MHL')");
             Coor2 f = OpenWithMhl();
-            Assert.Equal(new[] { "CPU1" }, F<ListBox>(f, "LB1_CPUS").Items.Cast<string>());
+            Assert.Equal(new[] { "CPU1", "CPU2" }, F<ListBox>(f, "LB1_CPUS").Items.Cast<string>());
             Assert.Equal("AB1;AB2;AB3", F<TextBox>(f, "TBoxIP1").Text);
             string[] pv = Items(f, "LB1_PV_CORR"), sv = Items(f, "LB1_SV_CORR");
             Assert.Equal(30, pv.Length);
@@ -69,6 +70,14 @@ namespace Tests
             Assert.Equal(new[] { 2.0, 3, 4 }, chart.ViewXY.FreeformPointLineSeries[0].Points.Select(p => p.X));
             Assert.Equal(new[] { 4.0, 6, 8 }, chart.ViewXY.FreeformPointLineSeries[0].Points.Select(p => p.Y));
             Assert.Equal(new[] { 9.0, 8, 7 }, chart.ViewXY.FreeformPointLineSeries[1].Points.Select(p => p.Y));
+            // CPU2 (MHL) and CPU9 (SKF) have no Cores row: they list no tags.
+            F<ListBox>(f, "LB1_CPUS").SelectedIndex = 1;
+            Assert.Equal("", F<TextBox>(f, "TBoxIP1").Text);
+            Assert.Empty(chart.ViewXY.FreeformPointLineSeries[0].Points);
+            F<RadioButton>(f, "SKF").PerformClick();
+            Application.DoEvents();
+            Assert.Equal("CPU9", F<TextBox>(f, "txtPROVARR").Text);
+            Assert.Equal("", F<TextBox>(f, "TBoxIP1").Text);
             f.Close();
         }
 
@@ -104,13 +113,13 @@ namespace Tests
             f.Close();
         }
 
-        // Analog signal data: ArrayPoint<n> holds 88 signals S1..S88 with X = k, XF = k; ArrayData rows of tipo ArrayPoint<n> give Y = 2k, YF = -k.
+        // Analog signal data: ArrayPoint<n> holds 40 signals S1..S40 (not the usual 88) with X = k, XF = k; ArrayData rows of tipo ArrayPoint<n> give Y = 2k, YF = -k.
         [Fact]
         public void AnalogSignalDataCorrelatesRawAndFilteredApart()
         {
             TestDb.NewFolder();
             TestDb.Make("dblpr.sqlite");
-            var sql = new StringBuilder("CREATE TEMP TABLE k AS WITH RECURSIVE c(k) AS (SELECT 1 UNION ALL SELECT k + 1 FROM c WHERE k < 88) SELECT k FROM c;");
+            var sql = new StringBuilder("CREATE TEMP TABLE k AS WITH RECURSIVE c(k) AS (SELECT 1 UNION ALL SELECT k + 1 FROM c WHERE k < 40) SELECT k FROM c;");
             for (int n = 1; n <= 30; n++)
                 sql.AppendFormat("INSERT INTO ArrayPoint{0} SELECT 'S' || k, k, k FROM k; INSERT INTO ArrayData (tag, Y, YF, tipo) SELECT 'S' || k, 2 * k, -k, 'ArrayPoint{0}' FROM k;", n);
             TestDb.Run("dblpr.sqlite", sql.ToString());

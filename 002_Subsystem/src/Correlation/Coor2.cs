@@ -83,7 +83,7 @@ namespace Correlation
 
             data = sql.GetDataSet("dblpr.sqlite", "select * from Cores where IP ='" + IP.Replace("'", "''") + "'");
 
-            for (int i = 2; i < data.Columns.Count; i++)
+            for (int i = 2; data.Rows.Count > 0 && i < data.Columns.Count; i++)
             {
                 if (data.Rows[0][i].ToString() != "")
                 {
@@ -107,7 +107,7 @@ namespace Correlation
 
             data = sql.GetDataSet("dblpr.sqlite", "select * from Cores where IP ='" + IP.Replace("'", "''") + "'");
 
-            for (int i = 2; i < data.Columns.Count; i++)
+            for (int i = 2; data.Rows.Count > 0 && i < data.Columns.Count; i++)
             {
                 if (data.Rows[0][i].ToString() != "")
                 {
@@ -544,13 +544,14 @@ namespace Correlation
             pBCORR.Visible = false;
             tCorrelacion.Clear();
             tFiltrada.Clear();
+            int filas = sql.GetDataSet("dblpr.sqlite", "SELECT * from 'ArrayPoint1'").Rows.Count;
 
-            for (int i = 0; i < 88; i++)
+            for (int i = 0; i < filas; i++)
             {
                 tCorrelacion.Rows.Add();
             }
 
-            for (int i = 0; i < 88; i++)
+            for (int i = 0; i < filas; i++)
             {
                 tFiltrada.Rows.Add();
             }
