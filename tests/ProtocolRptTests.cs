@@ -15,7 +15,7 @@ namespace Tests
             TestDb.Make("FenvetraData.sqlx");
             TestDb.Make("Error.sqlx");
             TestDb.Make("ErrorCount.sqlx");
-            TestDb.Run("FenvetraData.sqlx", "INSERT INTO FenvetraData VALUES " + string.Join(",", Enumerable.Range(1, 40).Select(i => "('I" + i + "','" + i * 10 + "')")));
+            TestDb.Run("FenvetraData.sqlx", "INSERT INTO FenvetraData VALUES " + string.Join(",", Enumerable.Range(1, 50).Select(i => "('I" + i + "','" + i * 10 + "')")));
             TestDb.Run("Error.sqlx", "INSERT INTO Error VALUES ('Sensor 3 open'),('Timeout')");
             TestDb.Run("ErrorCount.sqlx", "INSERT INTO ErrorCount VALUES (4, 2)");
 
@@ -33,10 +33,10 @@ namespace Tests
             Assert.Equal("Fenvetra Output", labels[0]);
             Assert.Equal(6, grids.Count);
             string[] Items(int from, int to) => Enumerable.Range(from, to - from + 1).Select(i => "I" + i + "," + i * 10).ToArray();
-            Assert.Equal(Items(1, 40), grids[0]);
+            Assert.Equal(Items(1, 11), grids[0]);
             Assert.Equal(Items(12, 22), grids[1]);
-            Assert.Equal(Items(23, 40), grids[2]);
-            Assert.Equal(Items(34, 40), grids[3]);
+            Assert.Equal(Items(23, 33), grids[2]);
+            Assert.Equal(Items(34, 50), grids[3]);
             Assert.Equal(new[] { "Sensor 3 open", "Timeout" }, grids[4]);
             Assert.Equal(new[] { "4,2" }, grids[5]);
         }

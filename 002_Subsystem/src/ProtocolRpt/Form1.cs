@@ -51,7 +51,7 @@ namespace ProtocolRpt
             CustomSqlQuery customSqlQuery1 = new CustomSqlQuery
             {
                 Name = "FenvetraData",
-                Sql = "SELECT * from FenvetraData"
+                Sql = "SELECT * from FenvetraData limit 0,11"
             };
             sqlDataSource1.Queries.Add(customSqlQuery1);
 
@@ -74,7 +74,7 @@ namespace ProtocolRpt
             {
 
                 Name = "Customer",
-                Sql = "select * from FenvetraData limit 22,22"
+                Sql = "select * from FenvetraData limit 22,11"
             };
 
             sqlDataSource3.Queries.Add(customSqlQuery3);
@@ -84,7 +84,7 @@ namespace ProtocolRpt
             {
 
                 Name = "Customer",
-                Sql = "select * from FenvetraData limit 33,33"
+                Sql = "select * from FenvetraData limit 33,-1"
 
             };
 
