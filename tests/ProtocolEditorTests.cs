@@ -159,6 +159,29 @@ namespace Tests
         }
 
         [Fact]
+        public void EmptyGridAndUnmatchedNamesAreHarmlessAndGroupDeleteRemovesTheGroup()
+        {
+            var form = Open();
+            var bands = Field<DataGridView>(form, "gridBands");
+            Field<Button>(form, "buttonExport").PerformClick();
+            Field<Button>(form, "buttonTopTen").PerformClick();
+            Assert.Equal(0, Field<DataGridView>(form, "gridSelection").Rows.Count);
+
+            // M1 is listed from cfgFFTMaster but has no cfgFFTcustom row: it shows no channels.
+            TestDb.Run("dbph", "insert into cfgFFTMaster values ('M1', ''); insert into cfgFFTcustom(protocoledname, ID) values ('G1', 'CH2')");
+            Field<RadioButton>(form, "radioProtocol").Checked = true;
+            Assert.Equal("", Field<TextBox>(form, "textChannels").Text);
+            Assert.Equal(0, bands.Rows.Count);
+
+            Field<RadioButton>(form, "radioGroup").Checked = true;
+            TestDb.WithDialog(f => f.GetType().Name.Contains("MessageBox"), f => TestDb.Find<Button>(f).First(b => b.Text.Replace("&", "") == "Yes").PerformClick(),
+                () => Field<Button>(form, "buttonDelete").PerformClick());
+            Assert.Equal(0L, TestDb.Scalar("dbph", "select count(*) from TableGroup where protocoledname = 'G1'"));
+            Assert.Equal(1L, TestDb.Scalar("dbph", "select count(*) from cfgFFTcustom where protocoledname = 'G1'"));
+            form.Close();
+        }
+
+        [Fact]
         public void RemoveDuplicateRowsKeepsTheFirstRowPerValueAndEmptyListsKeepTheColumns()
         {
             var t = new DataTable();

@@ -194,7 +194,7 @@ namespace FFT_ProtocolEd
 
             dt = server.GetDataSet("dbph", "select * from cfgFFTcustom where protocoledname='" + protolist.Replace("'", "''") + "'");
 
-            for (var n = 2; n < dt.Columns.Count; n++)
+            for (var n = 2; dt.Rows.Count > 0 && n < dt.Columns.Count; n++)
             {
                 if (dt.Rows[0][n].ToString() != string.Empty)
                     stream.Add(dt.Rows[0][n].ToString());
@@ -298,6 +298,7 @@ namespace FFT_ProtocolEd
             s.Columns.Add("ID");
             s.Columns.Add("Value", typeof (double));
             s.Columns.Add("Band");
+            if (dt == null) return s;
             foreach (var column in channelColumn)
             {
                 foreach (DataRow newrow in dt.Rows)
@@ -442,6 +443,7 @@ namespace FFT_ProtocolEd
             sf.Filter = "|*.csv|Text (*.txt)|*.txt|All files (*.*)|*.*";
             protocolRelist.Clear();
             var dt = (DataTable) gridBands.DataSource;
+            if (dt == null) return;
             var columnNames = dt.Columns.Cast<DataColumn>().Select(column => column.ColumnName).ToArray();
 
             var headstring = string.Join(",", columnNames);
@@ -546,7 +548,7 @@ namespace FFT_ProtocolEd
 
                 if (MessageBox.Show("Confirm delete The protocol " + protocoldel + "?", "Delete", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    server.ExecuteScalar("dbph", "Delete From cfgFFTcustom where protocoledname ='" + protocoldel.Replace("'", "''") + "'");
+                    server.ExecuteScalar("dbph", "Delete From TableGroup where protocoledname ='" + protocoldel.Replace("'", "''") + "'");
                     selectOption();
                 }
             }
