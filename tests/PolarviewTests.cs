@@ -10,7 +10,7 @@ namespace Tests
     // Polar view (Radar1.polarview) and its Compare window (Radar1.View2), opened from Selections' button.
     public class PolarviewTests
     {
-        // db1: stores North (stations S1..S3) and South (S1); staff Ann (S1, S2) and Bob (S3); lines L01..L12 read
+        // db1: stores North (stations S1..S3), South (S1) and West (S4, no rows); staff Ann (S1, S2) and Bob (S3); lines L01..L12 read
         // channel ampk, L01 also amp2; a store named "S 2" (Filtered keeps stations named in db1's amp column).
         // Values (stt spelled "S 1" as polarview asks for it): Line1 amp at S1 = n (cam1) and n + 2 (cam2), S2 = 10n, S3 = 100 + n;
         // Line2 amp2 = 2n, 3n, 4n; avgamp / avgamp2 = Line1 / Line2 + 1000.
@@ -19,7 +19,7 @@ namespace Tests
             TestDb.NewFolder();
             TestDb.Make("db1");
             string sql = "INSERT INTO info VALUES (1, 'First'), (2, 'First avg'), (3, 'Second'), (4, 'Second avg');" +
-                "INSERT INTO db1 VALUES ('North', 'Ann', 'S1', NULL), ('North', 'Ann', 'S2', NULL), ('North', 'Bob', 'S3', NULL), ('South', 'Bob', 'S1', NULL), ('S 2', NULL, NULL, NULL), ('amp2', NULL, NULL, 'L01');";
+                "INSERT INTO db1 VALUES ('North', 'Ann', 'S1', NULL), ('North', 'Ann', 'S2', NULL), ('North', 'Bob', 'S3', NULL), ('South', 'Bob', 'S1', NULL), ('S 2', NULL, NULL, NULL), ('West', NULL, 'S4', NULL), ('amp2', NULL, NULL, 'L01');";
             for (int k = 1; k <= 12; k++) sql += "INSERT INTO db1 VALUES ('amp" + k + "', NULL, NULL, 'L" + k.ToString("00") + "');";
             sql += Rows("amp", "S 1", "cam1", n => n) + Rows("amp", "S 1", "cam2", n => n + 2) + Rows("amp", "S 2", "cam1", n => 10 * n) + Rows("amp", "S 3", "cam1", n => 100 + n);
             sql += Rows("amp2", "S 1", "cam1", n => 2 * n) + Rows("amp2", "S 2", "cam1", n => 3 * n) + Rows("amp2", "S 3", "cam1", n => 4 * n);
@@ -86,6 +86,9 @@ namespace Tests
             t = Grid(f);
             Assert.Equal("S1", Col(t, "stt"));
             Assert.Equal("5", Col(t, "L04"));
+            lst.SelectedIndex = lst.FindStringExact("West");
+            Application.DoEvents();
+            Assert.Equal("NaN", Col(Grid(f), "L04"));
             f.Dispose();
         }
 
@@ -96,9 +99,11 @@ namespace Tests
             Click(f, "Amp");
             Click(f, "Store");
             Click(f, "Chart");
+            Chart chart = TestDb.Find<Chart>(f).First();
+            Assert.True(chart.Visible);
+            Assert.Equal(10, chart.Series.Count);
             Click(f, "Line1");
             Click(f, "Radar");
-            Chart chart = TestDb.Find<Chart>(f).First();
             Assert.True(chart.Visible);
             Assert.Equal("Polar view - Amp - Line1: First", f.Text);
             Assert.Equal("From North", chart.Titles[0].Text);
@@ -114,6 +119,8 @@ namespace Tests
             TestDb.Find<CheckBox>(f).First(c => c.Text == "Y range").Checked = true;
             Assert.Equal(-5, chart.ChartAreas[0].AxisY.Minimum);
             Assert.Equal(5, chart.ChartAreas[0].AxisY.Maximum);
+            TestDb.Find<NumericUpDown>(f).First(n => n.Name == "numareayax").Value = 8;
+            Assert.Equal(8, chart.ChartAreas[0].AxisY.Maximum);
 
             var lines = TestDb.Find<CheckedListBox>(f).First();
             lines.SetItemChecked(1, false);

@@ -363,7 +363,7 @@ namespace Radar1
                 dt.Rows[k]["obj"] = "All Camera";
                 for (int n = 1; n < dtnew.Columns.Count - 1; n++)
                 {
-                    var avg = Math.Round(dtnew.Select().Where(p => p["amp" + n.ToString()] == DBNull.Value == false).Select(c => Convert.ToDouble(c["amp" + n.ToString()])).Average(), 2);
+                    var avg = Math.Round(dtnew.Select().Where(p => p["amp" + n.ToString()] == DBNull.Value == false).Select(c => Convert.ToDouble(c["amp" + n.ToString()])).DefaultIfEmpty(double.NaN).Average(), 2);
                     dt.Rows[k]["amp" + n.ToString()] = avg;
                 }
                 k = k + 1;
@@ -602,6 +602,7 @@ namespace Radar1
         private void btnShowline_Click(object sender, EventArgs e)
         {
             Set_All_Lines();
+            if (chartView.Checked) { ShowDatatable(); }
             chboxline.Visible = true;
             chartLine.Visible = true;
             chradar.Visible = true;
@@ -671,8 +672,8 @@ namespace Radar1
         }
         private void StrareaY_ValueChanged(object sender, EventArgs e)
         {
-            areaymin = numareayan.Value;
-            areaymax = numareayax.Value;
+            areaymin = ychart.Checked ? numareayan.Value : 0;
+            areaymax = ychart.Checked ? numareayax.Value : 0;
             ShowDatatable();
             ShowSelectedLines();
         }
@@ -868,6 +869,7 @@ namespace Radar1
             this.numareayan.TabIndex = 29;
             this.numareayan.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.numareayan.Value = new decimal(new int[] { 5, 0, 0, -2147483648 });
+            this.numareayan.ValueChanged += new System.EventHandler(this.StrareaY_ValueChanged);
             // 
             // numareayax
             // 
@@ -884,6 +886,7 @@ namespace Radar1
             this.numareayax.TabIndex = 28;
             this.numareayax.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.numareayax.Value = new decimal(new int[] { 5, 0, 0, 0 });
+            this.numareayax.ValueChanged += new System.EventHandler(this.StrareaY_ValueChanged);
             // 
             // btnSaveXML2
             // 
