@@ -269,7 +269,8 @@ namespace Subsystem
 
 
 
-        public string ExecuteScalar(string filename, string sql)
+        // values, if any, are bound in order to the ? marks of sql
+        public string ExecuteScalar(string filename, string sql, params object[] values)
         {
             string path = "Data Source=" + Globals.dbPath + filename + ";Pooling=true;FailIfMissing=false;";
 
@@ -278,6 +279,10 @@ namespace Subsystem
             conn.Open();
             SQLiteCommand cmd = new SQLiteCommand(conn);
             cmd.CommandText = sql;
+            foreach (object value in values)
+            {
+                cmd.Parameters.Add(new SQLiteParameter { Value = value });
+            }
 
             object retStr = cmd.ExecuteScalar();
 

@@ -5,7 +5,6 @@ using System.Management;
 using System.Windows.Forms;
 using System.IO;
 using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 
 namespace ZALDARIO
@@ -18,22 +17,6 @@ namespace ZALDARIO
         public ReportService()
         {
             sql = new Subsystem.SqlLib();
-        }
-
-        // a query on sim with its values bound in order to its ? marks
-        string Scalar(string query, params object[] values)
-        {
-            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Subsystem.Globals.dbPath + "sim;Pooling=true;FailIfMissing=false;"))
-            using (SQLiteCommand cmd = new SQLiteCommand(query, conn))
-            {
-                foreach (object value in values)
-                {
-                    cmd.Parameters.Add(new SQLiteParameter { Value = value });
-                }
-                conn.Open();
-                object result = cmd.ExecuteScalar();
-                return result == null ? "" : result.ToString();
-            }
         }
 
         public void getMetrics(string fileSel)
@@ -51,12 +34,12 @@ namespace ZALDARIO
                 DataRow row = simdata.NewRow();
                 string nodenum = "D" + Convert.ToString(k);
                 row[0] = k;
-                row[12] = Scalar("select ABS(wdrx_gal) WDtrxga from \"" + fileSel.Replace("\"", "\"\"") + "_rpt_mth\" where Bus2 = ? union select ABS(dvar) WDtrxga from rpt_mth where Bus1 = ? and filesel = ?", nodenum, nodenum, fileSel);
+                row[12] = sql.ExecuteScalar("sim", "select ABS(wdrx_gal) WDtrxga from \"" + fileSel.Replace("\"", "\"\"") + "_rpt_mth\" where Bus2 = ? union select ABS(dvar) WDtrxga from rpt_mth where Bus1 = ? and filesel = ?", nodenum, nodenum, fileSel);
                 //meters
-                row[11] = Scalar("select (wdrx_gal) WDtrxga from \"" + fileSel.Replace("\"", "\"\"") + "_rpt_mth\" where Bus2 = ? union select (dvarg_wt) WDtrxga from rpt_mth where Bus1 = ? and filesel = ?", nodenum, nodenum, fileSel);
+                row[11] = sql.ExecuteScalar("sim", "select (wdrx_gal) WDtrxga from \"" + fileSel.Replace("\"", "\"\"") + "_rpt_mth\" where Bus2 = ? union select (dvarg_wt) WDtrxga from rpt_mth where Bus1 = ? and filesel = ?", nodenum, nodenum, fileSel);
 
-                row[1] = Scalar("select wdkw from rpt_mtr where Bus2 = ? and filesel = ?", nodenum, fileSel); //kva1 vmag1
-                row[2] = Scalar("select wdkw from rpt_mtr where Bus1 = ? and filesel = ?", nodenum, fileSel); //kva2 vmag2
+                row[1] = sql.ExecuteScalar("sim", "select wdkw from rpt_mtr where Bus2 = ? and filesel = ?", nodenum, fileSel); //kva1 vmag1
+                row[2] = sql.ExecuteScalar("sim", "select wdkw from rpt_mtr where Bus1 = ? and filesel = ?", nodenum, fileSel); //kva2 vmag2
                 row[10] = row[11];
                 double value = Convert.ToDouble(row[1]);
                 double value2 = Convert.ToDouble(row[2]);
@@ -95,7 +78,7 @@ namespace ZALDARIO
                 row[16] = tempdata.Rows[0][1];
                 row[17] = tempdata.Rows[0][2];
                 row[18] = tempdata.Rows[0][3];
-                row[19] = Scalar("select convratio from rpt_skmod where Bus2 = ? and filesel = ? and devname = ?", nodenum, fileSel, name);
+                row[19] = sql.ExecuteScalar("sim", "select convratio from rpt_skmod where Bus2 = ? and filesel = ? and devname = ?", nodenum, fileSel, name);
 
                 int x = Convert.ToInt16(row[6]);
                 int x1 = Convert.ToInt16(row[7]);
@@ -107,7 +90,7 @@ namespace ZALDARIO
                 row[9] = Math.Sqrt(Math.Pow(x2 - x, 2) + Math.Pow(y2 - x1, 2) + Math.Pow(z2 - z, 2)) / 7;
                 //convmeter
 
-                row[3] = Scalar("select numequipmentexceptmeters from rpt_meta where devname = ? and filesel = ? and ondir = ?", nodenum, fileSel, ondir);
+                row[3] = sql.ExecuteScalar("sim", "select numequipmentexceptmeters from rpt_meta where devname = ? and filesel = ? and ondir = ?", nodenum, fileSel, ondir);
 
                 simdata.Rows.Add(row);
 
@@ -143,19 +126,19 @@ namespace ZALDARIO
 
                 row[0] = k;
                 //bus1
-                row[12] = Scalar("select ABS(wdrx_gal) WDtrxga from \"" + fileSel.Replace("\"", "\"\"") + "_rpt_mth\" where Bus2 = ? union select ABS(dvar) WDtrxga from rpt_mth where Bus1 = ? and Name Not Like '%tpmtr%' and filesel = ?", nodenum, nodenum, fileSel);
+                row[12] = sql.ExecuteScalar("sim", "select ABS(wdrx_gal) WDtrxga from \"" + fileSel.Replace("\"", "\"\"") + "_rpt_mth\" where Bus2 = ? union select ABS(dvar) WDtrxga from rpt_mth where Bus1 = ? and Name Not Like '%tpmtr%' and filesel = ?", nodenum, nodenum, fileSel);
 
                 //meters
-                row[11] = Scalar("select (wdrx_gal) WDtrxga from \"" + fileSel.Replace("\"", "\"\"") + "_rpt_mth\" where Bus2 = ? union select (dvarg_wt) WDtrxga from rpt_mth where Bus1 = ? and Name Not Like '%tpmtr%' and filesel = ?", nodenum, nodenum, fileSel);
+                row[11] = sql.ExecuteScalar("sim", "select (wdrx_gal) WDtrxga from \"" + fileSel.Replace("\"", "\"\"") + "_rpt_mth\" where Bus2 = ? union select (dvarg_wt) WDtrxga from rpt_mth where Bus1 = ? and Name Not Like '%tpmtr%' and filesel = ?", nodenum, nodenum, fileSel);
 
                 //kva1
-                row[1] = Scalar("select wdkw from rpt_mtr where Bus2 = ? and Name Not Like '%tpmtr%' and filesel = ?", nodenum, fileSel);
+                row[1] = sql.ExecuteScalar("sim", "select wdkw from rpt_mtr where Bus2 = ? and Name Not Like '%tpmtr%' and filesel = ?", nodenum, fileSel);
 
                 //tpkva
-                row[4] = Scalar("select wTPMkw from rpt_mtr where Bus2 = ? and Name Not Like '%tpmtr%' and filesel = ?", nodenum, fileSel ?? "");
+                row[4] = sql.ExecuteScalar("sim", "select wTPMkw from rpt_mtr where Bus2 = ? and Name Not Like '%tpmtr%' and filesel = ?", nodenum, fileSel ?? "");
 
                 //kva2
-                row[2] = Scalar("select wdkw from rpt_mtr where Bus1 = ? and Name Not Like '%tpmtr%' and filesel = ?", nodenum, fileSel);
+                row[2] = sql.ExecuteScalar("sim", "select wdkw from rpt_mtr where Bus1 = ? and Name Not Like '%tpmtr%' and filesel = ?", nodenum, fileSel);
 
                 row[10] = row[11];
                 double value = Convert.ToDouble(row[1]);
@@ -205,7 +188,7 @@ namespace ZALDARIO
                 row[16] = tempdata.Rows[0][1];
                 row[17] = tempdata.Rows[0][2];
                 row[18] = tempdata.Rows[0][3];
-                row[19] = Scalar("select convratio from rpt_skmod where Bus2 = ? and Name Not Like '%tpmtr%' and filesel = ? and devname = ?", nodenum, fileSel, name);
+                row[19] = sql.ExecuteScalar("sim", "select convratio from rpt_skmod where Bus2 = ? and Name Not Like '%tpmtr%' and filesel = ? and devname = ?", nodenum, fileSel, name);
 
                 int xphase = Convert.ToInt16(row[6]);
                 int yphase = Convert.ToInt16(row[7]);
@@ -217,7 +200,7 @@ namespace ZALDARIO
                 //sqrt((y - y1)2 + (x - x1)2 + (z - z1)2)
                 row[9] = Math.Sqrt(Math.Pow(xbus - xphase, 2) + Math.Pow(ybus - yphase, 2) + Math.Pow(zbus - zphase, 2)) / 7;
 
-                row[3] = Scalar("select numequipmentexceptmeters from rpt_meta where devname = ? and Name Not Like '%tpmtr%' and filesel = ? and ondir = ?", nodenum, fileSel, ondir);
+                row[3] = sql.ExecuteScalar("sim", "select numequipmentexceptmeters from rpt_meta where devname = ? and Name Not Like '%tpmtr%' and filesel = ? and ondir = ?", nodenum, fileSel, ondir);
 
                 simdata.Rows.Add(row);
             }
