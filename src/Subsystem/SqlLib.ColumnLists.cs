@@ -20,21 +20,21 @@ namespace Subsystem
 
         public List<string> columnToList(string filename, string sql)
         {
-            string fullfilename = (("Data Source=" + Globals.dbPath) + filename) + ";Version=3;Compress=True;UTF8Encoding=True;";
-            SQLiteConnection con = new SQLiteConnection((string)fullfilename);
+            string fullfilename = "Data Source=" + Globals.dbPath + filename + ";Version=3;Compress=True;UTF8Encoding=True;";
+            SQLiteConnection con = new SQLiteConnection(fullfilename);
 
             try
             {
                 con.Open();
                 DataTable datatable = new DataTable();
                 SQLiteDataAdapter myadapter = new SQLiteDataAdapter(sql, con);
-                myadapter.Fill((DataTable)datatable);
+                myadapter.Fill(datatable);
                 con.Close();
-                List<string> @alist = new List<string>();
+                List<string> alist = new List<string>();
                 foreach (DataRow row in datatable.Rows)
                 {
                     string strName = row[0].ToString().Replace(",", string.Empty);
-                    alist.Add((string)strName);
+                    alist.Add(strName);
                 }
                 return alist;
             }
@@ -46,8 +46,8 @@ namespace Subsystem
 
         public void InsertSmallTable(string filename, DataTable bandlist, string sqltable)
         {
-            string fullfilename = (("Data Source=" + Globals.dbPath) + filename) + ";Version=3;Compress=True;UTF8Encoding=True;";
-            SQLiteConnection con = new SQLiteConnection((string)fullfilename);
+            string fullfilename = "Data Source=" + Globals.dbPath + filename + ";Version=3;Compress=True;UTF8Encoding=True;";
+            SQLiteConnection con = new SQLiteConnection(fullfilename);
             SQLiteCommand tran = new SQLiteCommand(con);
 
             try
@@ -72,21 +72,20 @@ namespace Subsystem
 
         public string GetDataStringWeb_001(string filename, string sql)
         {
-            string fullfilename = (("Data Source=" + Globals.dbPath) + filename) + ";Version=3;Compress=True;UTF8Encoding=True;";
-            SQLiteConnection con = new SQLiteConnection((string)fullfilename);
+            string fullfilename = "Data Source=" + Globals.dbPath + filename + ";Version=3;Compress=True;UTF8Encoding=True;";
+            SQLiteConnection con = new SQLiteConnection(fullfilename);
 
             try
             {
                 con.Open();
                 DataTable datatable = new DataTable();
                 SQLiteDataAdapter myadapter = new SQLiteDataAdapter(sql, con);
-                myadapter.Fill((DataTable)datatable);
+                myadapter.Fill(datatable);
                 con.Close();
                 List<string> sList = new List<string>();
-                int index = default(int);
-                for (index = 0; (index) <= (datatable.Rows.Count - 1); index = (int)(index + 1))
+                for (int index = 0; index <= datatable.Rows.Count - 1; index++)
                 {
-                    sList.Add((string)datatable.Rows[index][0].ToString());
+                    sList.Add(datatable.Rows[index][0].ToString());
                 }
                 sList.Sort();
                 string sOut = string.Join(",", sList);
@@ -101,7 +100,7 @@ namespace Subsystem
         public string sql_column_to_String_list_001(string filename, string sql)
         {
             List<string> aList = new List<string>();
-            using (SQLiteConnection dbconnect = new SQLiteConnection((("Data Source=" + Globals.dbPath) + filename) + ";Version=3;Compress=True;UTF8Encoding=True;"))
+            using (SQLiteConnection dbconnect = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;Compress=True;UTF8Encoding=True;"))
             {
                 dbconnect.Open();
                 using (SQLiteCommand stmt = new SQLiteCommand(sql, dbconnect))
@@ -122,116 +121,112 @@ namespace Subsystem
 
         public void loadEEGinfo(DataTable tableName, string filename, string table)
         {
-            if (true)
-            {
-                DataTable source = new DataTable();
-                source = tableName.Copy();
-                string fullfilename = (("Data Source=" + Globals.dbPath) + filename) + ";Version=3;Compress=True;UTF8Encoding=True;";
-                SQLiteConnection con = new SQLiteConnection((string)fullfilename);
-                SQLiteCommand tran = new SQLiteCommand(con);
+            DataTable source = tableName.Copy();
+            string fullfilename = "Data Source=" + Globals.dbPath + filename + ";Version=3;Compress=True;UTF8Encoding=True;";
+            SQLiteConnection con = new SQLiteConnection(fullfilename);
+            SQLiteCommand tran = new SQLiteCommand(con);
 
-                try
+            try
+            {
+                con.Open();
+                using (SQLiteTransaction transaction = con.BeginTransaction())
                 {
-                    con.Open();
-                    using (SQLiteTransaction transaction = con.BeginTransaction())
+                    SQLiteParameter par1 = tran.CreateParameter();
+                    SQLiteParameter par2 = tran.CreateParameter();
+                    SQLiteParameter par3 = tran.CreateParameter();
+                    SQLiteParameter par4 = tran.CreateParameter();
+                    SQLiteParameter par5 = tran.CreateParameter();
+                    SQLiteParameter par6 = tran.CreateParameter();
+                    SQLiteParameter par7 = tran.CreateParameter();
+                    SQLiteParameter par8 = tran.CreateParameter();
+                    SQLiteParameter par9 = tran.CreateParameter();
+                    SQLiteParameter par10 = tran.CreateParameter();
+                    SQLiteParameter par11 = tran.CreateParameter();
+                    SQLiteParameter par12 = tran.CreateParameter();
+                    SQLiteParameter par13 = tran.CreateParameter();
+                    SQLiteParameter par14 = tran.CreateParameter();
+                    SQLiteParameter par15 = tran.CreateParameter();
+                    SQLiteParameter par16 = tran.CreateParameter();
+                    SQLiteParameter par17 = tran.CreateParameter();
+                    SQLiteParameter par18 = tran.CreateParameter();
+                    SQLiteParameter par19 = tran.CreateParameter();
+                    SQLiteParameter par20 = tran.CreateParameter();
+                    SQLiteParameter par21 = tran.CreateParameter();
+                    par1.ParameterName = "s_ff";
+                    par2.ParameterName = "Fp1";
+                    par3.ParameterName = "Fp2";
+                    par4.ParameterName = "F7";
+                    par5.ParameterName = "F3";
+                    par6.ParameterName = "Fz";
+                    par7.ParameterName = "F4";
+                    par8.ParameterName = "F8";
+                    par9.ParameterName = "T3";
+                    par10.ParameterName = "C3";
+                    par11.ParameterName = "Cz";
+                    par12.ParameterName = "C4";
+                    par13.ParameterName = "T4";
+                    par14.ParameterName = "T5";
+                    par15.ParameterName = "P3";
+                    par16.ParameterName = "Pz";
+                    par17.ParameterName = "P4";
+                    par18.ParameterName = "T6";
+                    par19.ParameterName = "O1";
+                    par20.ParameterName = "O2";
+                    par21.ParameterName = "L_EOG_Elec1";
+                    tran.Parameters.Add(par1);
+                    tran.Parameters.Add(par2);
+                    tran.Parameters.Add(par3);
+                    tran.Parameters.Add(par4);
+                    tran.Parameters.Add(par5);
+                    tran.Parameters.Add(par6);
+                    tran.Parameters.Add(par7);
+                    tran.Parameters.Add(par8);
+                    tran.Parameters.Add(par9);
+                    tran.Parameters.Add(par10);
+                    tran.Parameters.Add(par11);
+                    tran.Parameters.Add(par12);
+                    tran.Parameters.Add(par13);
+                    tran.Parameters.Add(par14);
+                    tran.Parameters.Add(par15);
+                    tran.Parameters.Add(par16);
+                    tran.Parameters.Add(par17);
+                    tran.Parameters.Add(par18);
+                    tran.Parameters.Add(par19);
+                    tran.Parameters.Add(par20);
+                    tran.Parameters.Add(par21);
+                    foreach (DataRow row in source.Rows)
                     {
-                        SQLiteParameter par1 = tran.CreateParameter();
-                        SQLiteParameter par2 = tran.CreateParameter();
-                        SQLiteParameter par3 = tran.CreateParameter();
-                        SQLiteParameter par4 = tran.CreateParameter();
-                        SQLiteParameter par5 = tran.CreateParameter();
-                        SQLiteParameter par6 = tran.CreateParameter();
-                        SQLiteParameter par7 = tran.CreateParameter();
-                        SQLiteParameter par8 = tran.CreateParameter();
-                        SQLiteParameter par9 = tran.CreateParameter();
-                        SQLiteParameter par10 = tran.CreateParameter();
-                        SQLiteParameter par11 = tran.CreateParameter();
-                        SQLiteParameter par12 = tran.CreateParameter();
-                        SQLiteParameter par13 = tran.CreateParameter();
-                        SQLiteParameter par14 = tran.CreateParameter();
-                        SQLiteParameter par15 = tran.CreateParameter();
-                        SQLiteParameter par16 = tran.CreateParameter();
-                        SQLiteParameter par17 = tran.CreateParameter();
-                        SQLiteParameter par18 = tran.CreateParameter();
-                        SQLiteParameter par19 = tran.CreateParameter();
-                        SQLiteParameter par20 = tran.CreateParameter();
-                        SQLiteParameter par21 = tran.CreateParameter();
-                        par1.ParameterName = "s_ff";
-                        par2.ParameterName = "Fp1";
-                        par3.ParameterName = "Fp2";
-                        par4.ParameterName = "F7";
-                        par5.ParameterName = "F3";
-                        par6.ParameterName = "Fz";
-                        par7.ParameterName = "F4";
-                        par8.ParameterName = "F8";
-                        par9.ParameterName = "T3";
-                        par10.ParameterName = "C3";
-                        par11.ParameterName = "Cz";
-                        par12.ParameterName = "C4";
-                        par13.ParameterName = "T4";
-                        par14.ParameterName = "T5";
-                        par15.ParameterName = "P3";
-                        par16.ParameterName = "Pz";
-                        par17.ParameterName = "P4";
-                        par18.ParameterName = "T6";
-                        par19.ParameterName = "O1";
-                        par20.ParameterName = "O2";
-                        par21.ParameterName = "L_EOG_Elec1";
-                        tran.Parameters.Add(par1);
-                        tran.Parameters.Add(par2);
-                        tran.Parameters.Add(par3);
-                        tran.Parameters.Add(par4);
-                        tran.Parameters.Add(par5);
-                        tran.Parameters.Add(par6);
-                        tran.Parameters.Add(par7);
-                        tran.Parameters.Add(par8);
-                        tran.Parameters.Add(par9);
-                        tran.Parameters.Add(par10);
-                        tran.Parameters.Add(par11);
-                        tran.Parameters.Add(par12);
-                        tran.Parameters.Add(par13);
-                        tran.Parameters.Add(par14);
-                        tran.Parameters.Add(par15);
-                        tran.Parameters.Add(par16);
-                        tran.Parameters.Add(par17);
-                        tran.Parameters.Add(par18);
-                        tran.Parameters.Add(par19);
-                        tran.Parameters.Add(par20);
-                        tran.Parameters.Add(par21);
-                        foreach (DataRow row in source.Rows)
-                        {
-                            tran.CommandText = "Insert into " + QuoteTableName(table) + "(s_ff, Fp1, Fp2, F7, F3, Fz, F4, F8, T3, C3, Cz, C4, T4, T5, P3, Pz, P4, T6, O1, O2, L_EOG_Elec1)values(:s_ff, :Fp1, :Fp2, :F7, :F3, :Fz, :F4, :F8, :T3, :C3, :Cz, :C4, :T4, :T5, :P3, :Pz, :P4, :T6, :O1, :O2, :L_EOG_Elec1);";
-                            par1.Value = row[0];
-                            par2.Value = row[1];
-                            par3.Value = row[2];
-                            par4.Value = row[3];
-                            par5.Value = row[4];
-                            par6.Value = row[5];
-                            par7.Value = row[6];
-                            par8.Value = row[7];
-                            par9.Value = row[8];
-                            par10.Value = row[9];
-                            par11.Value = row[10];
-                            par12.Value = row[11];
-                            par13.Value = row[12];
-                            par14.Value = row[13];
-                            par15.Value = row[14];
-                            par16.Value = row[15];
-                            par17.Value = row[16];
-                            par18.Value = row[17];
-                            par19.Value = row[18];
-                            par20.Value = row[19];
-                            par21.Value = row[20];
-                            tran.ExecuteNonQuery();
-                        }
-                        transaction.Commit();
+                        tran.CommandText = "Insert into " + QuoteTableName(table) + "(s_ff, Fp1, Fp2, F7, F3, Fz, F4, F8, T3, C3, Cz, C4, T4, T5, P3, Pz, P4, T6, O1, O2, L_EOG_Elec1)values(:s_ff, :Fp1, :Fp2, :F7, :F3, :Fz, :F4, :F8, :T3, :C3, :Cz, :C4, :T4, :T5, :P3, :Pz, :P4, :T6, :O1, :O2, :L_EOG_Elec1);";
+                        par1.Value = row[0];
+                        par2.Value = row[1];
+                        par3.Value = row[2];
+                        par4.Value = row[3];
+                        par5.Value = row[4];
+                        par6.Value = row[5];
+                        par7.Value = row[6];
+                        par8.Value = row[7];
+                        par9.Value = row[8];
+                        par10.Value = row[9];
+                        par11.Value = row[10];
+                        par12.Value = row[11];
+                        par13.Value = row[12];
+                        par14.Value = row[13];
+                        par15.Value = row[14];
+                        par16.Value = row[15];
+                        par17.Value = row[16];
+                        par18.Value = row[17];
+                        par19.Value = row[18];
+                        par20.Value = row[19];
+                        par21.Value = row[20];
+                        tran.ExecuteNonQuery();
                     }
-                    con.Close();
+                    transaction.Commit();
                 }
-                catch (Exception)
-                {
-                    throw;
-                }
+                con.Close();
+            }
+            catch (Exception)
+            {
+                throw;
             }
         }
     }
