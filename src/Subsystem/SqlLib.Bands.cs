@@ -108,8 +108,7 @@ namespace Subsystem
                 return;
             }
 
-            DataTable ZBandsdt = new DataTable();
-            ZBandsdt = tablename.Copy();
+            DataTable ZBandsdt = tablename.Copy();
             // The string identifying the SQLite data source that we wish to connect to	
             SQLiteConnection sqlite_conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             SQLiteCommand sqlite_cmd = new SQLiteCommand(sqlite_conn);
@@ -205,8 +204,7 @@ namespace Subsystem
                 return;
             }
 
-            DataTable RbandsdT = new DataTable();
-            RbandsdT = tablename.Copy();
+            DataTable RbandsdT = tablename.Copy();
             // The string identifying the SQLite data source that we wish to connect to	
             SQLiteConnection sqlite_conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             SQLiteCommand sqlite_cmd = new SQLiteCommand(sqlite_conn);
@@ -333,8 +331,7 @@ namespace Subsystem
                 return;
             }
 
-            DataTable dtphasereport = new DataTable();
-            dtphasereport = tableName.Copy();
+            DataTable dtphasereport = tableName.Copy();
             // The string identifying the SQLite data source that we wish to connect to	
             SQLiteConnection sqlite_conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             SQLiteCommand sqlite_cmd = new SQLiteCommand(sqlite_conn);
@@ -393,8 +390,7 @@ namespace Subsystem
         {
             if (Globals.loadImage)
             {
-                DataTable dtphasereport = new DataTable();
-                dtphasereport = tableName.Copy();
+                DataTable dtphasereport = tableName.Copy();
                 // The string identifying the SQLite data source that we wish to connect to	
                 SQLiteConnection sqlite_conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
                 SQLiteCommand sqlite_cmd = new SQLiteCommand(sqlite_conn);

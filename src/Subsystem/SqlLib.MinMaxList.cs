@@ -13,8 +13,7 @@ namespace Subsystem
         {
             if (!Globals.SKIP_SQL_WRITES)
             {
-                DataTable data = new DataTable();
-                data = tableName.Copy();
+                DataTable data = tableName.Copy();
                 SQLiteConnection conn = new SQLiteConnection(Globals.strConnection + Globals.dbPath + filename + Globals.AppDbSuffix);
                 SQLiteCommand cmdInsert = new SQLiteCommand(conn);
 
@@ -80,8 +79,7 @@ namespace Subsystem
         {
             if (!Globals.SKIP_SQL_WRITES)
             {
-                DataTable data = new DataTable();
-                data = tableName.Copy();
+                DataTable data = tableName.Copy();
                 SQLiteConnection conn = new SQLiteConnection(Globals.strConnection + Globals.dbPath + filename + Globals.AppDbSuffix);
                 SQLiteCommand cmdInsert = new SQLiteCommand(conn);
 
@@ -148,8 +146,7 @@ namespace Subsystem
             if (!Globals.SKIP_SQL_WRITES)
             {
 
-                DataTable data = new DataTable();
-                data = tableName.Copy();
+                DataTable data = tableName.Copy();
                 SQLiteConnection conn = new SQLiteConnection(Globals.strConnection + Globals.dbPath + filename + Globals.AppDbSuffix);
                 SQLiteCommand cmdInsert = new SQLiteCommand(conn);
 
@@ -208,8 +205,7 @@ namespace Subsystem
         {
             if (!Globals.SKIP_SQL_WRITES)
             {
-                DataTable data = new DataTable();
-                data = tableName.Copy();
+                DataTable data = tableName.Copy();
                 SQLiteConnection conn = new SQLiteConnection(Globals.strConnection + Globals.dbPath + filename + Globals.AppDbSuffix);
                 SQLiteCommand cmdInsert = new SQLiteCommand(conn);
 

@@ -43,8 +43,7 @@ namespace Subsystem
 
         public void insertFFTSel_001(DataTable tableName, string filename)
         {
-            DataTable dt = new DataTable();
-            dt = tableName.Copy();
+            DataTable dt = tableName.Copy();
             string path = "Data Source=" + Globals.dbPath + filename + ";Pooling=true;FailIfMissing=false;";
 
             SQLiteConnection conn = new SQLiteConnection(path);
@@ -101,8 +100,7 @@ namespace Subsystem
         public void insertZdata_001(DataTable tableName, string filename)
         {
             // create a new private data table.
-            DataTable dt = new DataTable();
-            dt = tableName.Copy();
+            DataTable dt = tableName.Copy();
             string path = "Data Source=" + Globals.dbPath + filename + ";Pooling=true;FailIfMissing=false;";
 
             SQLiteConnection conn = new SQLiteConnection(path);
@@ -320,8 +318,7 @@ namespace Subsystem
         public void loadmetrics_001(DataTable tableName, string filename, string filesel)
         {
             // create a new private data table.
-            DataTable dt = new DataTable();
-            dt = tableName.Copy();
+            DataTable dt = tableName.Copy();
             string path = "Data Source=" + Globals.dbPath + filename + ";Pooling=true;FailIfMissing=false;";
 
             SQLiteConnection conn = new SQLiteConnection(path);

@@ -207,8 +207,7 @@ namespace Subsystem
             if (Globals._runFlag == false)
                 return;
 
-            DataTable dt = new DataTable();
-            dt = tableName.Copy();
+            DataTable dt = tableName.Copy();
 
             using (var cnn = new SQLiteConnection(@"Data Source=" + Globals.dbPath + filename + ";Version=3;FailIfMissing=False;"))
             using (var cmd = new SQLiteCommand(cnn))
