@@ -86,7 +86,7 @@ namespace Subsystem
                     }
 
 
-                    j5iR2eXWp(k);
+                    progressCallback(k);
                     if (k == 87)
                     {
                         System.Threading.Thread.Sleep(1000);

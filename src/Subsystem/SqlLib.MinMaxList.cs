@@ -326,7 +326,7 @@ namespace Subsystem
                         table.Rows.Add(dr);
 
                     }
-                    val_UpdateProgress(i);
+                    progressCallback(i);
                     if (i == 87)//Thread.Sleep for showing progress
                     {
                         Thread.Sleep(1000);

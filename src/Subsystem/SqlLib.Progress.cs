@@ -2,11 +2,7 @@ namespace Subsystem
 {
     public partial class SqlLib
     {
-        // The progress hooks the loaders call: each raises UpdateProgress.
-        void val_UpdateProgress(int progress) { UpdateProgress?.Invoke(progress); }
-
-        void j5iR2eXWp(int progress) { UpdateProgress?.Invoke(progress); }
-
+        // The progress hook the loaders call: it raises UpdateProgress.
         void progressCallback(int progress) { UpdateProgress?.Invoke(progress); }
     }
 }
