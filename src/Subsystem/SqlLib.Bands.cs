@@ -24,16 +24,14 @@ namespace Subsystem
             }
 
             DataTable tblname = new DataTable();
-            List<string> lv = new List<string>();
-            List<string> clr = new List<string>();
+            List<string> datasets = new List<string>();
             string dbname = "minMaxRaw" + Globals.dbLocation + Globals.dbSurfix;
 
-            string filename1 = dbname;
             tblname = GetDataSet(dbname, @"SELECT dataset FROM listdataset");
-            clr.Clear();
+            datasets.Clear();
             foreach (DataRow dr in tblname.Rows)
             {
-                clr.Add((string)dr[0]);
+                datasets.Add((string)dr[0]);
             }
 
             DataTable dt3rpt = new DataTable();
@@ -43,46 +41,46 @@ namespace Subsystem
             }
             // The string identifying the SQLite data source that we wish to connect to
 
-            SQLiteConnection sqlite_conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename1 + ";Version=3;");
+            SQLiteConnection sqlite_conn = new SQLiteConnection("Data Source=" + Globals.dbPath + dbname + ";Version=3;");
             using (sqlite_conn)
             {
                 sqlite_conn.Open();
-                for (int k = 0; k < clr.Count; k++)
+                for (int k = 0; k < datasets.Count; k++)
                 {
                     for (int j = 1; j <= 40; ++j)
                     {
                         string Tagname = "T" + j;
-                        DataRow dr328 = dt3rpt.NewRow();
-                        dr328[0] = Tagname;
+                        DataRow row = dt3rpt.NewRow();
+                        row[0] = Tagname;
                         using (SQLiteCommand cmd = new SQLiteCommand("SELECT min(level), min(Nmtrs) FROM [" + Tagname + "] WHERE (filename = @filesel) and (dataset = @dataset)", sqlite_conn))
                         {
                             cmd.Parameters.AddWithValue("@filesel", filesel);
-                            cmd.Parameters.AddWithValue("@dataset", clr[k]);
+                            cmd.Parameters.AddWithValue("@dataset", datasets[k]);
                             using (SQLiteDataReader rd = cmd.ExecuteReader())  //rerun the query and extract the data
                             {
                                 while (rd.Read() && !rd.IsDBNull(0))
                                 {
 
-                                    dr328[1] = Convert.ToString(rd.GetInt32(0));  //MinLevel
-                                    dr328[2] = Convert.ToString(rd.GetDouble(1)); //MinNMtrs
+                                    row[1] = Convert.ToString(rd.GetInt32(0));  //MinLevel
+                                    row[2] = Convert.ToString(rd.GetDouble(1)); //MinNMtrs
                                 }
                             }
                         }
                         using (SQLiteCommand cmd = new SQLiteCommand("SELECT max(level), max(Nmtrs) FROM [" + Tagname + "] WHERE (filename = @filesel) and (dataset = @dataset)", sqlite_conn))
                         {
                             cmd.Parameters.AddWithValue("@filesel", filesel);
-                            cmd.Parameters.AddWithValue("@dataset", clr[k]);
+                            cmd.Parameters.AddWithValue("@dataset", datasets[k]);
                             using (SQLiteDataReader rd = cmd.ExecuteReader())  //rerun the query and extract the data
                             {
                                 while (rd.Read() && !rd.IsDBNull(0))
                                 {
-                                    dr328[3] = Convert.ToString(rd.GetInt32(0));  //MaxLevel
-                                    dr328[4] = Convert.ToString(rd.GetDouble(1)); //MaxNMtrs
+                                    row[3] = Convert.ToString(rd.GetInt32(0));  //MaxLevel
+                                    row[4] = Convert.ToString(rd.GetDouble(1)); //MaxNMtrs
                                 }
                             }
                         }
-                        dr328[5] = clr[k];
-                        dt3rpt.Rows.Add(dr328);
+                        row[5] = datasets[k];
+                        dt3rpt.Rows.Add(row);
                     }
 
 
@@ -306,7 +304,6 @@ namespace Subsystem
 
         public void initlorPhase_Report(string filename)
         {
-            DataTable dtphasereport = new DataTable();
             // The string identifying the SQLite data source that we wish to connect to	
             SQLiteConnection sqlite_conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             SQLiteCommand sqlite_cmd = new SQLiteCommand(sqlite_conn);

@@ -268,7 +268,6 @@ namespace Subsystem
             DataTable dataTableMetricsONLY = new DataTable();
             List<string> uniqueblocklist = new List<string>();
             string filename = "ANALYSIS";
-            string filename2 = filename;
 
             dataTableMetricsONLY = GetDataSet(filename, "SELECT DISTINCT TRIALS_BLOCK FROM BLOCK_TABLE_MASTER ORDER BY TRIALS_BLOCK ASC");
 
@@ -283,7 +282,7 @@ namespace Subsystem
             {
                 table.Columns.Add();
             }
-            using (SQLiteConnection conn = new SQLiteConnection(Globals.strConnection + Globals.dbPath + filename2 + Globals.AppDbSuffix))
+            using (SQLiteConnection conn = new SQLiteConnection(Globals.strConnection + Globals.dbPath + filename + Globals.AppDbSuffix))
             {
                 conn.Open();
                 for (int i = 0; i < uniqueblocklist.Count; i++)
@@ -333,7 +332,7 @@ namespace Subsystem
                     }
                     System.Windows.Forms.Application.DoEvents();
                 }
-                loadMinMax(table, filename2, "MinMax_" + filesel);
+                loadMinMax(table, filename, "MinMax_" + filesel);
             }
         }
 
