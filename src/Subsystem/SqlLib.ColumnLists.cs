@@ -48,15 +48,15 @@ namespace Subsystem
         {
             string fullfilename = "Data Source=" + Globals.dbPath + filename + ";Version=3;Compress=True;UTF8Encoding=True;";
             SQLiteConnection con = new SQLiteConnection(fullfilename);
-            SQLiteCommand tran = new SQLiteCommand(con);
+            SQLiteCommand cmd = new SQLiteCommand(con);
 
             try
             {
                 con.Open();
                 using (SQLiteTransaction transaction = con.BeginTransaction())
                 {
-                    tran.CommandText = "delete from " + QuoteTableName(sqltable);
-                    tran.ExecuteNonQuery();
+                    cmd.CommandText = "delete from " + QuoteTableName(sqltable);
+                    cmd.ExecuteNonQuery();
                     SQLiteDataAdapter adapter = new SQLiteDataAdapter("Select * from " + QuoteTableName(sqltable), con);
                     SQLiteCommandBuilder builder = new SQLiteCommandBuilder(adapter);
                     adapter.Update(bandlist);
@@ -124,34 +124,34 @@ namespace Subsystem
             DataTable source = tableName.Copy();
             string fullfilename = "Data Source=" + Globals.dbPath + filename + ";Version=3;Compress=True;UTF8Encoding=True;";
             SQLiteConnection con = new SQLiteConnection(fullfilename);
-            SQLiteCommand tran = new SQLiteCommand(con);
+            SQLiteCommand cmd = new SQLiteCommand(con);
 
             try
             {
                 con.Open();
                 using (SQLiteTransaction transaction = con.BeginTransaction())
                 {
-                    SQLiteParameter par1 = tran.CreateParameter();
-                    SQLiteParameter par2 = tran.CreateParameter();
-                    SQLiteParameter par3 = tran.CreateParameter();
-                    SQLiteParameter par4 = tran.CreateParameter();
-                    SQLiteParameter par5 = tran.CreateParameter();
-                    SQLiteParameter par6 = tran.CreateParameter();
-                    SQLiteParameter par7 = tran.CreateParameter();
-                    SQLiteParameter par8 = tran.CreateParameter();
-                    SQLiteParameter par9 = tran.CreateParameter();
-                    SQLiteParameter par10 = tran.CreateParameter();
-                    SQLiteParameter par11 = tran.CreateParameter();
-                    SQLiteParameter par12 = tran.CreateParameter();
-                    SQLiteParameter par13 = tran.CreateParameter();
-                    SQLiteParameter par14 = tran.CreateParameter();
-                    SQLiteParameter par15 = tran.CreateParameter();
-                    SQLiteParameter par16 = tran.CreateParameter();
-                    SQLiteParameter par17 = tran.CreateParameter();
-                    SQLiteParameter par18 = tran.CreateParameter();
-                    SQLiteParameter par19 = tran.CreateParameter();
-                    SQLiteParameter par20 = tran.CreateParameter();
-                    SQLiteParameter par21 = tran.CreateParameter();
+                    SQLiteParameter par1 = cmd.CreateParameter();
+                    SQLiteParameter par2 = cmd.CreateParameter();
+                    SQLiteParameter par3 = cmd.CreateParameter();
+                    SQLiteParameter par4 = cmd.CreateParameter();
+                    SQLiteParameter par5 = cmd.CreateParameter();
+                    SQLiteParameter par6 = cmd.CreateParameter();
+                    SQLiteParameter par7 = cmd.CreateParameter();
+                    SQLiteParameter par8 = cmd.CreateParameter();
+                    SQLiteParameter par9 = cmd.CreateParameter();
+                    SQLiteParameter par10 = cmd.CreateParameter();
+                    SQLiteParameter par11 = cmd.CreateParameter();
+                    SQLiteParameter par12 = cmd.CreateParameter();
+                    SQLiteParameter par13 = cmd.CreateParameter();
+                    SQLiteParameter par14 = cmd.CreateParameter();
+                    SQLiteParameter par15 = cmd.CreateParameter();
+                    SQLiteParameter par16 = cmd.CreateParameter();
+                    SQLiteParameter par17 = cmd.CreateParameter();
+                    SQLiteParameter par18 = cmd.CreateParameter();
+                    SQLiteParameter par19 = cmd.CreateParameter();
+                    SQLiteParameter par20 = cmd.CreateParameter();
+                    SQLiteParameter par21 = cmd.CreateParameter();
                     par1.ParameterName = "s_ff";
                     par2.ParameterName = "Fp1";
                     par3.ParameterName = "Fp2";
@@ -173,30 +173,30 @@ namespace Subsystem
                     par19.ParameterName = "O1";
                     par20.ParameterName = "O2";
                     par21.ParameterName = "L_EOG_Elec1";
-                    tran.Parameters.Add(par1);
-                    tran.Parameters.Add(par2);
-                    tran.Parameters.Add(par3);
-                    tran.Parameters.Add(par4);
-                    tran.Parameters.Add(par5);
-                    tran.Parameters.Add(par6);
-                    tran.Parameters.Add(par7);
-                    tran.Parameters.Add(par8);
-                    tran.Parameters.Add(par9);
-                    tran.Parameters.Add(par10);
-                    tran.Parameters.Add(par11);
-                    tran.Parameters.Add(par12);
-                    tran.Parameters.Add(par13);
-                    tran.Parameters.Add(par14);
-                    tran.Parameters.Add(par15);
-                    tran.Parameters.Add(par16);
-                    tran.Parameters.Add(par17);
-                    tran.Parameters.Add(par18);
-                    tran.Parameters.Add(par19);
-                    tran.Parameters.Add(par20);
-                    tran.Parameters.Add(par21);
+                    cmd.Parameters.Add(par1);
+                    cmd.Parameters.Add(par2);
+                    cmd.Parameters.Add(par3);
+                    cmd.Parameters.Add(par4);
+                    cmd.Parameters.Add(par5);
+                    cmd.Parameters.Add(par6);
+                    cmd.Parameters.Add(par7);
+                    cmd.Parameters.Add(par8);
+                    cmd.Parameters.Add(par9);
+                    cmd.Parameters.Add(par10);
+                    cmd.Parameters.Add(par11);
+                    cmd.Parameters.Add(par12);
+                    cmd.Parameters.Add(par13);
+                    cmd.Parameters.Add(par14);
+                    cmd.Parameters.Add(par15);
+                    cmd.Parameters.Add(par16);
+                    cmd.Parameters.Add(par17);
+                    cmd.Parameters.Add(par18);
+                    cmd.Parameters.Add(par19);
+                    cmd.Parameters.Add(par20);
+                    cmd.Parameters.Add(par21);
                     foreach (DataRow row in source.Rows)
                     {
-                        tran.CommandText = "Insert into " + QuoteTableName(table) + "(s_ff, Fp1, Fp2, F7, F3, Fz, F4, F8, T3, C3, Cz, C4, T4, T5, P3, Pz, P4, T6, O1, O2, L_EOG_Elec1)values(:s_ff, :Fp1, :Fp2, :F7, :F3, :Fz, :F4, :F8, :T3, :C3, :Cz, :C4, :T4, :T5, :P3, :Pz, :P4, :T6, :O1, :O2, :L_EOG_Elec1);";
+                        cmd.CommandText = "Insert into " + QuoteTableName(table) + "(s_ff, Fp1, Fp2, F7, F3, Fz, F4, F8, T3, C3, Cz, C4, T4, T5, P3, Pz, P4, T6, O1, O2, L_EOG_Elec1)values(:s_ff, :Fp1, :Fp2, :F7, :F3, :Fz, :F4, :F8, :T3, :C3, :Cz, :C4, :T4, :T5, :P3, :Pz, :P4, :T6, :O1, :O2, :L_EOG_Elec1);";
                         par1.Value = row[0];
                         par2.Value = row[1];
                         par3.Value = row[2];
@@ -218,7 +218,7 @@ namespace Subsystem
                         par19.Value = row[18];
                         par20.Value = row[19];
                         par21.Value = row[20];
-                        tran.ExecuteNonQuery();
+                        cmd.ExecuteNonQuery();
                     }
                     transaction.Commit();
                 }
