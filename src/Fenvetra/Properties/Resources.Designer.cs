@@ -15,7 +15,7 @@ internal Resources()
     ///   Returns the cached ResourceManager instance used by this class.
     /// </summary>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    internal static System.Resources.ResourceManager ResourceStore {
+    internal static System.Resources.ResourceManager ResourceManager {
         get {
             if (object.ReferenceEquals(resourceMan, null)) {
                 System.Resources.ResourceManager temp = new System.Resources.ResourceManager("Fenvetra.Properties.Resources", typeof(Resources).Assembly);
@@ -44,7 +44,7 @@ internal Resources()
     /// </summary>
     internal static System.Drawing.Bitmap delete_button {
         get {
-            object obj = ResourceStore.GetObject("delete_button", resourceCulture);
+            object obj = ResourceManager.GetObject("delete_button", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
     }
@@ -54,7 +54,7 @@ internal Resources()
     /// </summary>
     internal static System.Drawing.Bitmap Help {
         get {
-            object obj = ResourceStore.GetObject("Help", resourceCulture);
+            object obj = ResourceManager.GetObject("Help", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
     }
@@ -64,7 +64,7 @@ internal Resources()
     /// </summary>
     internal static System.Drawing.Bitmap Info {
         get {
-            object obj = ResourceStore.GetObject("Info", resourceCulture);
+            object obj = ResourceManager.GetObject("Info", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
     }
@@ -74,7 +74,7 @@ internal Resources()
     /// </summary>
     internal static System.Drawing.Bitmap ReportImage {
         get {
-            object obj = ResourceStore.GetObject("nft", resourceCulture);
+            object obj = ResourceManager.GetObject("nft", resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
     }
