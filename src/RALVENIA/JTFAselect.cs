@@ -229,24 +229,23 @@ public class JTFAselect:Form
 	List<string> GetSources()
 	{
 		string source = listBoxDataTables.GetItemText(listBoxDataTables.SelectedItem);
-		DataTable data = new DataTable();
 		List<string> dataList = new List<string>();
 		
-		data = sqlLib.GetDataSet("DOMAIN","SELECT * FROM LU_TYPE WHERE SOURCE LIKE '"+SqlText(source)+"'");
+		DataTable data = sqlLib.GetDataSet("DOMAIN","SELECT * FROM LU_TYPE WHERE SOURCE LIKE '"+SqlText(source)+"'");
 		int f = 2;
 		while (f < data.Columns.Count)
         {
 			if(data.Rows[0][f].ToString() != ""){
-				if((data.Rows[0][f].ToString().Trim())==("Temp Sink Room")){
+				if(data.Rows[0][f].ToString().Trim()=="Temp Sink Room"){
 					dataList.Add("Temp Sink R");
 				}
-				else if((data.Rows[0][f].ToString().Trim())==("TBSink Sink Room")){
+				else if(data.Rows[0][f].ToString().Trim()=="TBSink Sink Room"){
 					dataList.Add("TBSink Sink R");
 				}
-				else if((data.Rows[0][f].ToString().Trim())==("Inlet Sink Room")){
+				else if(data.Rows[0][f].ToString().Trim()=="Inlet Sink Room"){
 					dataList.Add("Inlet Sink R");
 				}
-				else if((data.Rows[0][f].ToString().Trim())==("Temp Sink Furnace")){
+				else if(data.Rows[0][f].ToString().Trim()=="Temp Sink Furnace"){
 					dataList.Add("Temp Sink F");
 				}
 				else{
@@ -265,24 +264,23 @@ public class JTFAselect:Form
 	List<string> GetPressureSources()
 	{
 		string source = listBoxDataTables.GetItemText(listBoxDataTables.SelectedItem);
-		DataTable data = new DataTable();
 		List<string> dataList = new List<string>();
 		
-		data = sqlLib.GetDataSet("DOMAIN","SELECT * FROM LU_TYPE_PRESS WHERE SOURCE LIKE '"+SqlText(source)+"'");
+		DataTable data = sqlLib.GetDataSet("DOMAIN","SELECT * FROM LU_TYPE_PRESS WHERE SOURCE LIKE '"+SqlText(source)+"'");
 		int f = 2;
 		while (f < data.Columns.Count)
         {
 			if(data.Rows[0][f].ToString() != ""){
-				if((data.Rows[0][f].ToString().Trim())==("Temp Sink Room")){
+				if(data.Rows[0][f].ToString().Trim()=="Temp Sink Room"){
 					dataList.Add("Temp Sink R");
 				}
-				else if((data.Rows[0][f].ToString().Trim())==("TBSink Sink Room")){
+				else if(data.Rows[0][f].ToString().Trim()=="TBSink Sink Room"){
 					dataList.Add("TBSink Sink R");
 				}
-				else if((data.Rows[0][f].ToString().Trim())==("Inlet Sink Room")){
+				else if(data.Rows[0][f].ToString().Trim()=="Inlet Sink Room"){
 					dataList.Add("Inlet Sink R");
 				}
-				else if((data.Rows[0][f].ToString().Trim())==("Temp Sink Furnace")){
+				else if(data.Rows[0][f].ToString().Trim()=="Temp Sink Furnace"){
 					dataList.Add("Temp Sink F");
 				}
 				else{
@@ -345,7 +343,7 @@ public class JTFAselect:Form
             lprLib.RemoveDuplicateRows(mergeData,"EQUIP_TRKNG_NUM_ID");
         
         mergeData.AcceptChanges();
-		return(mergeData);
+		return mergeData;
 	}
 	
 	void FilterGrid(){
