@@ -300,9 +300,9 @@ public class JTFAselect:Form
 		DataTable mergeData = new DataTable();
 		DataTable newData = new DataTable();
         for (int i = 0;i<sources.Count;i++){
-            string s2 = sources[i].Substring(0, sources[i].Length - 1).Trim();
-            s2 = s2 + "-" + sources[i].Substring(sources[i].Length-1,1);
-            newData = sqlLib.GetDataSet("DOMAIN","SELECT * FROM  "+table+"  WHERE EQUIP_TRKNG_NUM_ID = '"+SqlText(s2)+"' OR EQUIP_TRKNG_NUM_ID = '"+SqlText(s2)+"'");
+            string trackingId = sources[i].Substring(0, sources[i].Length - 1).Trim();
+            trackingId = trackingId + "-" + sources[i].Substring(sources[i].Length-1,1);
+            newData = sqlLib.GetDataSet("DOMAIN","SELECT * FROM  "+table+"  WHERE EQUIP_TRKNG_NUM_ID = '"+SqlText(trackingId)+"' OR EQUIP_TRKNG_NUM_ID = '"+SqlText(trackingId)+"'");
             mergeData.Merge(newData);
             newData.Clear();
         }
@@ -388,19 +388,19 @@ public class JTFAselect:Form
 	}
 	
 	void defaultTitle(){
-		string xxx="";
+		string suffix="";
 		
 		if(radioButtonPressure.Checked){
-			xxx="_Press";
+			suffix="_Press";
 		}
 		if(radioButtonFlat.Checked){
-			this.Text = topList.Rows[0]["Flat"+xxx].ToString();
+			this.Text = topList.Rows[0]["Flat"+suffix].ToString();
 		}
 		if(radioButtonLaminarF.Checked){
-			this.Text = topList.Rows[0]["Start"+xxx].ToString();
+			this.Text = topList.Rows[0]["Start"+suffix].ToString();
 		}
 		if(radioButtonLaminarP.Checked){
-			this.Text = topList.Rows[0]["T - 2"+xxx].ToString();
+			this.Text = topList.Rows[0]["T - 2"+suffix].ToString();
 		}	
 	
 	}
@@ -456,34 +456,34 @@ public class JTFAselect:Form
 	{
 		string protocol = listBoxDataTables.GetItemText(listBoxDataTables.SelectedItem);
 	    dataGridView1.SuspendLayout();
-	    string op = "";
-	    string op2 = "";
+	    string table = "";
+	    string type = "";
         
         if (radioButtonFlat.Checked)
         {
-            op = "BaselneFilter";
-            op2 = "Flat";
+            table = "BaselneFilter";
+            type = "Flat";
         }
         if (radioButtonLaminarF.Checked)
         {
-            op = "StartFilter";
-            op2 = "Start";
+            table = "StartFilter";
+            type = "Start";
         }
         if (radioButtonLaminarP.Checked)
         {
-            op = "T2Filter";
-            op2 = "T - 2";
+            table = "T2Filter";
+            type = "T - 2";
         }
         if (radioButtonPressure.Checked)
         {
-            op = op+"_Press";
+            table = table+"_Press";
         }
 		
 	    DataTable sourceData = new DataTable();
 	    DataTable data = new DataTable();
-	    foreach (string s in sqlLib.SingleColumnToList("DOMAIN", "SELECT DISTINCT EQUIP_TRKNG_NUM_ID FROM OB_RALVENIA_MM_OUTDATA_PROTOCOL WHERE TestMethod = '" + SqlText(protocol) + "' AND EQUIPT_ID = '" + SqlText(op2) + "'", 0))
+	    foreach (string s in sqlLib.SingleColumnToList("DOMAIN", "SELECT DISTINCT EQUIP_TRKNG_NUM_ID FROM OB_RALVENIA_MM_OUTDATA_PROTOCOL WHERE TestMethod = '" + SqlText(protocol) + "' AND EQUIPT_ID = '" + SqlText(type) + "'", 0))
 	    {
-	        sourceData = sqlLib.GetDataSet("DOMAIN","SELECT * FROM "+op+" WHERE EQUIP_TRKNG_NUM_ID = '" + SqlText(s) + "'");
+	        sourceData = sqlLib.GetDataSet("DOMAIN","SELECT * FROM "+table+" WHERE EQUIP_TRKNG_NUM_ID = '" + SqlText(s) + "'");
 	        data.Merge(sourceData);
 	        sourceData.Clear();
         }
@@ -615,16 +615,16 @@ public class JTFAselect:Form
 		sfd.Filter = "(*.rtf)|*.rtf |All Files (*.*)|*.*";
 		
 		selectedRows.Clear();
-		DataTable datax = (DataTable)dataGridView1.DataSource;
-		string[] columnNamesa = datax.Columns
+		DataTable data = (DataTable)dataGridView1.DataSource;
+		string[] columnNames = data.Columns
 		.Cast<DataColumn>()
 		.Select(column => column.ColumnName)
 		.ToArray();
-		string headera = string.Join(",", columnNamesa);
-		selectedRows.Add(headera);
-		var rreeooww = datax.AsEnumerable()
+		string header = string.Join(",", columnNames);
+		selectedRows.Add(header);
+		var lines = data.AsEnumerable()
 		.Select(row => string.Join(",", row.ItemArray));
-		selectedRows.AddRange(rreeooww);
+		selectedRows.AddRange(lines);
 		
 		if (sfd.ShowDialog() == DialogResult.OK)
 		{
@@ -650,7 +650,7 @@ public class JTFAselect:Form
 	{
 		DataTable gridData = new DataTable();
 		DataTable reDataTopOutData;
-		string cmdcmd;
+		string type;
 		foreach (DataGridViewColumn column in dataGridView1.Columns)
 		{
 			gridData.Columns.Add(column.HeaderText);
@@ -667,7 +667,7 @@ public class JTFAselect:Form
 		sqlLib.InsertRALVENIA_TBSource("DOMAIN", gridData);
 		
 		reDataTopOutData = new DataTable();
-		cmdcmd = "";
+		type = "";
 		if (radioButtonFlat.Checked)
 		{
 			string suffix = "";
@@ -676,24 +676,24 @@ public class JTFAselect:Form
 				suffix = "_Press";
 			}
 			reDataTopOutData = maxTenMerge("BaselneFilter" + suffix, "TOP10_FLAT");
-			cmdcmd = "Flat";
+			type = "Flat";
 		}
 		if (radioButtonLaminarF.Checked)
 		{
 			reDataTopOutData = maxTenMerge("OB_RALVENIA_MM_OUTDATA_FILTERED", "TOP10_START");
-			cmdcmd = "Start";
+			type = "Start";
 		}
 		if (radioButtonLaminarP.Checked)
 		{
 			reDataTopOutData = maxTenMerge("OB_RALVENIA_MM_OUTDATA_FILTERED", "TOP10_T2");
-			cmdcmd = "T - 2";
+			type = "T - 2";
 		}
 		
 		reDataTopOutData.Columns.Add("EQUIPT_ID", System.Type.GetType("System.String")).SetOrdinal(0);
        
         foreach (DataRow rw in reDataTopOutData.Rows)
         {
-            dataGridView2.Rows.Add(cmdcmd, rw[1], rw[3], rw[2]);
+            dataGridView2.Rows.Add(type, rw[1], rw[3], rw[2]);
         }
 	}
 	
