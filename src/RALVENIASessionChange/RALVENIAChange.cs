@@ -97,8 +97,7 @@ namespace RALVENIASessionChange
         }
         private System.Data.DataTable PERCENT_POSITION()
         {
-            System.Data.DataTable dtg = new System.Data.DataTable();
-            dtg = ChangeTitration_Now.Copy();//建立一個與來源dataset一致的Table
+            System.Data.DataTable dtg = ChangeTitration_Now.Copy();//建立一個與來源dataset一致的Table
             for (int i = 1; i < ChangeTitration_Now.Columns.Count; i++)
             {
                 for (int j = 0; j < ChangeTitration_Now.Rows.Count; j++)
@@ -109,19 +108,19 @@ namespace RALVENIASessionChange
                         dtg.Rows[j][i] = DBNull.Value;
                         continue;
                     }
-                    double datagridvule = Convert.ToDouble(lastRow[i]);
-                    double changeadgridVule = Convert.ToDouble(ChangeTitration_Now.Rows[j][i]);
+                    double lastValue = Convert.ToDouble(lastRow[i]);
+                    double nowValue = Convert.ToDouble(ChangeTitration_Now.Rows[j][i]);
                     if (rd_Percent.Checked == true)
                     {
-                        dtg.Rows[j][i] = (datagridvule - changeadgridVule) / Math.Abs(changeadgridVule) * 100;
+                        dtg.Rows[j][i] = (lastValue - nowValue) / Math.Abs(nowValue) * 100;
                     }
                     if (rd_Thousand.Checked == true)
                     {
-                        dtg.Rows[j][i] = (Math.Abs(datagridvule - changeadgridVule) / ((datagridvule + changeadgridVule) / 2)) * 100;
+                        dtg.Rows[j][i] = (Math.Abs(lastValue - nowValue) / ((lastValue + nowValue) / 2)) * 100;
                     }
                     if (rd_NumberDifference.Checked == true)
                     {
-                        dtg.Rows[j][i] = (datagridvule - changeadgridVule);
+                        dtg.Rows[j][i] = lastValue - nowValue;
                     }
                 }
             }
@@ -191,12 +190,11 @@ namespace RALVENIASessionChange
         private List<string> ES2000_SESSION()
         {
             string SESSION = Convert.ToString(lstbox_Session.SelectedValue);
-            DataTable s = new DataTable();
             List<string> session_A_Array = new List<string>();
-            s = sqlLib.GetDataSet(wt_str.Query_table, wt_str.SELET_SESSION + SESSION + wt_str.LIMIT_20);
+            DataTable s = sqlLib.GetDataSet(wt_str.Query_table, wt_str.SELET_SESSION + SESSION + wt_str.LIMIT_20);
             for (int t = 2; t < s.Columns.Count && s.Rows.Count > 0; t++)
             {
-                if (s.Rows[0][t].ToString() != (""))
+                if (s.Rows[0][t].ToString() != "")
                 {
                     session_A_Array.Add(s.Rows[0][t].ToString());
                 }
@@ -208,12 +206,11 @@ namespace RALVENIASessionChange
         private List<string> M4_SESSION()
         {
             string SESSION = Convert.ToString(lstbox_Session.SelectedValue);
-            DataTable s = new DataTable();
             List<string> session_A_Array = new List<string>();
-            s = sqlLib.GetDataSet(wt_str.Query_table, wt_str.SELECT_1_FROM_DATA_RECORD_EQP_GROUP_WHERE + SESSION + wt_str.LIMIT_20);
+            DataTable s = sqlLib.GetDataSet(wt_str.Query_table, wt_str.SELECT_1_FROM_DATA_RECORD_EQP_GROUP_WHERE + SESSION + wt_str.LIMIT_20);
             for (int t = 2; t < s.Columns.Count && s.Rows.Count > 0; t++)
             {
-                if (s.Rows[0][t].ToString() != (""))
+                if (s.Rows[0][t].ToString() != "")
                 {
                     session_A_Array.Add(s.Rows[0][t].ToString());
                 }
@@ -228,7 +225,7 @@ namespace RALVENIASessionChange
             DataTable dt2 = new DataTable();
             for (int i = 0; i < SESSION_COMBINE.Count; i++)
             {
-                string subStr = SESSION_COMBINE[i].Substring(0, (SESSION_COMBINE[i].Length - 1)).Trim();
+                string subStr = SESSION_COMBINE[i].Substring(0, SESSION_COMBINE[i].Length - 1).Trim();
                 subStr = subStr + wt_str.LINE + SESSION_COMBINE[i].Substring(SESSION_COMBINE[i].Length - 1, 1);
                 dt2 = sqlLib.GetDataSet(wt_str.Query_table, wt_str.SELECT + WHERE_COLUME + wt_str.EVENT_END_TIME_LIKE + subStr + wt_str.HOST_LIKE + subStr + wt_str.ORDER_BY_COLUMN_NAME_TIME_DATA_DESC);
                 dt.Merge(dt2);
