@@ -78,7 +78,7 @@ namespace SessionChange
 
                 foreach (DataColumn column in m_currentSessionBands.Columns.Cast<DataColumn>().ToArray())
                 {
-                    if (m_currentSessionBands.AsEnumerable().All(dr => (dr.IsNull(column))))
+                    if (m_currentSessionBands.AsEnumerable().All(dr => dr.IsNull(column)))
                     {
                         m_currentSessionBands.Columns.Remove(column);
                     }
@@ -88,7 +88,7 @@ namespace SessionChange
 
                 foreach (DataColumn column in m_prevSessionBands.Columns.Cast<DataColumn>().ToArray())
                 {
-                    if (m_prevSessionBands.AsEnumerable().All(dr => (dr.IsNull(column))))
+                    if (m_prevSessionBands.AsEnumerable().All(dr => dr.IsNull(column)))
                     {
                         m_prevSessionBands.Columns.Remove(column);
                     }
@@ -106,7 +106,7 @@ namespace SessionChange
                 {
                     foreach (DataColumn column in m_currentSession.Columns.Cast<DataColumn>().ToArray())
                     {
-                        if (m_currentSession.AsEnumerable().All(dr => (dr.IsNull(column))))
+                        if (m_currentSession.AsEnumerable().All(dr => dr.IsNull(column)))
                         {
                             m_currentSession.Columns.Remove(column);
                         }
@@ -196,7 +196,7 @@ namespace SessionChange
 
                         if (this.radioButton5.Checked == true)
                         {
-                            m_currentSession.Rows[j][i] = (Prev - current);
+                            m_currentSession.Rows[j][i] = Prev - current;
                         }
 
                         if (this.radioButton6.Checked == true)
@@ -234,10 +234,9 @@ namespace SessionChange
         private List<string> getTcEnergyBands()
         {
             string sel = listBox1.GetItemText(listBox1.SelectedItem);
-            DataTable t = new DataTable();
             List<string> c = new List<string>();
 
-            t = m_sqlLib.GetDataSet("LPR", "SELECT * FROM Data WHERE Session = '" + sel.Replace("'", "''") + "'");
+            DataTable t = m_sqlLib.GetDataSet("LPR", "SELECT * FROM Data WHERE Session = '" + sel.Replace("'", "''") + "'");
             for (int i = 2; i < t.Columns.Count; i++)
             {
                 if (t.Rows[0][i].ToString() != "")
@@ -253,10 +252,9 @@ namespace SessionChange
         private List<string> getMoEnergyBands()
         {
             string sel = listBox1.GetItemText(listBox1.SelectedItem);
-            DataTable t = new DataTable();
             List<string> c = new List<string>();
 
-            t = m_sqlLib.GetDataSet("LPR", "SELECT * FROM Data2 WHERE Session = '" + sel.Replace("'", "''") + "'");
+            DataTable t = m_sqlLib.GetDataSet("LPR", "SELECT * FROM Data2 WHERE Session = '" + sel.Replace("'", "''") + "'");
             for (int i = 2; i < t.Columns.Count; i++)
             {
                 if (t.Rows[0][i].ToString() != "")
@@ -344,10 +342,9 @@ namespace SessionChange
 
             for (int i = 0; i < count; i++)
             {
-                List<string> columns = new List<string>();
                 double mean = 0;
 
-                columns = m_sqlLib.sql_column_to_list("LPR", "SELECT Band FROM Energy WHERE Name = '" + bands[i] + "'");
+                List<string> columns = m_sqlLib.sql_column_to_list("LPR", "SELECT Band FROM Energy WHERE Name = '" + bands[i] + "'");
                 double[] values = new double[columns.Count];
                 double[] means = new double[t.Rows.Count];
                 int u = 0;
@@ -475,13 +472,8 @@ namespace SessionChange
         private void filterByDate(int isforAvg)
         {
 
-            DataTable t = new DataTable();
-            List<string> selected = new List<string>();
-
-
-
-            selected = m_sqlLib.CreateStringList("LPR", "SELECT * FROM Days");
-            t = m_currentSession.Clone();
+            List<string> selected = m_sqlLib.CreateStringList("LPR", "SELECT * FROM Days");
+            DataTable t = m_currentSession.Clone();
 
             foreach (DataRow row in m_currentSession.Rows)
             {
@@ -503,11 +495,8 @@ namespace SessionChange
 
         private DataTable filterTableByDays(DataTable t)
         {
-            DataTable t1 = new DataTable();
-            List<string> selected = new List<string>();
-
-            selected = m_sqlLib.CreateStringList("LPR", "SELECT * FROM Days");
-            t1 = t.Clone();
+            List<string> selected = m_sqlLib.CreateStringList("LPR", "SELECT * FROM Days");
+            DataTable t1 = t.Clone();
 
             foreach (DataRow row in t.Rows)
             {
@@ -538,8 +527,6 @@ namespace SessionChange
 
         private DataTable m_AverageTable()
         {
-            DataTable t = new DataTable();
-            DataTable sessions = new DataTable();
             List<string> days = new List<string>();
 
             if (tcRadioButton.Checked)
@@ -552,8 +539,8 @@ namespace SessionChange
 
             int u = 0;
 
-            t = m_currentSession.Clone();
-            sessions = m_currentSession.Clone();
+            DataTable t = m_currentSession.Clone();
+            DataTable sessions = m_currentSession.Clone();
 
             for (int i = 0; i < days.Count; i++)
             {
@@ -572,7 +559,7 @@ namespace SessionChange
                 t.Rows[u]["Time"] = days[i];
                 t.Rows[u]["Session"] = "AVG";
 
-                for (int j = 1; (j < (sessions.Columns.Count - 1)); j++)
+                for (int j = 1; j < sessions.Columns.Count - 1; j++)
                 {
                     double mean = Math.Round(sessions.Select().Where(p => p["B" + j.ToString()] != DBNull.Value).Average(c => Convert.ToDouble(c["B" + j.ToString()])),2);
                     t.Rows[u]["B" + j.ToString()] = mean;
@@ -591,7 +578,6 @@ namespace SessionChange
             if (!radioButtonField1.Checked)
                 bands.AddRange(new[] { "B11", "B12" });
 
-            DataTable t1 = new DataTable(), t2 = new DataTable();
             List<string> days = new List<string>();
 
             if (tcRadioButton.Checked)
@@ -604,8 +590,8 @@ namespace SessionChange
 
             int u = 0;
 
-            t1 = t.Clone();
-            t2 = t.Clone();
+            DataTable t1 = t.Clone();
+            DataTable t2 = t.Clone();
 
             for (int i = 0; i < days.Count; i++)
             {
