@@ -98,7 +98,7 @@ namespace SessionChange
 
                 DataTable t1 = new DataTable();
 
-                string system = "", a = "";
+                string system = "", phantom = "";
 
                 m_currentSession.Clear();
 
@@ -116,52 +116,52 @@ namespace SessionChange
 
                 if (this.radioButtonField2.Checked) {
                     system = m_sqlLib.GetSinglefield("LPR", "SELECT DISTINCT(Name) FROM Setup WHERE Parameter = 'SystemName1'");
-                    a = m_sqlLib.GetSinglefield("LPR", @"SELECT DISTINCT(Name) FROM Setup WHERE Parameter = 'RO_Phantom_Name'");
-                    if (system == "No data" || a == "No data")
+                    phantom = m_sqlLib.GetSinglefield("LPR", @"SELECT DISTINCT(Name) FROM Setup WHERE Parameter = 'RO_Phantom_Name'");
+                    if (system == "No data" || phantom == "No data")
                     {
                         groupBox4.Enabled = false;
                     }
                 }
                 if (this.radioButtonField1.Checked){
                     system = m_sqlLib.GetSinglefield("LPR", @"SELECT DISTINCT(Name) FROM Setup WHERE Parameter = 'SystemName2'");
-                    a = m_sqlLib.GetSinglefield("LPR", @"SELECT DISTINCT(Name) FROM Setup WHERE Parameter = 'RO_Phantom_Name2'");
-                    if (system == "No data" || a == "No data")
+                    phantom = m_sqlLib.GetSinglefield("LPR", @"SELECT DISTINCT(Name) FROM Setup WHERE Parameter = 'RO_Phantom_Name2'");
+                    if (system == "No data" || phantom == "No data")
                     {
                         groupBox4.Enabled = false;
                     }
                 }
 
-                string add = "g";
+                string tablePrefix = "g";
 
-                this.Text = "Change      " + a + "    " + system + "   ";
+                this.Text = "Change      " + phantom + "    " + system + "   ";
 
                 if (this.radioButtonField2.Checked)
                 {
-                    add = "g2";
+                    tablePrefix = "g2";
 
-                    this.Text = "Change    field 2    " + a + "    " + system + "   ";
+                    this.Text = "Change    field 2    " + phantom + "    " + system + "   ";
                 }
 
 
                 if (checkBox1.Checked == true)
                 {
 
-                    m_currentSessionBands = m_sqlLib.GetDataSet("LPR", "SELECT Time, g1 AS Session, B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + add + "1");
-                    m_prevSessionBands = m_sqlLib.GetDataSet("LPR", "SELECT Time, g1 AS Session, B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + add + "2");
+                    m_currentSessionBands = m_sqlLib.GetDataSet("LPR", "SELECT Time, g1 AS Session, B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + tablePrefix + "1");
+                    m_prevSessionBands = m_sqlLib.GetDataSet("LPR", "SELECT Time, g1 AS Session, B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + tablePrefix + "2");
                 }
                 else
                 {
 
                     for (int i = 0; i < sel.Count; i++)
                     {
-                        string s3 = sel[i].Substring(0, sel[i].Length - 1).Trim();
-                        s3 = s3 + "g" + sel[i].Substring(sel[i].Length - 1, 1);
-                        t1 = m_sqlLib.GetDataSet("LPR", "SELECT Time, g1 AS Session, B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + add + "1 WHERE Time Like '%" + s3.Replace("'", "''") + "'");
+                        string time = sel[i].Substring(0, sel[i].Length - 1).Trim();
+                        time = time + "g" + sel[i].Substring(sel[i].Length - 1, 1);
+                        t1 = m_sqlLib.GetDataSet("LPR", "SELECT Time, g1 AS Session, B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + tablePrefix + "1 WHERE Time Like '%" + time.Replace("'", "''") + "'");
                         m_currentSessionBands.Merge(t1);
                         t1.Clear();
 
 
-                        t = m_sqlLib.GetDataSet("LPR", "SELECT Time, g1 AS Session, B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + add + "2" + " WHERE Time Like '%" + s3.Replace("'", "''") + "'");
+                        t = m_sqlLib.GetDataSet("LPR", "SELECT Time, g1 AS Session, B1, B2, B3, B4, B5, B6, B7, B8, B9, B10, B11, B12 FROM " + tablePrefix + "2" + " WHERE Time Like '%" + time.Replace("'", "''") + "'");
                         m_prevSessionBands.Merge(t);
                         t.Clear();
                     }
@@ -525,7 +525,7 @@ namespace SessionChange
 
         }
 
-        private DataTable m_AverageTable()
+        private DataTable averageTable()
         {
             List<string> days = new List<string>();
 
@@ -753,7 +753,7 @@ namespace SessionChange
                  && this.radioButton1.Checked == false)
             {
 
-                dataGridView1.DataSource = averageByEnergy(m_AverageTable());
+                dataGridView1.DataSource = averageByEnergy(averageTable());
                 dataGridView1.AlternatingRowsDefaultCellStyle.BackColor = Color.Honeydew;
             }
 
@@ -761,7 +761,7 @@ namespace SessionChange
                 && this.radioButton1.Checked == false)
             {
 
-                renderTable(m_AverageTable(), Color.Honeydew);
+                renderTable(averageTable(), Color.Honeydew);
 
             }
 
