@@ -189,10 +189,9 @@ namespace FFT_ProtocolEd
         private List<string> getcustomProtocollist()
         {
             var protolist = listProtocols.GetItemText(listProtocols.SelectedItem);
-            var dt = new DataTable();
             var stream = new List<string>();
 
-            dt = server.GetDataSet("dbph", "select * from cfgFFTcustom where protocoledname='" + protolist.Replace("'", "''") + "'");
+            var dt = server.GetDataSet("dbph", "select * from cfgFFTcustom where protocoledname='" + protolist.Replace("'", "''") + "'");
 
             for (var n = 2; dt.Rows.Count > 0 && n < dt.Columns.Count; n++)
             {
@@ -207,10 +206,9 @@ namespace FFT_ProtocolEd
         private List<string> getgroupProtocollist()
         {
             var grouplist = listProtocols.GetItemText(listProtocols.SelectedItem);
-            var dt = new DataTable();
             var stream = new List<string>();
 
-            dt = server.GetDataSet("dbph", "select * from TableGroup where protocoledname='" + grouplist.Replace("'", "''") + "'");
+            var dt = server.GetDataSet("dbph", "select * from TableGroup where protocoledname='" + grouplist.Replace("'", "''") + "'");
 
             for (var n = 2; dt.Rows.Count > 0 && n < dt.Columns.Count; n++)
             {
@@ -408,7 +406,7 @@ namespace FFT_ProtocolEd
 
         private void gridCellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if ((e.RowIndex != -1) && (e.ColumnIndex > 0 && gridBands.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null))
+            if (e.RowIndex != -1 && e.ColumnIndex > 0 && gridBands.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
             {
 
                 var Letter = "CH";
@@ -422,7 +420,7 @@ namespace FFT_ProtocolEd
 
         private void removeSelectedRow(object sender, DataGridViewCellEventArgs e)
         {
-            if ((((DataGridView) sender).Columns[e.ColumnIndex] is DataGridViewButtonColumn) && e.RowIndex >= 0)
+            if (((DataGridView) sender).Columns[e.ColumnIndex] is DataGridViewButtonColumn && e.RowIndex >= 0)
                 gridSelection.Rows.RemoveAt(e.RowIndex);
         }
 
@@ -466,8 +464,8 @@ namespace FFT_ProtocolEd
 
         private void resetThreshold(object sender, EventArgs e)
         {
-            numericMax.Value = (decimal) 1.7;
-            numericMin.Value = (decimal) -1.7;
+            numericMax.Value = 1.7m;
+            numericMin.Value = -1.7m;
         }
 
         private void getSelectList(object sender, EventArgs e)
