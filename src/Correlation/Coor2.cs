@@ -78,16 +78,15 @@ namespace Correlation
             String IP;
             IP = LB1_CPUS.GetItemText(LB1_CPUS.SelectedValue);
 
-            DataTable data = new DataTable();
             List<string> list = new List<string>();
 
-            data = sql.GetDataSet("dblpr.sqlite", "select * from Cores where IP ='" + IP.Replace("'", "''") + "'");
+            DataTable data = sql.GetDataSet("dblpr.sqlite", "select * from Cores where IP ='" + IP.Replace("'", "''") + "'");
 
             for (int i = 2; data.Rows.Count > 0 && i < data.Columns.Count; i++)
             {
                 if (data.Rows[0][i].ToString() != "")
                 {
-                    list.Add((data.Rows[0][i]).ToString());
+                    list.Add(data.Rows[0][i].ToString());
                 }
             }
 
@@ -102,16 +101,15 @@ namespace Correlation
             String IP;
             IP = LB1_CPUS.GetItemText(LB1_CPUS.SelectedValue);
 
-            DataTable data = new DataTable();
             List<string> list = new List<string>();
 
-            data = sql.GetDataSet("dblpr.sqlite", "select * from Cores where IP ='" + IP.Replace("'", "''") + "'");
+            DataTable data = sql.GetDataSet("dblpr.sqlite", "select * from Cores where IP ='" + IP.Replace("'", "''") + "'");
 
             for (int i = 2; data.Rows.Count > 0 && i < data.Columns.Count; i++)
             {
                 if (data.Rows[0][i].ToString() != "")
                 {
-                    list.Add((data.Rows[0][i]).ToString());
+                    list.Add(data.Rows[0][i].ToString());
                 }
             }
 
@@ -186,8 +184,8 @@ namespace Correlation
                 _pV[punto] = MathNet.Numerics.Statistics.Correlation.Pearson(_pv_x, _pv_y);
                 _sV[punto] = MathNet.Numerics.Statistics.Correlation.Pearson(_sv_x, _sv_y);
 
-                LB1_PV_CORR.Items.Add(("ArrayPoint" + punto.ToString() + " - " + Math.Round(_pV[punto],2).ToString()));
-                LB1_SV_CORR.Items.Add(("ArrayPoint" + punto.ToString() + " - " + Math.Round(_sV[punto],2).ToString()));
+                LB1_PV_CORR.Items.Add("ArrayPoint" + punto.ToString() + " - " + Math.Round(_pV[punto],2).ToString());
+                LB1_SV_CORR.Items.Add("ArrayPoint" + punto.ToString() + " - " + Math.Round(_sV[punto],2).ToString());
 
                 punto++;
             }
@@ -561,13 +559,9 @@ namespace Correlation
                 String location = "ArrayPoint" + loops.ToString();
 
                 //tabla Posiciones
-                DataTable aux_corr = new DataTable();
+                DataTable aux_corr = sql.GetDataSet("dblpr.sqlite", "SELECT * from '" + location + "'");
                 //tabla array data
-                DataTable aux_corrf = new DataTable();
-
-                //Se pasan las tablas
-                aux_corr = sql.GetDataSet("dblpr.sqlite", "SELECT * from '" + location + "'");
-                aux_corrf = sql.GetDataSet("dblpr.sqlite", "SELECT * from ArrayData WHERE tipo ='" + location + "' ");
+                DataTable aux_corrf = sql.GetDataSet("dblpr.sqlite", "SELECT * from ArrayData WHERE tipo ='" + location + "' ");
 
 
                 aux_corr.Columns.Add("Nombre", typeof(String));
@@ -597,13 +591,9 @@ namespace Correlation
                 String location = "ArrayPoint" + loops.ToString();
 
                 //tabla Posiciones
-                DataTable aux_corr = new DataTable();
+                DataTable aux_corr = sql.GetDataSet("dblpr.sqlite", "SELECT tag, XF, X from '" + location + "'");
                 //tabla array data
-                DataTable aux_corrf = new DataTable();
-
-                //Se pasan las tablas
-                aux_corr = sql.GetDataSet("dblpr.sqlite", "SELECT tag, XF, X from '" + location + "'");
-                aux_corrf = sql.GetDataSet("dblpr.sqlite", "SELECT tag, YF from ArrayData WHERE tipo ='" + location + "' ");
+                DataTable aux_corrf = sql.GetDataSet("dblpr.sqlite", "SELECT tag, YF from ArrayData WHERE tipo ='" + location + "' ");
 
 
                 aux_corr.Columns.Add("Nombre", typeof(String));
@@ -702,7 +692,7 @@ namespace Correlation
             string columnNamesRow2 = string.Join(";", columnNames2);
             csvData.Add(columnNamesRow2);
 
-            IEnumerable<String> rowValues2 = x.AsEnumerable().Select(fila34 => string.Join(";", fila34.ItemArray));
+            IEnumerable<String> rowValues2 = x.AsEnumerable().Select(row => string.Join(";", row.ItemArray));
             csvData.AddRange(rowValues2);
 
 
