@@ -443,7 +443,7 @@ namespace Correlation
         {
             update();
         }
-        private void BT_PROV_Click(object sender, EventArgs e)
+        private void MHL_CheckedChanged(object sender, EventArgs e)
         {
             CargarcpusUni("MHL");
         }
@@ -463,7 +463,7 @@ namespace Correlation
         }
 
 
-        private void BT_SEC_Click(object sender, EventArgs e)
+        private void SKF_CheckedChanged(object sender, EventArgs e)
         {
             CargarcpusUni("SKF");
         }
@@ -473,7 +473,7 @@ namespace Correlation
             if (ODTipo.Checked == true)
             {
                 limpiargrafica();
-                LHQ_FILL_DATA(30);
+                fillanalogdata(30);
                 updatedatafromdatable(30);
                 LB1_CPUS.Enabled = false;
 
@@ -487,7 +487,7 @@ namespace Correlation
 
         }
 
-        private void ListCPU_SelectedIndexChanged(object sender, EventArgs e)
+        private void LB1_PV_CORR_SelectedIndexChanged(object sender, EventArgs e)
         {
             var auxSelectedSeries = LB1_PV_CORR.SelectedIndex;                  //es el seleccionado en LB1_PV
             if (auxSelectedSeries < 0) return;
@@ -518,7 +518,7 @@ namespace Correlation
             e.DrawFocusRectangle();
         }
 
-        private void lb_OD_DRAW(object sender, DrawItemEventArgs e)
+        private void PV_Corr_Recolor(object sender, DrawItemEventArgs e)
         {
             if (e.Index < 0) return;
 
@@ -532,12 +532,12 @@ namespace Correlation
             e.DrawFocusRectangle();
         }
 
-        private void SVS_CORR(object sender, EventArgs e)
+        private void LB1_SV_CORR_SelectedIndexChanged(object sender, EventArgs e)
         {
             LB1_SV_CORR.SelectedIndex = LB1_PV_CORR.SelectedIndex;
         }
 
-        private void LHQ_FILL_DATA(int xp)
+        private void fillanalogdata(int xp)
         {
             pBCORR.Visible = false;
             tCorrelacion.Clear();
@@ -624,7 +624,7 @@ namespace Correlation
             chart.ViewXY.ZoomToFit();
         }
 
-        private void CD_Click(object sender, EventArgs e)
+        private void SaveGraficaMenuItem_Click(object sender, EventArgs e)
         {
             //Solo se trae una instancia del Form
             FreqCorr f1 = Application.OpenForms["FreqCorr"] as FreqCorr;
@@ -722,7 +722,7 @@ namespace Correlation
             }
         }
 
-        private void cbsVVis_CheckedChanged(object sender, EventArgs e)
+        private void cbSVVis_CheckedChanged(object sender, EventArgs e)
         {
             if (cbSVVis.Checked)
             {
@@ -865,7 +865,7 @@ namespace Correlation
             this.cbSVVis.TabIndex = 12;
             this.cbSVVis.Text = "Disp ant";
             this.cbSVVis.UseVisualStyleBackColor = true;
-            this.cbSVVis.CheckedChanged += new System.EventHandler(this.cbsVVis_CheckedChanged);
+            this.cbSVVis.CheckedChanged += new System.EventHandler(this.cbSVVis_CheckedChanged);
             // 
             // cbDisPV
             // 
@@ -888,7 +888,7 @@ namespace Correlation
             this.MHL.TabStop = true;
             this.MHL.Text = "MHL";
             this.MHL.UseVisualStyleBackColor = true;
-            this.MHL.CheckedChanged += new System.EventHandler(this.BT_PROV_Click);
+            this.MHL.CheckedChanged += new System.EventHandler(this.MHL_CheckedChanged);
             // 
             // SKF
             // 
@@ -901,7 +901,7 @@ namespace Correlation
             this.SKF.TabStop = true;
             this.SKF.Text = "SKF";
             this.SKF.UseVisualStyleBackColor = true;
-            this.SKF.CheckedChanged += new System.EventHandler(this.BT_SEC_Click);
+            this.SKF.CheckedChanged += new System.EventHandler(this.SKF_CheckedChanged);
             // 
             // ODTipo
             // 
@@ -971,8 +971,8 @@ namespace Correlation
             this.LB1_PV_CORR.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.LB1_PV_CORR.Size = new System.Drawing.Size(459, 96);
             this.LB1_PV_CORR.TabIndex = 1;
-            this.LB1_PV_CORR.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.lb_OD_DRAW);
-            this.LB1_PV_CORR.SelectedIndexChanged += new System.EventHandler(this.ListCPU_SelectedIndexChanged);
+            this.LB1_PV_CORR.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PV_Corr_Recolor);
+            this.LB1_PV_CORR.SelectedIndexChanged += new System.EventHandler(this.LB1_PV_CORR_SelectedIndexChanged);
             // 
             // gbCorrSV
             // 
@@ -1005,7 +1005,7 @@ namespace Correlation
             this.LB1_SV_CORR.Size = new System.Drawing.Size(498, 96);
             this.LB1_SV_CORR.TabIndex = 0;
             this.LB1_SV_CORR.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.SV_Corr_Recolor);
-            this.LB1_SV_CORR.SelectedIndexChanged += new System.EventHandler(this.SVS_CORR);
+            this.LB1_SV_CORR.SelectedIndexChanged += new System.EventHandler(this.LB1_SV_CORR_SelectedIndexChanged);
             // 
             // SplitMain
             // 
@@ -1151,7 +1151,7 @@ namespace Correlation
             this.SaveGraficaMenuItem.Name = "SaveGraficaMenuItem";
             this.SaveGraficaMenuItem.Size = new System.Drawing.Size(188, 22);
             this.SaveGraficaMenuItem.Text = "Guardar gráfica en ventana";
-            this.SaveGraficaMenuItem.Click += new System.EventHandler(this.CD_Click);
+            this.SaveGraficaMenuItem.Click += new System.EventHandler(this.SaveGraficaMenuItem_Click);
             // 
             // exportarDatosCorr
             // 
