@@ -20,13 +20,13 @@ namespace Radar1
         /// </summary>
         private List<string> seriesNames;
         /// <summary>
-        /// 上级索引列表
+        /// 五数概括各项的名称
         /// </summary>
-        private List<string> parcode1;
+        private List<string> summaryLabels;
         /// <summary>
         /// 雷达图标签样式标志
         /// </summary>
-        private int ShowTYCure;
+        private int radarLabelStyle;
         /// <summary>
         /// 为1时绘制全部系列，否则不绘制最后两个系列
         /// </summary>
@@ -34,7 +34,7 @@ namespace Radar1
         /// <summary>
         /// 需要隐藏的系列索引
         /// </summary>
-        private List<int> gMc;
+        private List<int> hiddenSeries;
         /// <summary>
         /// 图形类型（波段为折线图，否则为雷达图）
         /// </summary>
@@ -44,13 +44,13 @@ namespace Radar1
         /// </summary>
         List<string> SelectMartic;
         /// <summary>
-        /// 指标对应的列
+        /// 第一条线的标题
         /// </summary>
-        string outgoing_col;
+        string line1Title;
         /// <summary>
-        /// 指标对应的列
+        /// 第二条线的标题
         /// </summary>
-        string inflow_col;
+        string line2Title;
         /// <summary>
         /// 返回的整体统计结果
         /// </summary>
@@ -71,15 +71,15 @@ namespace Radar1
             Initialize();
             dtallBase = dtfirst;
             dtpredict = dtsecond;
-            ShowTYCure = radarmode;
+            radarLabelStyle = radarmode;
             bAdd = avgmode;
-            gMc = hidden;
-            outgoing_col = line1info;
-            inflow_col = line2info;
+            hiddenSeries = hidden;
+            line1Title = line1info;
+            line2Title = line2info;
             type = chtype == "Area" ? "波段" : chtype;
             Text = title;
             seriesNames = new Subsystem.SqlLib().CreateStringList("db1", "SELECT DISTINCT LineUD FROM db1 WHERE LineUD IS NOT NULL");
-            parcode1 = new List<string> { "Min", "LowerQ", "Mid", "UpperQ", "Max" };
+            summaryLabels = new List<string> { "Min", "LowerQ", "Mid", "UpperQ", "Max" };
             if (top == down) { top = double.NaN; down = double.NaN; } //未设Y范围时自动缩放
             chartArea2(top, down, dtfirst, dtsecond);
             chartArea(top, down, dtfirst);
@@ -106,7 +106,7 @@ namespace Radar1
             this.chart1.Dock = DockStyle.Fill;  
             this.chart1.Palette = ChartColorPalette.Bright; //配置渲染颜色
             this.chart1.Legends.Add(new Legend("备注")); //显示控件
-            Title title = new Title(outgoing_col, Docking.Top, new Font("微软雅黑", 8, FontStyle.Italic), Color.Blue);
+            Title title = new Title(line1Title, Docking.Top, new Font("微软雅黑", 8, FontStyle.Italic), Color.Blue);
             title.Name = "流出标题";
             this.chart1.Titles.Add(title);
             DrawSeries(top, down, chart1, tempdataTable, "Series流入");
@@ -119,7 +119,7 @@ namespace Radar1
             this.chart2.Dock = DockStyle.Fill;
             this.chart2.Palette = ChartColorPalette.Bright; //配置渲染颜色
             this.chart2.Legends.Add(new Legend("备注")); //显示控件
-            Title title2 = new Title(inflow_col, Docking.Top, new Font("微软雅黑", 8, FontStyle.Italic), Color.Blue);
+            Title title2 = new Title(line2Title, Docking.Top, new Font("微软雅黑", 8, FontStyle.Italic), Color.Blue);
             title2.Name = "流入标题";
             this.chart2.Titles.Add(title2);
             DrawSeries(top, down, chart2, tempdataTable1, "Series流出");
@@ -189,7 +189,7 @@ namespace Radar1
                 {
                     chart.Series[i].ChartType =System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Radar;
                     chart.Series[i]["LabelStyle"] = "波段";
-                    if (ShowTYCure == 1)
+                    if (radarLabelStyle == 1)
                     {
                         chart.Series[i]["LabelStyle"] ="上半部";
                     }
@@ -231,11 +231,11 @@ namespace Radar1
                     chart.Series[11].BorderWidth = BorderWidth;
                 }
             }
-            if (gMc.Count> 0)
+            if (hiddenSeries.Count> 0)
             {
-                for (int i = 0; i < gMc.Count; i++)
+                for (int i = 0; i < hiddenSeries.Count; i++)
                 {
-                    chart.Series[gMc[i]].Enabled = false;
+                    chart.Series[hiddenSeries[i]].Enabled = false;
                 }
             }
         }
@@ -254,9 +254,9 @@ namespace Radar1
              Thread.Sleep(100);
             for (int i = 0; i < hei.Length; i++)
             {
-                chart4.Series[0].Points.AddXY(parcode1[i], hei[i]);                //加点            
+                chart4.Series[0].Points.AddXY(summaryLabels[i], hei[i]);                //加点            
                 chart4.Series[0].BorderWidth = 1;                                //线条宽度
-                chart4.Series[1].Points.AddXY(parcode1[i], hei2[i]);             //加点  
+                chart4.Series[1].Points.AddXY(summaryLabels[i], hei2[i]);             //加点  
                 chart4.Series[1].BorderWidth = 1;                                //线条宽度
             }
         }
