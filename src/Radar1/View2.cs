@@ -100,9 +100,9 @@ namespace Radar1
         {
             #region 历史曲线绘制
             //绘制显示结果
-            ChartArea size = new ChartArea();
-            size.Name = "AreaSeries流入";
-            chart1.ChartAreas.Add(size);
+            ChartArea area = new ChartArea();
+            area.Name = "AreaSeries流入";
+            chart1.ChartAreas.Add(area);
             this.chart1.Dock = DockStyle.Fill;  
             this.chart1.Palette = ChartColorPalette.Bright; //配置渲染颜色
             this.chart1.Legends.Add(new Legend("备注")); //显示控件
@@ -113,9 +113,9 @@ namespace Radar1
             #endregion
 
             #region 预测曲线绘制
-            ChartArea size2 = new ChartArea();
-            size2.Name = "AreaSeries流出";
-            chart2.ChartAreas.Add(size2);
+            ChartArea area2 = new ChartArea();
+            area2.Name = "AreaSeries流出";
+            chart2.ChartAreas.Add(area2);
             this.chart2.Dock = DockStyle.Fill;
             this.chart2.Palette = ChartColorPalette.Bright; //配置渲染颜色
             this.chart2.Legends.Add(new Legend("备注")); //显示控件
@@ -128,9 +128,9 @@ namespace Radar1
         private void chartArea(double top, double down, DataTable tempdataTable)
         {
             #region 预测曲线绘制
-            ChartArea size3 = new ChartArea();
-            size3.Name = "AreaSeries流入";
-            this.chart3.ChartAreas.Add(size3);
+            ChartArea area3 = new ChartArea();
+            area3.Name = "AreaSeries流入";
+            this.chart3.ChartAreas.Add(area3);
             this.chart3.Dock = DockStyle.Fill;
             this.chart3.Palette = ChartColorPalette.Bright; //配置渲染颜色
 
@@ -145,9 +145,9 @@ namespace Radar1
         {
             #region 雷达图绘制
             //绘制显示结果
-            ChartArea size = new ChartArea();
-            size.Name = "雷达图";
-            chart4.ChartAreas.Add(size);
+            ChartArea area = new ChartArea();
+            area.Name = "雷达图";
+            chart4.ChartAreas.Add(area);
             this.chart4.Palette = ChartColorPalette.Bright; //配置渲染颜色
             this.chart4.Legends.Add(new Legend("备注")); //显示控件
             Title title = new Title("雷达图", Docking.Top, new Font("微软雅黑", 8, FontStyle.Italic), Color.DodgerBlue);
@@ -308,19 +308,19 @@ namespace Radar1
                 heisAll[i] = System.Convert.ToDouble(dtallBase.Rows[i][listeningOperatorList.GetItemText(listeningOperatorList.SelectedItem)]);
                 heisAll2[i] = System.Convert.ToDouble(dtpredict.Rows[i][listeningOperatorList.GetItemText(listeningOperatorList.SelectedItem)]);
             }
-            double[] bar2A = heisAll.FiveNumberSummary();
-            double[] bar2A2 = heisAll2.FiveNumberSummary();
-            txt_Min.Text = Math.Round(bar2A[0], 2).ToString();
-            txt_LowerQ.Text = Math.Round(bar2A[1], 2).ToString();
-            txt_Mid.Text = Math.Round(bar2A[2], 2).ToString();
-            txt_UpperQ.Text = Math.Round(bar2A[3], 2).ToString();
-            txt_Max.Text = Math.Round(bar2A[4], 2).ToString();
-            txt_Min1.Text = Math.Round(bar2A2[0], 2).ToString();
-            txt_LowerQ1.Text = Math.Round(bar2A2[1], 2).ToString();
-            txt_Mid1.Text = Math.Round(bar2A2[2], 2).ToString();
-            txt_UpperQ1.Text = Math.Round(bar2A2[3], 2).ToString();
-            txt_Max1.Text = Math.Round(bar2A2[4], 2).ToString();
-            DrawSummaryBars(bar2A, bar2A2);
+            double[] summary1 = heisAll.FiveNumberSummary();
+            double[] summary2 = heisAll2.FiveNumberSummary();
+            txt_Min.Text = Math.Round(summary1[0], 2).ToString();
+            txt_LowerQ.Text = Math.Round(summary1[1], 2).ToString();
+            txt_Mid.Text = Math.Round(summary1[2], 2).ToString();
+            txt_UpperQ.Text = Math.Round(summary1[3], 2).ToString();
+            txt_Max.Text = Math.Round(summary1[4], 2).ToString();
+            txt_Min1.Text = Math.Round(summary2[0], 2).ToString();
+            txt_LowerQ1.Text = Math.Round(summary2[1], 2).ToString();
+            txt_Mid1.Text = Math.Round(summary2[2], 2).ToString();
+            txt_UpperQ1.Text = Math.Round(summary2[3], 2).ToString();
+            txt_Max1.Text = Math.Round(summary2[4], 2).ToString();
+            DrawSummaryBars(summary1, summary2);
         }
 
         /// <summary>
