@@ -86,7 +86,7 @@ namespace Radar1
             chartArea3();
             for (int i = 2; i < dtfirst.Columns.Count; i++)
             {
-                listeningOperatorList.Items.Add(dtfirst.Columns[i].ColumnName);
+                lineList.Items.Add(dtfirst.Columns[i].ColumnName);
             }
         }
        /// <summary>
@@ -289,7 +289,7 @@ namespace Radar1
         /// <summary>
         ///选择单车道，则浏览当前车道统计情况
         /// </summary>
-        private void listeningOperatorList_SelectedIndexChanged(object sender, EventArgs e)
+        private void lineList_SelectedIndexChanged(object sender, EventArgs e)
         {
             ShowFiveNumberSummary(dtallBase, dtpredict);
         }
@@ -305,8 +305,8 @@ namespace Radar1
             double[] heisAll2 = new double[dtallBase.Rows.Count];
             for (int i = 0; i < dtallBase.Rows.Count; i++)
             {
-                heisAll[i] = System.Convert.ToDouble(dtallBase.Rows[i][listeningOperatorList.GetItemText(listeningOperatorList.SelectedItem)]);
-                heisAll2[i] = System.Convert.ToDouble(dtpredict.Rows[i][listeningOperatorList.GetItemText(listeningOperatorList.SelectedItem)]);
+                heisAll[i] = System.Convert.ToDouble(dtallBase.Rows[i][lineList.GetItemText(lineList.SelectedItem)]);
+                heisAll2[i] = System.Convert.ToDouble(dtpredict.Rows[i][lineList.GetItemText(lineList.SelectedItem)]);
             }
             double[] summary1 = heisAll.FiveNumberSummary();
             double[] summary2 = heisAll2.FiveNumberSummary();
@@ -365,7 +365,7 @@ namespace Radar1
         /// <summary>
         /// 指标列表
         /// </summary>
-        private ListBox listeningOperatorList;
+        private ListBox lineList;
         /// <summary>
         /// 统计标签
         /// </summary>
@@ -427,7 +427,7 @@ namespace Radar1
             txt_LowerQ = new System.Windows.Forms.TextBox();
             lab_Max = new System.Windows.Forms.Label();
             lab_LowerQ = new System.Windows.Forms.Label();
-            listeningOperatorList = new System.Windows.Forms.ListBox();
+            lineList = new System.Windows.Forms.ListBox();
             splitContainer2 = new System.Windows.Forms.SplitContainer();
             chart2 = new System.Windows.Forms.DataVisualization.Charting.Chart();
             chart3 = new System.Windows.Forms.DataVisualization.Charting.Chart();
@@ -504,7 +504,7 @@ namespace Radar1
             splitContainer3.Panel2.Controls.Add(chart4);
             splitContainer3.Panel2.Controls.Add(groupBox2);
             splitContainer3.Panel2.Controls.Add(groupBox1);
-            splitContainer3.Panel2.Controls.Add(listeningOperatorList);
+            splitContainer3.Panel2.Controls.Add(lineList);
             splitContainer3.Size = new System.Drawing.Size(478, 698);
             splitContainer3.SplitterDistance = 348;
             splitContainer3.TabIndex = 0;
@@ -717,17 +717,17 @@ namespace Radar1
             lab_LowerQ.TabIndex = 10;
             lab_LowerQ.Text = "中位数";
             // 
-            // listeningOperatorList
+            // lineList
             // 
-            listeningOperatorList.BackColor = System.Drawing.Color.DimGray;
-            listeningOperatorList.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            listeningOperatorList.ForeColor = System.Drawing.Color.White;
-            listeningOperatorList.FormattingEnabled = true;
-            listeningOperatorList.Location = new System.Drawing.Point(14, 17);
-            listeningOperatorList.Name = "listeningOperatorList";
-            listeningOperatorList.Size = new System.Drawing.Size(79, 156);
-            listeningOperatorList.TabIndex = 3;
-            listeningOperatorList.SelectedIndexChanged += new System.EventHandler(this.listeningOperatorList_SelectedIndexChanged);
+            lineList.BackColor = System.Drawing.Color.DimGray;
+            lineList.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            lineList.ForeColor = System.Drawing.Color.White;
+            lineList.FormattingEnabled = true;
+            lineList.Location = new System.Drawing.Point(14, 17);
+            lineList.Name = "lineList";
+            lineList.Size = new System.Drawing.Size(79, 156);
+            lineList.TabIndex = 3;
+            lineList.SelectedIndexChanged += new System.EventHandler(this.lineList_SelectedIndexChanged);
             // 
             // splitContainer2
             // 
