@@ -150,8 +150,7 @@ namespace Radar1
             cbochart.ChartAreas["Default"].AxisY.LabelStyle.Font = new Font("Tahoma", 14, FontStyle.Regular);
             cbochart.ChartAreas["Default"].AxisY.LabelStyle.ForeColor = Color.Black;
             Thread.Sleep(100);
-            int w;
-            w = 3;
+            int w = 3;
             foreach (DataRow dr in chartDB.Rows)
             {
                 cbochart.Series[0].Points.AddXY(dr[0].ToString(), dr[2]);
@@ -282,24 +281,21 @@ namespace Radar1
         }
         private DataTable onLoadfilterRow(DataTable dt)
         {            
-            DataTable dtnew;
-            dtnew = new DataTable();
+            DataTable dtnew = new DataTable();
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 dtnew.Rows.Add();
             }
-            int aa;
-            aa = arrdata.Count - 2;
+            int aa = arrdata.Count - 2;
             if (eavg.Checked)
             {
                 aa = arrdata.Count;
             }
             for (int j = 0; j < aa; j++)
             {
-                List<string> numlist = new List<string>();
                 double avg = 0;
-                numlist = dbsqlite.CreateStringList("db1", "SELECT amp FROM db1 WHERE LineUD=" + "'" + arrdata[j].Replace("'", "''") + "'");
+                List<string> numlist = dbsqlite.CreateStringList("db1", "SELECT amp FROM db1 WHERE LineUD=" + "'" + arrdata[j].Replace("'", "''") + "'");
 
                 double[] colArray = new double[numlist.Count];
                 double[] rowArray = new double[dt.Rows.Count];
@@ -334,9 +330,7 @@ namespace Radar1
         private DataTable AvgLinefilter()
         {
             DataTable dt, dtnew;
-            dt = new DataTable();
-            dtnew = new DataTable();
-            List<string> liststar = new List<string>();
+            List<string> liststar;
             if (StoreCheck.Checked)
             {
                 liststar = avgbystar();
@@ -363,7 +357,7 @@ namespace Radar1
                 dt.Rows[k]["obj"] = "All Camera";
                 for (int n = 1; n < dtnew.Columns.Count - 1; n++)
                 {
-                    var avg = Math.Round(dtnew.Select().Where(p => p["amp" + n.ToString()] == DBNull.Value == false).Select(c => Convert.ToDouble(c["amp" + n.ToString()])).DefaultIfEmpty(double.NaN).Average(), 2);
+                    var avg = Math.Round(dtnew.Select().Where(p => p["amp" + n.ToString()] != DBNull.Value).Select(c => Convert.ToDouble(c["amp" + n.ToString()])).DefaultIfEmpty(double.NaN).Average(), 2);
                     dt.Rows[k]["amp" + n.ToString()] = avg;
                 }
                 k = k + 1;
@@ -373,9 +367,8 @@ namespace Radar1
         private List<string> avgbyobj()
         {
             var selectedItem = lstcheck.GetItemText(lstcheck.SelectedItem);
-            DataTable data = new DataTable();
             List<string> liststar = new List<string>();
-            data = dbsqlite.GetDataSet("db1", "SELECT DISTINCT obj,stt FROM db1 where obj = " + "'" + selectedItem.Replace("'", "''") + "'");
+            DataTable data = dbsqlite.GetDataSet("db1", "SELECT DISTINCT obj,stt FROM db1 where obj = " + "'" + selectedItem.Replace("'", "''") + "'");
             for (int i = 0; i < data.Rows.Count; i++)
             {
                 if (data.Rows[i][1].ToString() != "")
@@ -391,9 +384,8 @@ namespace Radar1
         private List<string> avgbystar()
         {
             var selectedItem = lstcheck.GetItemText(lstcheck.SelectedItem);
-            DataTable data = new DataTable();
             List<string> liststar = new List<string>();
-            data = dbsqlite.GetDataSet("db1", "SELECT DISTINCT amp,stt FROM db1 where amp = " + "'" + selectedItem.Replace("'", "''") + "'");
+            DataTable data = dbsqlite.GetDataSet("db1", "SELECT DISTINCT amp,stt FROM db1 where amp = " + "'" + selectedItem.Replace("'", "''") + "'");
             for (int i = 0; i < data.Rows.Count; i++)
             {
                 if (data.Rows[i][1].ToString() != "")
@@ -433,12 +425,9 @@ namespace Radar1
         }
         private void LoadField(int i)
         {
-            DataTable dt = new DataTable();
-            List<string> li = new List<string>();
-            dt.Clear();
-            li = dbsqlite.CreateStringList("db1", "SELECT DISTINCT amp FROM db1");
+            List<string> li = dbsqlite.CreateStringList("db1", "SELECT DISTINCT amp FROM db1");
 
-            dt = dbrawdt.Clone();
+            DataTable dt = dbrawdt.Clone();
             foreach (DataRow dr in dbrawdt.Rows)
             {
                 if (li.Contains(dr["stt"].ToString()))
@@ -617,14 +606,12 @@ namespace Radar1
         }
         private void BtnSaveXML2_Click(object sender, EventArgs e)
         {
-            DataTable dtfirst = new DataTable();
-            DataTable dtsecond = new DataTable();
             radline1.Checked = true;
             ShowDatatable();
-            dtfirst = chartDB.Copy();
+            DataTable dtfirst = chartDB.Copy();
             radline2.Checked = true;
             ShowDatatable();
-            dtsecond = chartDB.Copy();
+            DataTable dtsecond = chartDB.Copy();
             int avgmode = 0;
             int radarmode = 0;
             string title = cboasset.Text;
