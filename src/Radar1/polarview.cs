@@ -478,7 +478,7 @@ namespace Radar1
             }
         }
         //event
-        private void CboStore_SelectedIndexChanged(object sender, EventArgs e)
+        private void Lstcheck_SelectedIndexChanged(object sender, EventArgs e)
         {     
             ShowDatatable();
             if (chartView.Checked)
@@ -494,7 +494,7 @@ namespace Radar1
                 ShowSelectedLines();
             }
         }
-        private void PCamsys_CheckedChanged(object sender, EventArgs e)
+        private void CameraCheck_CheckedChanged(object sender, EventArgs e)
         {
             FilterCheckbox("Staff");           
             if (chartView.Checked)
@@ -502,7 +502,7 @@ namespace Radar1
                 ShowSelectedLines();
             }
         }
-        private void PSetting_CheckedChanged(object sender, EventArgs e)
+        private void StoreCheck_CheckedChanged(object sender, EventArgs e)
         {
             FilterCheckbox("line1");            
             lstcheck.Enabled = true;
@@ -523,7 +523,7 @@ namespace Radar1
                 ShowDatatable();
             }
         }
-        private void CboChartline_SelectedIndexChanged(object sender, EventArgs e)
+        private void RadFiltered_CheckedChanged(object sender, EventArgs e)
         {
             LoadField(1);
 
@@ -540,7 +540,7 @@ namespace Radar1
                 ShowSelectedLines();
             }
         }
-        private void StrareaX_ValueChanged(object sender, EventArgs e)
+        private void RadAll_CheckedChanged(object sender, EventArgs e)
         {
             if (updatedata)
             {
@@ -588,7 +588,7 @@ namespace Radar1
                 }
             }
         }
-        private void btnShowline_Click(object sender, EventArgs e)
+        private void ChartView_CheckedChanged(object sender, EventArgs e)
         {
             Set_All_Lines();
             if (chartView.Checked) { ShowDatatable(); }
@@ -657,7 +657,7 @@ namespace Radar1
             radline1.Checked = true;
             v.Show();
         }
-        private void StrareaY_ValueChanged(object sender, EventArgs e)
+        private void YRange_ValueChanged(object sender, EventArgs e)
         {
             areaymin = ychart.Checked ? numareayan.Value : 0;
             areaymax = ychart.Checked ? numareayax.Value : 0;
@@ -821,7 +821,7 @@ namespace Radar1
             this.ychart.TabIndex = 34;
             this.ychart.Text = "Y range";
             this.ychart.UseVisualStyleBackColor = true;
-            this.ychart.CheckedChanged += new System.EventHandler(this.StrareaY_ValueChanged);
+            this.ychart.CheckedChanged += new System.EventHandler(this.YRange_ValueChanged);
             // 
             // lbYan
             // 
@@ -856,7 +856,7 @@ namespace Radar1
             this.numareayan.TabIndex = 29;
             this.numareayan.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.numareayan.Value = new decimal(new int[] { 5, 0, 0, -2147483648 });
-            this.numareayan.ValueChanged += new System.EventHandler(this.StrareaY_ValueChanged);
+            this.numareayan.ValueChanged += new System.EventHandler(this.YRange_ValueChanged);
             // 
             // numareayax
             // 
@@ -873,7 +873,7 @@ namespace Radar1
             this.numareayax.TabIndex = 28;
             this.numareayax.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.numareayax.Value = new decimal(new int[] { 5, 0, 0, 0 });
-            this.numareayax.ValueChanged += new System.EventHandler(this.StrareaY_ValueChanged);
+            this.numareayax.ValueChanged += new System.EventHandler(this.YRange_ValueChanged);
             // 
             // btnSaveXML2
             // 
@@ -909,7 +909,7 @@ namespace Radar1
             this.radAll.TabStop = true;
             this.radAll.Text = "All";
             this.radAll.UseVisualStyleBackColor = true;
-            this.radAll.CheckedChanged += new System.EventHandler(this.StrareaX_ValueChanged);
+            this.radAll.CheckedChanged += new System.EventHandler(this.RadAll_CheckedChanged);
             // 
             // radFiltered
             // 
@@ -922,7 +922,7 @@ namespace Radar1
             this.radFiltered.TabStop = true;
             this.radFiltered.Text = "Filtered";
             this.radFiltered.UseVisualStyleBackColor = true;
-            this.radFiltered.CheckedChanged += new System.EventHandler(this.CboChartline_SelectedIndexChanged);
+            this.radFiltered.CheckedChanged += new System.EventHandler(this.RadFiltered_CheckedChanged);
             // 
             // panelStyle
             // 
@@ -1013,7 +1013,7 @@ namespace Radar1
             this.chartView.TabStop = true;
             this.chartView.Text = "Chart";
             this.chartView.UseVisualStyleBackColor = true;
-            this.chartView.CheckedChanged += new System.EventHandler(this.btnShowline_Click);
+            this.chartView.CheckedChanged += new System.EventHandler(this.ChartView_CheckedChanged);
             // 
             // tableView
             // 
@@ -1095,7 +1095,7 @@ namespace Radar1
             this.StoreCheck.TabStop = true;
             this.StoreCheck.Text = "Store";
             this.StoreCheck.UseVisualStyleBackColor = true;
-            this.StoreCheck.CheckedChanged += new System.EventHandler(this.PSetting_CheckedChanged);
+            this.StoreCheck.CheckedChanged += new System.EventHandler(this.StoreCheck_CheckedChanged);
             // 
             // cameraCheck
             // 
@@ -1108,7 +1108,7 @@ namespace Radar1
             this.cameraCheck.TabStop = true;
             this.cameraCheck.Text = "Staff";
             this.cameraCheck.UseVisualStyleBackColor = true;
-            this.cameraCheck.CheckedChanged += new System.EventHandler(this.PCamsys_CheckedChanged);
+            this.cameraCheck.CheckedChanged += new System.EventHandler(this.CameraCheck_CheckedChanged);
             // 
             // panelMode
             // 
@@ -1157,7 +1157,7 @@ namespace Radar1
             this.lstcheck.Name = "lstcheck";
             this.lstcheck.Size = new System.Drawing.Size(273, 292);
             this.lstcheck.TabIndex = 4;
-            this.lstcheck.SelectedIndexChanged += new System.EventHandler(this.CboStore_SelectedIndexChanged);
+            this.lstcheck.SelectedIndexChanged += new System.EventHandler(this.Lstcheck_SelectedIndexChanged);
             // 
             // splitter1
             // 
