@@ -53,7 +53,7 @@ namespace Radar1
         private System.Windows.Forms.RadioButton radFiltered;
         private System.Windows.Forms.Panel panelRows;
         private System.Windows.Forms.RadioButton radAll;
-        private System.Windows.Forms.Button btnSaveXML2;
+        private System.Windows.Forms.Button btnCompare;
         private System.Windows.Forms.Label lbYan;
         private System.Windows.Forms.Label lbYax;
         private System.Windows.Forms.NumericUpDown numareayan;
@@ -459,7 +459,7 @@ namespace Radar1
             chartLine.Visible = false;
             chradar.Visible = false;
             charConnectPoint.Visible = false;
-            btnSaveXML2.Visible = false;
+            btnCompare.Visible = false;
             numareayax.Visible = false;
             numareayan.Visible = false;
             btnalLine.Visible = false;
@@ -596,7 +596,7 @@ namespace Radar1
             chartLine.Visible = true;
             chradar.Visible = true;
             charConnectPoint.Visible = true;
-            btnSaveXML2.Visible = true;
+            btnCompare.Visible = true;
             numareayax.Visible = true;
             numareayan.Visible = true;
             btnalLine.Visible = true;
@@ -604,7 +604,7 @@ namespace Radar1
             lbYax.Visible = true;
             lbYan.Visible = true;
         }
-        private void BtnSaveXML2_Click(object sender, EventArgs e)
+        private void BtnCompare_Click(object sender, EventArgs e)
         {
             radline1.Checked = true;
             ShowDatatable();
@@ -694,7 +694,7 @@ namespace Radar1
             this.lbYax = new System.Windows.Forms.Label();
             this.numareayan = new System.Windows.Forms.NumericUpDown();
             this.numareayax = new System.Windows.Forms.NumericUpDown();
-            this.btnSaveXML2 = new System.Windows.Forms.Button();
+            this.btnCompare = new System.Windows.Forms.Button();
             this.panelRows = new System.Windows.Forms.Panel();
             this.radAll = new System.Windows.Forms.RadioButton();
             this.radFiltered = new System.Windows.Forms.RadioButton();
@@ -775,7 +775,7 @@ namespace Radar1
             this.splitContainer1.Panel1.Controls.Add(this.lbYax);
             this.splitContainer1.Panel1.Controls.Add(this.numareayan);
             this.splitContainer1.Panel1.Controls.Add(this.numareayax);
-            this.splitContainer1.Panel1.Controls.Add(this.btnSaveXML2);
+            this.splitContainer1.Panel1.Controls.Add(this.btnCompare);
             this.splitContainer1.Panel1.Controls.Add(this.panelRows);
             this.splitContainer1.Panel1.Controls.Add(this.panelStyle);
             this.splitContainer1.Panel1.Controls.Add(this.chboxline);
@@ -875,18 +875,18 @@ namespace Radar1
             this.numareayax.Value = new decimal(new int[] { 5, 0, 0, 0 });
             this.numareayax.ValueChanged += new System.EventHandler(this.YRange_ValueChanged);
             // 
-            // btnSaveXML2
+            // btnCompare
             // 
-            this.btnSaveXML2.BackColor = System.Drawing.Color.CadetBlue;
-            this.btnSaveXML2.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnSaveXML2.Location = new System.Drawing.Point(145, 659);
-            this.btnSaveXML2.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.btnSaveXML2.Name = "btnSaveXML2";
-            this.btnSaveXML2.Size = new System.Drawing.Size(138, 30);
-            this.btnSaveXML2.TabIndex = 27;
-            this.btnSaveXML2.Text = "Compare";
-            this.btnSaveXML2.UseVisualStyleBackColor = false;
-            this.btnSaveXML2.Click += new System.EventHandler(this.BtnSaveXML2_Click);
+            this.btnCompare.BackColor = System.Drawing.Color.CadetBlue;
+            this.btnCompare.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnCompare.Location = new System.Drawing.Point(145, 659);
+            this.btnCompare.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.btnCompare.Name = "btnCompare";
+            this.btnCompare.Size = new System.Drawing.Size(138, 30);
+            this.btnCompare.TabIndex = 27;
+            this.btnCompare.Text = "Compare";
+            this.btnCompare.UseVisualStyleBackColor = false;
+            this.btnCompare.Click += new System.EventHandler(this.BtnCompare_Click);
             // 
             // panelRows
             // 
