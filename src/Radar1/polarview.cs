@@ -22,7 +22,7 @@ namespace Radar1
 
         decimal areaymin;
         decimal areaymax;
-        int idaxis;
+        int idtitle;
         bool updatedata;
 
         private System.ComponentModel.IContainer components = null;
@@ -103,13 +103,13 @@ namespace Radar1
             System.Windows.Forms.DataVisualization.Charting.Title t = new System.Windows.Forms.DataVisualization.Charting.Title(cboasset.Text,
             System.Windows.Forms.DataVisualization.Charting.Docking.Top, new System.Drawing.Font("Boldl", 8, FontStyle.Bold), Color.Blue);
             cbochart.Titles.Add(t);
-            idaxis = cbochart.Titles.IndexOf(t);
+            idtitle = cbochart.Titles.IndexOf(t);
             cbochart.Visible = false;            
         }
-        private void UpdateLine2()
+        private void DrawChart()
         {
             int a = arrdata.Count - 2;
-            cbochart.Titles[idaxis].Text = cboasset.Text;
+            cbochart.Titles[idtitle].Text = cboasset.Text;
             if (eavg.Checked)
             {
                 a = arrdata.Count;
@@ -192,7 +192,7 @@ namespace Radar1
                 }
             }
         }
-        private void LoadChart(List<string> arr)
+        private void LoadRawData(List<string> arr)
         {
             string result = "";
             string field = "amp";
@@ -403,14 +403,14 @@ namespace Radar1
             cbochart.Visible = false;
             if (StoreCheck.Checked)
             {
-                LoadChart(avgbystar());
+                LoadRawData(avgbystar());
                 cameraCheck.Checked = false;
                 chartDB = onLoadfilterRow(AvgLinefilter());
                 ShowGridData(chartDB, Color.Beige);
             }
             if (cameraCheck.Checked)
             {
-                LoadChart(avgbyobj());
+                LoadRawData(avgbyobj());
                 StoreCheck.Checked = false;                
                 chartDB = onLoadfilterRow(AvgLinefilter());
                 ShowGridData(chartDB, Color.AliceBlue);
@@ -419,7 +419,7 @@ namespace Radar1
             {
                 dataGridView1.Visible = false;
                 cbochart.Visible = true;
-                UpdateLine2();               
+                DrawChart();               
             }
             updatedata = true;
         }
@@ -444,7 +444,7 @@ namespace Radar1
                 {
                     dataGridView1.Visible = false;
                     cbochart.Visible = true;
-                    UpdateLine2();
+                    DrawChart();
                 }
             }
         }
