@@ -31,9 +31,9 @@ namespace Correlation
         double[] _pV;
         double[] _sV;
 
-        string tipo;
-        string primero;
-        string segundo;
+        string pvItem;
+        string pointNumber;
+        string svItem;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -359,7 +359,7 @@ namespace Correlation
                 AnnotationXY annot_pV = chart.ViewXY.Annotations[0];
                 annot_pV.TargetAxisValues.X = xWhenMouse;
                 annot_pV.TargetAxisValues.Y = yWhenMouse;
-                annot_pV.Text = "Index: " + nombre + "\n" + tipo + ": " + xWhenMouse.ToString("0.000") + " ; " + yWhenMouse.ToString("0.000");
+                annot_pV.Text = "Index: " + nombre + "\n" + pvItem + ": " + xWhenMouse.ToString("0.000") + " ; " + yWhenMouse.ToString("0.000");
                 if (!cbDisPV.Checked) { annot_pV.Visible = true; }
                 else { annot_pV.Visible = false; }
 
@@ -379,7 +379,7 @@ namespace Correlation
                 AnnotationXY annot_sV = chart.ViewXY.Annotations[1];
                 annot_sV.TargetAxisValues.X = xWhenMouse;
                 annot_sV.TargetAxisValues.Y = yWhenMouse;
-                annot_sV.Text = "Index: " + nombre + "\n" + segundo + ": " + xWhenMouse.ToString("0.000") + " ; " + yWhenMouse.ToString("0.000");
+                annot_sV.Text = "Index: " + nombre + "\n" + svItem + ": " + xWhenMouse.ToString("0.000") + " ; " + yWhenMouse.ToString("0.000");
 
                 if (!cbDisPV.Checked) { annot_sV.Visible = true; }
                 else { annot_sV.Visible = false; }
@@ -493,12 +493,12 @@ namespace Correlation
             if (auxSelectedSeries < 0) return;
             LB1_SV_CORR.SetSelected(auxSelectedSeries, true);                   // lo pone como seleccionado en LB1_SV
 
-            primero = LB1_PV_CORR.GetItemText(LB1_PV_CORR.SelectedItem).Substring(10, 2);
-            tipo = LB1_PV_CORR.GetItemText(LB1_PV_CORR.SelectedItem);
-            segundo = LB1_SV_CORR.Items[auxSelectedSeries].ToString();
+            pointNumber = LB1_PV_CORR.GetItemText(LB1_PV_CORR.SelectedItem).Substring(10, 2);
+            pvItem = LB1_PV_CORR.GetItemText(LB1_PV_CORR.SelectedItem);
+            svItem = LB1_SV_CORR.Items[auxSelectedSeries].ToString();
 
             //Actualiza las rangeables
-            short numerito = Convert.ToInt16(primero);
+            short numerito = Convert.ToInt16(pointNumber);
 
             chartdata(chart.ViewXY.FreeformPointLineSeries[0], tCorrelacion.Rows.Count, chart.ViewXY.XAxes[0].Maximum, chart.ViewXY.YAxes[0].Maximum, numerito, numerito, "");
             chartdata(chart.ViewXY.FreeformPointLineSeries[1], tCorrelacion.Rows.Count, chart.ViewXY.XAxes[0].Maximum, chart.ViewXY.YAxes[0].Maximum, numerito, numerito, "filtrada");
