@@ -31,9 +31,9 @@ namespace Correlation
         double[] _pV;
         double[] _sV;
 
-        string tipo;
-        string primero;
-        string segundo;
+        string pvItem;
+        string pointNumber;
+        string svItem;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -78,16 +78,15 @@ namespace Correlation
             String IP;
             IP = LB1_CPUS.GetItemText(LB1_CPUS.SelectedValue);
 
-            DataTable data = new DataTable();
             List<string> list = new List<string>();
 
-            data = sql.GetDataSet("dblpr.sqlite", "select * from Cores where IP ='" + IP.Replace("'", "''") + "'");
+            DataTable data = sql.GetDataSet("dblpr.sqlite", "select * from Cores where IP ='" + IP.Replace("'", "''") + "'");
 
             for (int i = 2; data.Rows.Count > 0 && i < data.Columns.Count; i++)
             {
                 if (data.Rows[0][i].ToString() != "")
                 {
-                    list.Add((data.Rows[0][i]).ToString());
+                    list.Add(data.Rows[0][i].ToString());
                 }
             }
 
@@ -102,16 +101,15 @@ namespace Correlation
             String IP;
             IP = LB1_CPUS.GetItemText(LB1_CPUS.SelectedValue);
 
-            DataTable data = new DataTable();
             List<string> list = new List<string>();
 
-            data = sql.GetDataSet("dblpr.sqlite", "select * from Cores where IP ='" + IP.Replace("'", "''") + "'");
+            DataTable data = sql.GetDataSet("dblpr.sqlite", "select * from Cores where IP ='" + IP.Replace("'", "''") + "'");
 
             for (int i = 2; data.Rows.Count > 0 && i < data.Columns.Count; i++)
             {
                 if (data.Rows[0][i].ToString() != "")
                 {
-                    list.Add((data.Rows[0][i]).ToString());
+                    list.Add(data.Rows[0][i].ToString());
                 }
             }
 
@@ -186,8 +184,8 @@ namespace Correlation
                 _pV[punto] = MathNet.Numerics.Statistics.Correlation.Pearson(_pv_x, _pv_y);
                 _sV[punto] = MathNet.Numerics.Statistics.Correlation.Pearson(_sv_x, _sv_y);
 
-                LB1_PV_CORR.Items.Add(("ArrayPoint" + punto.ToString() + " - " + Math.Round(_pV[punto],2).ToString()));
-                LB1_SV_CORR.Items.Add(("ArrayPoint" + punto.ToString() + " - " + Math.Round(_sV[punto],2).ToString()));
+                LB1_PV_CORR.Items.Add("ArrayPoint" + punto.ToString() + " - " + Math.Round(_pV[punto],2).ToString());
+                LB1_SV_CORR.Items.Add("ArrayPoint" + punto.ToString() + " - " + Math.Round(_sV[punto],2).ToString());
 
                 punto++;
             }
@@ -361,7 +359,7 @@ namespace Correlation
                 AnnotationXY annot_pV = chart.ViewXY.Annotations[0];
                 annot_pV.TargetAxisValues.X = xWhenMouse;
                 annot_pV.TargetAxisValues.Y = yWhenMouse;
-                annot_pV.Text = "Index: " + nombre + "\n" + tipo + ": " + xWhenMouse.ToString("0.000") + " ; " + yWhenMouse.ToString("0.000");
+                annot_pV.Text = "Index: " + nombre + "\n" + pvItem + ": " + xWhenMouse.ToString("0.000") + " ; " + yWhenMouse.ToString("0.000");
                 if (!cbDisPV.Checked) { annot_pV.Visible = true; }
                 else { annot_pV.Visible = false; }
 
@@ -381,7 +379,7 @@ namespace Correlation
                 AnnotationXY annot_sV = chart.ViewXY.Annotations[1];
                 annot_sV.TargetAxisValues.X = xWhenMouse;
                 annot_sV.TargetAxisValues.Y = yWhenMouse;
-                annot_sV.Text = "Index: " + nombre + "\n" + segundo + ": " + xWhenMouse.ToString("0.000") + " ; " + yWhenMouse.ToString("0.000");
+                annot_sV.Text = "Index: " + nombre + "\n" + svItem + ": " + xWhenMouse.ToString("0.000") + " ; " + yWhenMouse.ToString("0.000");
 
                 if (!cbDisPV.Checked) { annot_sV.Visible = true; }
                 else { annot_sV.Visible = false; }
@@ -445,7 +443,7 @@ namespace Correlation
         {
             update();
         }
-        private void BT_PROV_Click(object sender, EventArgs e)
+        private void MHL_CheckedChanged(object sender, EventArgs e)
         {
             CargarcpusUni("MHL");
         }
@@ -465,7 +463,7 @@ namespace Correlation
         }
 
 
-        private void BT_SEC_Click(object sender, EventArgs e)
+        private void SKF_CheckedChanged(object sender, EventArgs e)
         {
             CargarcpusUni("SKF");
         }
@@ -475,7 +473,7 @@ namespace Correlation
             if (ODTipo.Checked == true)
             {
                 limpiargrafica();
-                LHQ_FILL_DATA(30);
+                fillanalogdata(30);
                 updatedatafromdatable(30);
                 LB1_CPUS.Enabled = false;
 
@@ -489,18 +487,18 @@ namespace Correlation
 
         }
 
-        private void ListCPU_SelectedIndexChanged(object sender, EventArgs e)
+        private void LB1_PV_CORR_SelectedIndexChanged(object sender, EventArgs e)
         {
             var auxSelectedSeries = LB1_PV_CORR.SelectedIndex;                  //es el seleccionado en LB1_PV
             if (auxSelectedSeries < 0) return;
             LB1_SV_CORR.SetSelected(auxSelectedSeries, true);                   // lo pone como seleccionado en LB1_SV
 
-            primero = LB1_PV_CORR.GetItemText(LB1_PV_CORR.SelectedItem).Substring(10, 2);
-            tipo = LB1_PV_CORR.GetItemText(LB1_PV_CORR.SelectedItem);
-            segundo = LB1_SV_CORR.Items[auxSelectedSeries].ToString();
+            pointNumber = LB1_PV_CORR.GetItemText(LB1_PV_CORR.SelectedItem).Substring(10, 2);
+            pvItem = LB1_PV_CORR.GetItemText(LB1_PV_CORR.SelectedItem);
+            svItem = LB1_SV_CORR.Items[auxSelectedSeries].ToString();
 
             //Actualiza las rangeables
-            short numerito = Convert.ToInt16(primero);
+            short numerito = Convert.ToInt16(pointNumber);
 
             chartdata(chart.ViewXY.FreeformPointLineSeries[0], tCorrelacion.Rows.Count, chart.ViewXY.XAxes[0].Maximum, chart.ViewXY.YAxes[0].Maximum, numerito, numerito, "");
             chartdata(chart.ViewXY.FreeformPointLineSeries[1], tCorrelacion.Rows.Count, chart.ViewXY.XAxes[0].Maximum, chart.ViewXY.YAxes[0].Maximum, numerito, numerito, "filtrada");
@@ -520,7 +518,7 @@ namespace Correlation
             e.DrawFocusRectangle();
         }
 
-        private void lb_OD_DRAW(object sender, DrawItemEventArgs e)
+        private void PV_Corr_Recolor(object sender, DrawItemEventArgs e)
         {
             if (e.Index < 0) return;
 
@@ -534,12 +532,12 @@ namespace Correlation
             e.DrawFocusRectangle();
         }
 
-        private void SVS_CORR(object sender, EventArgs e)
+        private void LB1_SV_CORR_SelectedIndexChanged(object sender, EventArgs e)
         {
             LB1_SV_CORR.SelectedIndex = LB1_PV_CORR.SelectedIndex;
         }
 
-        private void LHQ_FILL_DATA(int xp)
+        private void fillanalogdata(int xp)
         {
             pBCORR.Visible = false;
             tCorrelacion.Clear();
@@ -561,13 +559,9 @@ namespace Correlation
                 String location = "ArrayPoint" + loops.ToString();
 
                 //tabla Posiciones
-                DataTable aux_corr = new DataTable();
+                DataTable aux_corr = sql.GetDataSet("dblpr.sqlite", "SELECT * from '" + location + "'");
                 //tabla array data
-                DataTable aux_corrf = new DataTable();
-
-                //Se pasan las tablas
-                aux_corr = sql.GetDataSet("dblpr.sqlite", "SELECT * from '" + location + "'");
-                aux_corrf = sql.GetDataSet("dblpr.sqlite", "SELECT * from ArrayData WHERE tipo ='" + location + "' ");
+                DataTable aux_corrf = sql.GetDataSet("dblpr.sqlite", "SELECT * from ArrayData WHERE tipo ='" + location + "' ");
 
 
                 aux_corr.Columns.Add("Nombre", typeof(String));
@@ -597,13 +591,9 @@ namespace Correlation
                 String location = "ArrayPoint" + loops.ToString();
 
                 //tabla Posiciones
-                DataTable aux_corr = new DataTable();
+                DataTable aux_corr = sql.GetDataSet("dblpr.sqlite", "SELECT tag, XF, X from '" + location + "'");
                 //tabla array data
-                DataTable aux_corrf = new DataTable();
-
-                //Se pasan las tablas
-                aux_corr = sql.GetDataSet("dblpr.sqlite", "SELECT tag, XF, X from '" + location + "'");
-                aux_corrf = sql.GetDataSet("dblpr.sqlite", "SELECT tag, YF from ArrayData WHERE tipo ='" + location + "' ");
+                DataTable aux_corrf = sql.GetDataSet("dblpr.sqlite", "SELECT tag, YF from ArrayData WHERE tipo ='" + location + "' ");
 
 
                 aux_corr.Columns.Add("Nombre", typeof(String));
@@ -634,7 +624,7 @@ namespace Correlation
             chart.ViewXY.ZoomToFit();
         }
 
-        private void CD_Click(object sender, EventArgs e)
+        private void SaveGraficaMenuItem_Click(object sender, EventArgs e)
         {
             //Solo se trae una instancia del Form
             FreqCorr f1 = Application.OpenForms["FreqCorr"] as FreqCorr;
@@ -702,7 +692,7 @@ namespace Correlation
             string columnNamesRow2 = string.Join(";", columnNames2);
             csvData.Add(columnNamesRow2);
 
-            IEnumerable<String> rowValues2 = x.AsEnumerable().Select(fila34 => string.Join(";", fila34.ItemArray));
+            IEnumerable<String> rowValues2 = x.AsEnumerable().Select(row => string.Join(";", row.ItemArray));
             csvData.AddRange(rowValues2);
 
 
@@ -732,7 +722,7 @@ namespace Correlation
             }
         }
 
-        private void cbsVVis_CheckedChanged(object sender, EventArgs e)
+        private void cbSVVis_CheckedChanged(object sender, EventArgs e)
         {
             if (cbSVVis.Checked)
             {
@@ -875,7 +865,7 @@ namespace Correlation
             this.cbSVVis.TabIndex = 12;
             this.cbSVVis.Text = "Disp ant";
             this.cbSVVis.UseVisualStyleBackColor = true;
-            this.cbSVVis.CheckedChanged += new System.EventHandler(this.cbsVVis_CheckedChanged);
+            this.cbSVVis.CheckedChanged += new System.EventHandler(this.cbSVVis_CheckedChanged);
             // 
             // cbDisPV
             // 
@@ -898,7 +888,7 @@ namespace Correlation
             this.MHL.TabStop = true;
             this.MHL.Text = "MHL";
             this.MHL.UseVisualStyleBackColor = true;
-            this.MHL.CheckedChanged += new System.EventHandler(this.BT_PROV_Click);
+            this.MHL.CheckedChanged += new System.EventHandler(this.MHL_CheckedChanged);
             // 
             // SKF
             // 
@@ -911,7 +901,7 @@ namespace Correlation
             this.SKF.TabStop = true;
             this.SKF.Text = "SKF";
             this.SKF.UseVisualStyleBackColor = true;
-            this.SKF.CheckedChanged += new System.EventHandler(this.BT_SEC_Click);
+            this.SKF.CheckedChanged += new System.EventHandler(this.SKF_CheckedChanged);
             // 
             // ODTipo
             // 
@@ -981,8 +971,8 @@ namespace Correlation
             this.LB1_PV_CORR.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.LB1_PV_CORR.Size = new System.Drawing.Size(459, 96);
             this.LB1_PV_CORR.TabIndex = 1;
-            this.LB1_PV_CORR.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.lb_OD_DRAW);
-            this.LB1_PV_CORR.SelectedIndexChanged += new System.EventHandler(this.ListCPU_SelectedIndexChanged);
+            this.LB1_PV_CORR.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.PV_Corr_Recolor);
+            this.LB1_PV_CORR.SelectedIndexChanged += new System.EventHandler(this.LB1_PV_CORR_SelectedIndexChanged);
             // 
             // gbCorrSV
             // 
@@ -1015,7 +1005,7 @@ namespace Correlation
             this.LB1_SV_CORR.Size = new System.Drawing.Size(498, 96);
             this.LB1_SV_CORR.TabIndex = 0;
             this.LB1_SV_CORR.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.SV_Corr_Recolor);
-            this.LB1_SV_CORR.SelectedIndexChanged += new System.EventHandler(this.SVS_CORR);
+            this.LB1_SV_CORR.SelectedIndexChanged += new System.EventHandler(this.LB1_SV_CORR_SelectedIndexChanged);
             // 
             // SplitMain
             // 
@@ -1161,7 +1151,7 @@ namespace Correlation
             this.SaveGraficaMenuItem.Name = "SaveGraficaMenuItem";
             this.SaveGraficaMenuItem.Size = new System.Drawing.Size(188, 22);
             this.SaveGraficaMenuItem.Text = "Guardar gráfica en ventana";
-            this.SaveGraficaMenuItem.Click += new System.EventHandler(this.CD_Click);
+            this.SaveGraficaMenuItem.Click += new System.EventHandler(this.SaveGraficaMenuItem_Click);
             // 
             // exportarDatosCorr
             // 

@@ -20,13 +20,13 @@ namespace Radar1
         /// </summary>
         private List<string> seriesNames;
         /// <summary>
-        /// 上级索引列表
+        /// 五数概括各项的名称
         /// </summary>
-        private List<string> parcode1;
+        private List<string> summaryLabels;
         /// <summary>
         /// 雷达图标签样式标志
         /// </summary>
-        private int ShowTYCure;
+        private int radarLabelStyle;
         /// <summary>
         /// 为1时绘制全部系列，否则不绘制最后两个系列
         /// </summary>
@@ -34,7 +34,7 @@ namespace Radar1
         /// <summary>
         /// 需要隐藏的系列索引
         /// </summary>
-        private List<int> gMc;
+        private List<int> hiddenSeries;
         /// <summary>
         /// 图形类型（波段为折线图，否则为雷达图）
         /// </summary>
@@ -44,13 +44,13 @@ namespace Radar1
         /// </summary>
         List<string> SelectMartic;
         /// <summary>
-        /// 指标对应的列
+        /// 第一条线的标题
         /// </summary>
-        string outgoing_col;
+        string line1Title;
         /// <summary>
-        /// 指标对应的列
+        /// 第二条线的标题
         /// </summary>
-        string inflow_col;
+        string line2Title;
         /// <summary>
         /// 返回的整体统计结果
         /// </summary>
@@ -71,22 +71,22 @@ namespace Radar1
             Initialize();
             dtallBase = dtfirst;
             dtpredict = dtsecond;
-            ShowTYCure = radarmode;
+            radarLabelStyle = radarmode;
             bAdd = avgmode;
-            gMc = hidden;
-            outgoing_col = line1info;
-            inflow_col = line2info;
+            hiddenSeries = hidden;
+            line1Title = line1info;
+            line2Title = line2info;
             type = chtype == "Area" ? "波段" : chtype;
             Text = title;
             seriesNames = new Subsystem.SqlLib().CreateStringList("db1", "SELECT DISTINCT LineUD FROM db1 WHERE LineUD IS NOT NULL");
-            parcode1 = new List<string> { "Min", "LowerQ", "Mid", "UpperQ", "Max" };
+            summaryLabels = new List<string> { "Min", "LowerQ", "Mid", "UpperQ", "Max" };
             if (top == down) { top = double.NaN; down = double.NaN; } //未设Y范围时自动缩放
             chartArea2(top, down, dtfirst, dtsecond);
             chartArea(top, down, dtfirst);
             chartArea3();
             for (int i = 2; i < dtfirst.Columns.Count; i++)
             {
-                listeningOperatorList.Items.Add(dtfirst.Columns[i].ColumnName);
+                lineList.Items.Add(dtfirst.Columns[i].ColumnName);
             }
         }
        /// <summary>
@@ -100,26 +100,26 @@ namespace Radar1
         {
             #region 历史曲线绘制
             //绘制显示结果
-            ChartArea size = new ChartArea();
-            size.Name = "AreaSeries流入";
-            chart1.ChartAreas.Add(size);
+            ChartArea area = new ChartArea();
+            area.Name = "AreaSeries流入";
+            chart1.ChartAreas.Add(area);
             this.chart1.Dock = DockStyle.Fill;  
             this.chart1.Palette = ChartColorPalette.Bright; //配置渲染颜色
             this.chart1.Legends.Add(new Legend("备注")); //显示控件
-            Title title = new Title(outgoing_col, Docking.Top, new Font("微软雅黑", 8, FontStyle.Italic), Color.Blue);
+            Title title = new Title(line1Title, Docking.Top, new Font("微软雅黑", 8, FontStyle.Italic), Color.Blue);
             title.Name = "流出标题";
             this.chart1.Titles.Add(title);
             DrawSeries(top, down, chart1, tempdataTable, "Series流入");
             #endregion
 
             #region 预测曲线绘制
-            ChartArea size2 = new ChartArea();
-            size2.Name = "AreaSeries流出";
-            chart2.ChartAreas.Add(size2);
+            ChartArea area2 = new ChartArea();
+            area2.Name = "AreaSeries流出";
+            chart2.ChartAreas.Add(area2);
             this.chart2.Dock = DockStyle.Fill;
             this.chart2.Palette = ChartColorPalette.Bright; //配置渲染颜色
             this.chart2.Legends.Add(new Legend("备注")); //显示控件
-            Title title2 = new Title(inflow_col, Docking.Top, new Font("微软雅黑", 8, FontStyle.Italic), Color.Blue);
+            Title title2 = new Title(line2Title, Docking.Top, new Font("微软雅黑", 8, FontStyle.Italic), Color.Blue);
             title2.Name = "流入标题";
             this.chart2.Titles.Add(title2);
             DrawSeries(top, down, chart2, tempdataTable1, "Series流出");
@@ -128,9 +128,9 @@ namespace Radar1
         private void chartArea(double top, double down, DataTable tempdataTable)
         {
             #region 预测曲线绘制
-            ChartArea size3 = new ChartArea();
-            size3.Name = "AreaSeries流入";
-            this.chart3.ChartAreas.Add(size3);
+            ChartArea area3 = new ChartArea();
+            area3.Name = "AreaSeries流入";
+            this.chart3.ChartAreas.Add(area3);
             this.chart3.Dock = DockStyle.Fill;
             this.chart3.Palette = ChartColorPalette.Bright; //配置渲染颜色
 
@@ -145,9 +145,9 @@ namespace Radar1
         {
             #region 雷达图绘制
             //绘制显示结果
-            ChartArea size = new ChartArea();
-            size.Name = "雷达图";
-            chart4.ChartAreas.Add(size);
+            ChartArea area = new ChartArea();
+            area.Name = "雷达图";
+            chart4.ChartAreas.Add(area);
             this.chart4.Palette = ChartColorPalette.Bright; //配置渲染颜色
             this.chart4.Legends.Add(new Legend("备注")); //显示控件
             Title title = new Title("雷达图", Docking.Top, new Font("微软雅黑", 8, FontStyle.Italic), Color.DodgerBlue);
@@ -189,7 +189,7 @@ namespace Radar1
                 {
                     chart.Series[i].ChartType =System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Radar;
                     chart.Series[i]["LabelStyle"] = "波段";
-                    if (ShowTYCure == 1)
+                    if (radarLabelStyle == 1)
                     {
                         chart.Series[i]["LabelStyle"] ="上半部";
                     }
@@ -231,11 +231,11 @@ namespace Radar1
                     chart.Series[11].BorderWidth = BorderWidth;
                 }
             }
-            if (gMc.Count> 0)
+            if (hiddenSeries.Count> 0)
             {
-                for (int i = 0; i < gMc.Count; i++)
+                for (int i = 0; i < hiddenSeries.Count; i++)
                 {
-                    chart.Series[gMc[i]].Enabled = false;
+                    chart.Series[hiddenSeries[i]].Enabled = false;
                 }
             }
         }
@@ -254,9 +254,9 @@ namespace Radar1
              Thread.Sleep(100);
             for (int i = 0; i < hei.Length; i++)
             {
-                chart4.Series[0].Points.AddXY(parcode1[i], hei[i]);                //加点            
+                chart4.Series[0].Points.AddXY(summaryLabels[i], hei[i]);                //加点            
                 chart4.Series[0].BorderWidth = 1;                                //线条宽度
-                chart4.Series[1].Points.AddXY(parcode1[i], hei2[i]);             //加点  
+                chart4.Series[1].Points.AddXY(summaryLabels[i], hei2[i]);             //加点  
                 chart4.Series[1].BorderWidth = 1;                                //线条宽度
             }
         }
@@ -289,7 +289,7 @@ namespace Radar1
         /// <summary>
         ///选择单车道，则浏览当前车道统计情况
         /// </summary>
-        private void listeningOperatorList_SelectedIndexChanged(object sender, EventArgs e)
+        private void lineList_SelectedIndexChanged(object sender, EventArgs e)
         {
             ShowFiveNumberSummary(dtallBase, dtpredict);
         }
@@ -305,22 +305,22 @@ namespace Radar1
             double[] heisAll2 = new double[dtallBase.Rows.Count];
             for (int i = 0; i < dtallBase.Rows.Count; i++)
             {
-                heisAll[i] = System.Convert.ToDouble(dtallBase.Rows[i][listeningOperatorList.GetItemText(listeningOperatorList.SelectedItem)]);
-                heisAll2[i] = System.Convert.ToDouble(dtpredict.Rows[i][listeningOperatorList.GetItemText(listeningOperatorList.SelectedItem)]);
+                heisAll[i] = System.Convert.ToDouble(dtallBase.Rows[i][lineList.GetItemText(lineList.SelectedItem)]);
+                heisAll2[i] = System.Convert.ToDouble(dtpredict.Rows[i][lineList.GetItemText(lineList.SelectedItem)]);
             }
-            double[] bar2A = heisAll.FiveNumberSummary();
-            double[] bar2A2 = heisAll2.FiveNumberSummary();
-            txt_Min.Text = Math.Round(bar2A[0], 2).ToString();
-            txt_LowerQ.Text = Math.Round(bar2A[1], 2).ToString();
-            txt_Mid.Text = Math.Round(bar2A[2], 2).ToString();
-            txt_UpperQ.Text = Math.Round(bar2A[3], 2).ToString();
-            txt_Max.Text = Math.Round(bar2A[4], 2).ToString();
-            txt_Min1.Text = Math.Round(bar2A2[0], 2).ToString();
-            txt_LowerQ1.Text = Math.Round(bar2A2[1], 2).ToString();
-            txt_Mid1.Text = Math.Round(bar2A2[2], 2).ToString();
-            txt_UpperQ1.Text = Math.Round(bar2A2[3], 2).ToString();
-            txt_Max1.Text = Math.Round(bar2A2[4], 2).ToString();
-            DrawSummaryBars(bar2A, bar2A2);
+            double[] summary1 = heisAll.FiveNumberSummary();
+            double[] summary2 = heisAll2.FiveNumberSummary();
+            txt_Min.Text = Math.Round(summary1[0], 2).ToString();
+            txt_LowerQ.Text = Math.Round(summary1[1], 2).ToString();
+            txt_Mid.Text = Math.Round(summary1[2], 2).ToString();
+            txt_UpperQ.Text = Math.Round(summary1[3], 2).ToString();
+            txt_Max.Text = Math.Round(summary1[4], 2).ToString();
+            txt_Min1.Text = Math.Round(summary2[0], 2).ToString();
+            txt_LowerQ1.Text = Math.Round(summary2[1], 2).ToString();
+            txt_Mid1.Text = Math.Round(summary2[2], 2).ToString();
+            txt_UpperQ1.Text = Math.Round(summary2[3], 2).ToString();
+            txt_Max1.Text = Math.Round(summary2[4], 2).ToString();
+            DrawSummaryBars(summary1, summary2);
         }
 
         /// <summary>
@@ -365,7 +365,7 @@ namespace Radar1
         /// <summary>
         /// 指标列表
         /// </summary>
-        private ListBox listeningOperatorList;
+        private ListBox lineList;
         /// <summary>
         /// 统计标签
         /// </summary>
@@ -427,7 +427,7 @@ namespace Radar1
             txt_LowerQ = new System.Windows.Forms.TextBox();
             lab_Max = new System.Windows.Forms.Label();
             lab_LowerQ = new System.Windows.Forms.Label();
-            listeningOperatorList = new System.Windows.Forms.ListBox();
+            lineList = new System.Windows.Forms.ListBox();
             splitContainer2 = new System.Windows.Forms.SplitContainer();
             chart2 = new System.Windows.Forms.DataVisualization.Charting.Chart();
             chart3 = new System.Windows.Forms.DataVisualization.Charting.Chart();
@@ -504,7 +504,7 @@ namespace Radar1
             splitContainer3.Panel2.Controls.Add(chart4);
             splitContainer3.Panel2.Controls.Add(groupBox2);
             splitContainer3.Panel2.Controls.Add(groupBox1);
-            splitContainer3.Panel2.Controls.Add(listeningOperatorList);
+            splitContainer3.Panel2.Controls.Add(lineList);
             splitContainer3.Size = new System.Drawing.Size(478, 698);
             splitContainer3.SplitterDistance = 348;
             splitContainer3.TabIndex = 0;
@@ -717,17 +717,17 @@ namespace Radar1
             lab_LowerQ.TabIndex = 10;
             lab_LowerQ.Text = "中位数";
             // 
-            // listeningOperatorList
+            // lineList
             // 
-            listeningOperatorList.BackColor = System.Drawing.Color.DimGray;
-            listeningOperatorList.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            listeningOperatorList.ForeColor = System.Drawing.Color.White;
-            listeningOperatorList.FormattingEnabled = true;
-            listeningOperatorList.Location = new System.Drawing.Point(14, 17);
-            listeningOperatorList.Name = "listeningOperatorList";
-            listeningOperatorList.Size = new System.Drawing.Size(79, 156);
-            listeningOperatorList.TabIndex = 3;
-            listeningOperatorList.SelectedIndexChanged += new System.EventHandler(this.listeningOperatorList_SelectedIndexChanged);
+            lineList.BackColor = System.Drawing.Color.DimGray;
+            lineList.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            lineList.ForeColor = System.Drawing.Color.White;
+            lineList.FormattingEnabled = true;
+            lineList.Location = new System.Drawing.Point(14, 17);
+            lineList.Name = "lineList";
+            lineList.Size = new System.Drawing.Size(79, 156);
+            lineList.TabIndex = 3;
+            lineList.SelectedIndexChanged += new System.EventHandler(this.lineList_SelectedIndexChanged);
             // 
             // splitContainer2
             // 

@@ -22,7 +22,7 @@ namespace Radar1
 
         decimal areaymin;
         decimal areaymax;
-        int idaxis;
+        int idtitle;
         bool updatedata;
 
         private System.ComponentModel.IContainer components = null;
@@ -53,7 +53,7 @@ namespace Radar1
         private System.Windows.Forms.RadioButton radFiltered;
         private System.Windows.Forms.Panel panelRows;
         private System.Windows.Forms.RadioButton radAll;
-        private System.Windows.Forms.Button btnSaveXML2;
+        private System.Windows.Forms.Button btnCompare;
         private System.Windows.Forms.Label lbYan;
         private System.Windows.Forms.Label lbYax;
         private System.Windows.Forms.NumericUpDown numareayan;
@@ -103,13 +103,13 @@ namespace Radar1
             System.Windows.Forms.DataVisualization.Charting.Title t = new System.Windows.Forms.DataVisualization.Charting.Title(cboasset.Text,
             System.Windows.Forms.DataVisualization.Charting.Docking.Top, new System.Drawing.Font("Boldl", 8, FontStyle.Bold), Color.Blue);
             cbochart.Titles.Add(t);
-            idaxis = cbochart.Titles.IndexOf(t);
+            idtitle = cbochart.Titles.IndexOf(t);
             cbochart.Visible = false;            
         }
-        private void UpdateLine2()
+        private void DrawChart()
         {
             int a = arrdata.Count - 2;
-            cbochart.Titles[idaxis].Text = cboasset.Text;
+            cbochart.Titles[idtitle].Text = cboasset.Text;
             if (eavg.Checked)
             {
                 a = arrdata.Count;
@@ -150,8 +150,7 @@ namespace Radar1
             cbochart.ChartAreas["Default"].AxisY.LabelStyle.Font = new Font("Tahoma", 14, FontStyle.Regular);
             cbochart.ChartAreas["Default"].AxisY.LabelStyle.ForeColor = Color.Black;
             Thread.Sleep(100);
-            int w;
-            w = 3;
+            int w = 3;
             foreach (DataRow dr in chartDB.Rows)
             {
                 cbochart.Series[0].Points.AddXY(dr[0].ToString(), dr[2]);
@@ -193,7 +192,7 @@ namespace Radar1
                 }
             }
         }
-        private void LoadChart(List<string> arr)
+        private void LoadRawData(List<string> arr)
         {
             string result = "";
             string field = "amp";
@@ -282,24 +281,21 @@ namespace Radar1
         }
         private DataTable onLoadfilterRow(DataTable dt)
         {            
-            DataTable dtnew;
-            dtnew = new DataTable();
+            DataTable dtnew = new DataTable();
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 dtnew.Rows.Add();
             }
-            int aa;
-            aa = arrdata.Count - 2;
+            int aa = arrdata.Count - 2;
             if (eavg.Checked)
             {
                 aa = arrdata.Count;
             }
             for (int j = 0; j < aa; j++)
             {
-                List<string> numlist = new List<string>();
                 double avg = 0;
-                numlist = dbsqlite.CreateStringList("db1", "SELECT amp FROM db1 WHERE LineUD=" + "'" + arrdata[j].Replace("'", "''") + "'");
+                List<string> numlist = dbsqlite.CreateStringList("db1", "SELECT amp FROM db1 WHERE LineUD=" + "'" + arrdata[j].Replace("'", "''") + "'");
 
                 double[] colArray = new double[numlist.Count];
                 double[] rowArray = new double[dt.Rows.Count];
@@ -334,9 +330,7 @@ namespace Radar1
         private DataTable AvgLinefilter()
         {
             DataTable dt, dtnew;
-            dt = new DataTable();
-            dtnew = new DataTable();
-            List<string> liststar = new List<string>();
+            List<string> liststar;
             if (StoreCheck.Checked)
             {
                 liststar = avgbystar();
@@ -363,7 +357,7 @@ namespace Radar1
                 dt.Rows[k]["obj"] = "All Camera";
                 for (int n = 1; n < dtnew.Columns.Count - 1; n++)
                 {
-                    var avg = Math.Round(dtnew.Select().Where(p => p["amp" + n.ToString()] == DBNull.Value == false).Select(c => Convert.ToDouble(c["amp" + n.ToString()])).DefaultIfEmpty(double.NaN).Average(), 2);
+                    var avg = Math.Round(dtnew.Select().Where(p => p["amp" + n.ToString()] != DBNull.Value).Select(c => Convert.ToDouble(c["amp" + n.ToString()])).DefaultIfEmpty(double.NaN).Average(), 2);
                     dt.Rows[k]["amp" + n.ToString()] = avg;
                 }
                 k = k + 1;
@@ -373,9 +367,8 @@ namespace Radar1
         private List<string> avgbyobj()
         {
             var selectedItem = lstcheck.GetItemText(lstcheck.SelectedItem);
-            DataTable data = new DataTable();
             List<string> liststar = new List<string>();
-            data = dbsqlite.GetDataSet("db1", "SELECT DISTINCT obj,stt FROM db1 where obj = " + "'" + selectedItem.Replace("'", "''") + "'");
+            DataTable data = dbsqlite.GetDataSet("db1", "SELECT DISTINCT obj,stt FROM db1 where obj = " + "'" + selectedItem.Replace("'", "''") + "'");
             for (int i = 0; i < data.Rows.Count; i++)
             {
                 if (data.Rows[i][1].ToString() != "")
@@ -391,9 +384,8 @@ namespace Radar1
         private List<string> avgbystar()
         {
             var selectedItem = lstcheck.GetItemText(lstcheck.SelectedItem);
-            DataTable data = new DataTable();
             List<string> liststar = new List<string>();
-            data = dbsqlite.GetDataSet("db1", "SELECT DISTINCT amp,stt FROM db1 where amp = " + "'" + selectedItem.Replace("'", "''") + "'");
+            DataTable data = dbsqlite.GetDataSet("db1", "SELECT DISTINCT amp,stt FROM db1 where amp = " + "'" + selectedItem.Replace("'", "''") + "'");
             for (int i = 0; i < data.Rows.Count; i++)
             {
                 if (data.Rows[i][1].ToString() != "")
@@ -411,14 +403,14 @@ namespace Radar1
             cbochart.Visible = false;
             if (StoreCheck.Checked)
             {
-                LoadChart(avgbystar());
+                LoadRawData(avgbystar());
                 cameraCheck.Checked = false;
                 chartDB = onLoadfilterRow(AvgLinefilter());
                 ShowGridData(chartDB, Color.Beige);
             }
             if (cameraCheck.Checked)
             {
-                LoadChart(avgbyobj());
+                LoadRawData(avgbyobj());
                 StoreCheck.Checked = false;                
                 chartDB = onLoadfilterRow(AvgLinefilter());
                 ShowGridData(chartDB, Color.AliceBlue);
@@ -427,18 +419,15 @@ namespace Radar1
             {
                 dataGridView1.Visible = false;
                 cbochart.Visible = true;
-                UpdateLine2();               
+                DrawChart();               
             }
             updatedata = true;
         }
         private void LoadField(int i)
         {
-            DataTable dt = new DataTable();
-            List<string> li = new List<string>();
-            dt.Clear();
-            li = dbsqlite.CreateStringList("db1", "SELECT DISTINCT amp FROM db1");
+            List<string> li = dbsqlite.CreateStringList("db1", "SELECT DISTINCT amp FROM db1");
 
-            dt = dbrawdt.Clone();
+            DataTable dt = dbrawdt.Clone();
             foreach (DataRow dr in dbrawdt.Rows)
             {
                 if (li.Contains(dr["stt"].ToString()))
@@ -455,7 +444,7 @@ namespace Radar1
                 {
                     dataGridView1.Visible = false;
                     cbochart.Visible = true;
-                    UpdateLine2();
+                    DrawChart();
                 }
             }
         }
@@ -470,7 +459,7 @@ namespace Radar1
             chartLine.Visible = false;
             chradar.Visible = false;
             charConnectPoint.Visible = false;
-            btnSaveXML2.Visible = false;
+            btnCompare.Visible = false;
             numareayax.Visible = false;
             numareayan.Visible = false;
             btnalLine.Visible = false;
@@ -489,7 +478,7 @@ namespace Radar1
             }
         }
         //event
-        private void CboStore_SelectedIndexChanged(object sender, EventArgs e)
+        private void Lstcheck_SelectedIndexChanged(object sender, EventArgs e)
         {     
             ShowDatatable();
             if (chartView.Checked)
@@ -505,7 +494,7 @@ namespace Radar1
                 ShowSelectedLines();
             }
         }
-        private void PCamsys_CheckedChanged(object sender, EventArgs e)
+        private void CameraCheck_CheckedChanged(object sender, EventArgs e)
         {
             FilterCheckbox("Staff");           
             if (chartView.Checked)
@@ -513,7 +502,7 @@ namespace Radar1
                 ShowSelectedLines();
             }
         }
-        private void PSetting_CheckedChanged(object sender, EventArgs e)
+        private void StoreCheck_CheckedChanged(object sender, EventArgs e)
         {
             FilterCheckbox("line1");            
             lstcheck.Enabled = true;
@@ -534,7 +523,7 @@ namespace Radar1
                 ShowDatatable();
             }
         }
-        private void CboChartline_SelectedIndexChanged(object sender, EventArgs e)
+        private void RadFiltered_CheckedChanged(object sender, EventArgs e)
         {
             LoadField(1);
 
@@ -551,7 +540,7 @@ namespace Radar1
                 ShowSelectedLines();
             }
         }
-        private void StrareaX_ValueChanged(object sender, EventArgs e)
+        private void RadAll_CheckedChanged(object sender, EventArgs e)
         {
             if (updatedata)
             {
@@ -599,7 +588,7 @@ namespace Radar1
                 }
             }
         }
-        private void btnShowline_Click(object sender, EventArgs e)
+        private void ChartView_CheckedChanged(object sender, EventArgs e)
         {
             Set_All_Lines();
             if (chartView.Checked) { ShowDatatable(); }
@@ -607,7 +596,7 @@ namespace Radar1
             chartLine.Visible = true;
             chradar.Visible = true;
             charConnectPoint.Visible = true;
-            btnSaveXML2.Visible = true;
+            btnCompare.Visible = true;
             numareayax.Visible = true;
             numareayan.Visible = true;
             btnalLine.Visible = true;
@@ -615,16 +604,14 @@ namespace Radar1
             lbYax.Visible = true;
             lbYan.Visible = true;
         }
-        private void BtnSaveXML2_Click(object sender, EventArgs e)
+        private void BtnCompare_Click(object sender, EventArgs e)
         {
-            DataTable dtfirst = new DataTable();
-            DataTable dtsecond = new DataTable();
             radline1.Checked = true;
             ShowDatatable();
-            dtfirst = chartDB.Copy();
+            DataTable dtfirst = chartDB.Copy();
             radline2.Checked = true;
             ShowDatatable();
-            dtsecond = chartDB.Copy();
+            DataTable dtsecond = chartDB.Copy();
             int avgmode = 0;
             int radarmode = 0;
             string title = cboasset.Text;
@@ -670,7 +657,7 @@ namespace Radar1
             radline1.Checked = true;
             v.Show();
         }
-        private void StrareaY_ValueChanged(object sender, EventArgs e)
+        private void YRange_ValueChanged(object sender, EventArgs e)
         {
             areaymin = ychart.Checked ? numareayan.Value : 0;
             areaymax = ychart.Checked ? numareayax.Value : 0;
@@ -707,7 +694,7 @@ namespace Radar1
             this.lbYax = new System.Windows.Forms.Label();
             this.numareayan = new System.Windows.Forms.NumericUpDown();
             this.numareayax = new System.Windows.Forms.NumericUpDown();
-            this.btnSaveXML2 = new System.Windows.Forms.Button();
+            this.btnCompare = new System.Windows.Forms.Button();
             this.panelRows = new System.Windows.Forms.Panel();
             this.radAll = new System.Windows.Forms.RadioButton();
             this.radFiltered = new System.Windows.Forms.RadioButton();
@@ -788,7 +775,7 @@ namespace Radar1
             this.splitContainer1.Panel1.Controls.Add(this.lbYax);
             this.splitContainer1.Panel1.Controls.Add(this.numareayan);
             this.splitContainer1.Panel1.Controls.Add(this.numareayax);
-            this.splitContainer1.Panel1.Controls.Add(this.btnSaveXML2);
+            this.splitContainer1.Panel1.Controls.Add(this.btnCompare);
             this.splitContainer1.Panel1.Controls.Add(this.panelRows);
             this.splitContainer1.Panel1.Controls.Add(this.panelStyle);
             this.splitContainer1.Panel1.Controls.Add(this.chboxline);
@@ -834,7 +821,7 @@ namespace Radar1
             this.ychart.TabIndex = 34;
             this.ychart.Text = "Y range";
             this.ychart.UseVisualStyleBackColor = true;
-            this.ychart.CheckedChanged += new System.EventHandler(this.StrareaY_ValueChanged);
+            this.ychart.CheckedChanged += new System.EventHandler(this.YRange_ValueChanged);
             // 
             // lbYan
             // 
@@ -869,7 +856,7 @@ namespace Radar1
             this.numareayan.TabIndex = 29;
             this.numareayan.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.numareayan.Value = new decimal(new int[] { 5, 0, 0, -2147483648 });
-            this.numareayan.ValueChanged += new System.EventHandler(this.StrareaY_ValueChanged);
+            this.numareayan.ValueChanged += new System.EventHandler(this.YRange_ValueChanged);
             // 
             // numareayax
             // 
@@ -886,20 +873,20 @@ namespace Radar1
             this.numareayax.TabIndex = 28;
             this.numareayax.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.numareayax.Value = new decimal(new int[] { 5, 0, 0, 0 });
-            this.numareayax.ValueChanged += new System.EventHandler(this.StrareaY_ValueChanged);
+            this.numareayax.ValueChanged += new System.EventHandler(this.YRange_ValueChanged);
             // 
-            // btnSaveXML2
+            // btnCompare
             // 
-            this.btnSaveXML2.BackColor = System.Drawing.Color.CadetBlue;
-            this.btnSaveXML2.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnSaveXML2.Location = new System.Drawing.Point(145, 659);
-            this.btnSaveXML2.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.btnSaveXML2.Name = "btnSaveXML2";
-            this.btnSaveXML2.Size = new System.Drawing.Size(138, 30);
-            this.btnSaveXML2.TabIndex = 27;
-            this.btnSaveXML2.Text = "Compare";
-            this.btnSaveXML2.UseVisualStyleBackColor = false;
-            this.btnSaveXML2.Click += new System.EventHandler(this.BtnSaveXML2_Click);
+            this.btnCompare.BackColor = System.Drawing.Color.CadetBlue;
+            this.btnCompare.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnCompare.Location = new System.Drawing.Point(145, 659);
+            this.btnCompare.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.btnCompare.Name = "btnCompare";
+            this.btnCompare.Size = new System.Drawing.Size(138, 30);
+            this.btnCompare.TabIndex = 27;
+            this.btnCompare.Text = "Compare";
+            this.btnCompare.UseVisualStyleBackColor = false;
+            this.btnCompare.Click += new System.EventHandler(this.BtnCompare_Click);
             // 
             // panelRows
             // 
@@ -922,7 +909,7 @@ namespace Radar1
             this.radAll.TabStop = true;
             this.radAll.Text = "All";
             this.radAll.UseVisualStyleBackColor = true;
-            this.radAll.CheckedChanged += new System.EventHandler(this.StrareaX_ValueChanged);
+            this.radAll.CheckedChanged += new System.EventHandler(this.RadAll_CheckedChanged);
             // 
             // radFiltered
             // 
@@ -935,7 +922,7 @@ namespace Radar1
             this.radFiltered.TabStop = true;
             this.radFiltered.Text = "Filtered";
             this.radFiltered.UseVisualStyleBackColor = true;
-            this.radFiltered.CheckedChanged += new System.EventHandler(this.CboChartline_SelectedIndexChanged);
+            this.radFiltered.CheckedChanged += new System.EventHandler(this.RadFiltered_CheckedChanged);
             // 
             // panelStyle
             // 
@@ -1026,7 +1013,7 @@ namespace Radar1
             this.chartView.TabStop = true;
             this.chartView.Text = "Chart";
             this.chartView.UseVisualStyleBackColor = true;
-            this.chartView.CheckedChanged += new System.EventHandler(this.btnShowline_Click);
+            this.chartView.CheckedChanged += new System.EventHandler(this.ChartView_CheckedChanged);
             // 
             // tableView
             // 
@@ -1108,7 +1095,7 @@ namespace Radar1
             this.StoreCheck.TabStop = true;
             this.StoreCheck.Text = "Store";
             this.StoreCheck.UseVisualStyleBackColor = true;
-            this.StoreCheck.CheckedChanged += new System.EventHandler(this.PSetting_CheckedChanged);
+            this.StoreCheck.CheckedChanged += new System.EventHandler(this.StoreCheck_CheckedChanged);
             // 
             // cameraCheck
             // 
@@ -1121,7 +1108,7 @@ namespace Radar1
             this.cameraCheck.TabStop = true;
             this.cameraCheck.Text = "Staff";
             this.cameraCheck.UseVisualStyleBackColor = true;
-            this.cameraCheck.CheckedChanged += new System.EventHandler(this.PCamsys_CheckedChanged);
+            this.cameraCheck.CheckedChanged += new System.EventHandler(this.CameraCheck_CheckedChanged);
             // 
             // panelMode
             // 
@@ -1170,7 +1157,7 @@ namespace Radar1
             this.lstcheck.Name = "lstcheck";
             this.lstcheck.Size = new System.Drawing.Size(273, 292);
             this.lstcheck.TabIndex = 4;
-            this.lstcheck.SelectedIndexChanged += new System.EventHandler(this.CboStore_SelectedIndexChanged);
+            this.lstcheck.SelectedIndexChanged += new System.EventHandler(this.Lstcheck_SelectedIndexChanged);
             // 
             // splitter1
             // 
