@@ -16,8 +16,7 @@ namespace Subsystem
                 
         public void updateZbands_002(DataTable tablename, string filename, string filesel)
         {
-            DataTable dt = new DataTable();
-            dt = tablename.Copy();
+            DataTable dt = tablename.Copy();
             SQLiteConnection m_dbConnection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + "; Pooling=False; Compress=True;Max Pool Size =300;");
             SQLiteCommand command = new SQLiteCommand(m_dbConnection);
 
@@ -102,8 +101,7 @@ namespace Subsystem
 
         public void updateRbands_002(DataTable tablename, string filename, string filesel)
         {
-            DataTable dt = new DataTable();
-            dt = tablename.Copy();
+            DataTable dt = tablename.Copy();
             SQLiteConnection m_dbConnection =
                 new SQLiteConnection("Data Source=" + Globals.dbPath + filename + "; Pooling=False; Compress=True;Max Pool Size =300;");
             SQLiteCommand command = new SQLiteCommand(m_dbConnection);
@@ -225,8 +223,7 @@ namespace Subsystem
         public void createPhaserpt_002(DataTable tableName, string filename, string tablename)
         {
 
-            DataTable dt = new DataTable();
-            dt = tableName.Copy();
+            DataTable dt = tableName.Copy();
             SQLiteConnection m_dbConnection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + "; Pooling=False; Compress=True;Max Pool Size =300;");
 
 
@@ -292,8 +289,7 @@ namespace Subsystem
 
         public void loadLockmetrics_002(DataTable tableName, string filename, string tblname)
         {
-            DataTable dt = new DataTable();
-            dt = tableName.Copy();
+            DataTable dt = tableName.Copy();
             SQLiteConnection m_dbConnection =
                    new SQLiteConnection("Data Source=" + Globals.dbPath + filename + "; Pooling=False; Compress=True;Max Pool Size =300;");
 

@@ -68,8 +68,7 @@ namespace Subsystem {
 		/// 
 		public void loadFFTrpt_002(System.Data.DataTable tableName, string filename, string table) {
 			if (!Globals.debug) {
-				DataTable pTable = new DataTable();
-				pTable = tableName.Copy();
+				DataTable pTable = tableName.Copy();
 				SQLiteConnection conn2 = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
 				SQLiteCommand comm2 = new SQLiteCommand(conn2);
 				try {
@@ -126,8 +125,7 @@ namespace Subsystem {
 		/// <param name="table"></param>
 		public void loadSCLrpt_002(System.Data.DataTable tableName, string filename, string table) {
 			if (!Globals.debug) {
-				DataTable pTable = new DataTable();
-				pTable = tableName.Copy();
+				DataTable pTable = tableName.Copy();
 				SQLiteConnection conn2 = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
 				SQLiteCommand comm2 = new SQLiteCommand(conn2);
 				try {
@@ -168,8 +166,7 @@ namespace Subsystem {
 		/// <param name="table"></param>
 		public void loadNetrpt_002(System.Data.DataTable tableName, string filename, string table) {
 			if (Globals.debug) { return; }
-			DataTable pTable = new DataTable();
-			pTable = tableName.Copy();
+			DataTable pTable = tableName.Copy();
 			SQLiteConnection conn2 = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
 			SQLiteCommand comm2 = new SQLiteCommand(conn2);
 			try {
@@ -270,8 +267,7 @@ namespace Subsystem {
 		/// <param name="sqlTable"></param>
 		public void ImportRalveniaTable(DataTable tableName, string filename, string sqlTable) {
 			if (Globals.debug) { return; }
-			DataTable pTable = new DataTable();
-			pTable = tableName.Copy();
+			DataTable pTable = tableName.Copy();
 			SQLiteConnection conn2 = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
 			SQLiteCommand comm2 = new SQLiteCommand(conn2);
 			try {

@@ -82,8 +82,7 @@ namespace Subsystem
 
         public void loadmaxmetrics(DataTable tableName, string filename, string filesel)
         {
-            DataTable table = new DataTable();
-            table = tableName.Copy();
+            DataTable table = tableName.Copy();
             SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             SQLiteCommand command = new SQLiteCommand(conn);
             try
@@ -142,8 +141,7 @@ namespace Subsystem
 
         public void loadmaxRawmetrics(DataTable tableName, string filename, string filesel)
         {
-            DataTable table = new DataTable();
-            table = tableName.Copy();
+            DataTable table = tableName.Copy();
             SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             SQLiteCommand command = new SQLiteCommand(conn);
             try
@@ -202,8 +200,7 @@ namespace Subsystem
 
         public void loadMinMax(DataTable tableName, string filename, string filesel)
         {
-            DataTable table = new DataTable();
-            table = tableName.Copy();
+            DataTable table = tableName.Copy();
             SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             SQLiteCommand command = new SQLiteCommand(conn);
             try
@@ -254,8 +251,7 @@ namespace Subsystem
 
         public void loadMinMaxR(DataTable tableName, string filename, string filesel)
         {
-            DataTable table = new DataTable();
-            table = tableName.Copy();
+            DataTable table = tableName.Copy();
             SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             SQLiteCommand command = new SQLiteCommand(conn);
             try

@@ -17,8 +17,7 @@ namespace Subsystem
             {
                 return;
             }
-            System.Data.DataTable rdata = new System.Data.DataTable();
-            rdata = tableName.Copy();
+            System.Data.DataTable rdata = tableName.Copy();
             System.Data.SQLite.SQLiteConnection sqlithconn = new System.Data.SQLite.SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             System.Data.SQLite.SQLiteCommand sqlithcmd = new System.Data.SQLite.SQLiteCommand(sqlithconn);
             try
@@ -137,8 +136,7 @@ namespace Subsystem
         {
             if (Globals.testmode == true)
             {
-                System.Data.DataTable dddata = new System.Data.DataTable();
-                dddata = tableName.Copy();
+                System.Data.DataTable dddata = tableName.Copy();
                 System.Data.SQLite.SQLiteConnection sqlithconn = new System.Data.SQLite.SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
                 System.Data.SQLite.SQLiteCommand sqlithcmd = new System.Data.SQLite.SQLiteCommand(sqlithconn);
                 try

@@ -12,8 +12,7 @@ namespace Subsystem
         /// </summary>
         public void insertLORZ(string filename, string table, string filesel)
         {
-            DataTable table1 = new DataTable();
-            table1 = GetDataSet("TEMPZDATARXTXTB", "select * from Data_" + filesel);
+            DataTable table1 = GetDataSet("TEMPZDATARXTXTB", "select * from Data_" + filesel);
             //sql执行语句，创建一个数据库连接对象
             SQLiteConnection sqliteconnection = new SQLiteConnection(@"Data Source=" + Globals.dbPath + filename + "");
             //创建命令对象
@@ -204,8 +203,7 @@ namespace Subsystem
         /// </summary>
         public void insertZdata2(DataTable tableName, string filename, string fileSel)
         {
-            DataTable table1 = new DataTable();
-            table1 = tableName.Copy();
+            DataTable table1 = tableName.Copy();
             //sql执行语句，创建一个数据库连接对象
             SQLiteConnection sqliteconnection = new SQLiteConnection(@"Data Source=" + Globals.dbPath + filename + "");
             //创建命令对象

@@ -8,8 +8,7 @@ namespace Subsystem
     {
 		public void loadZLockmetrics(DataTable tableName, string filename,string tblname)
 		{
-			DataTable dtable = new DataTable();
-			dtable = tableName.Copy();
+			DataTable dtable = tableName.Copy();
 			SQLiteConnection con = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
 			SQLiteCommand cmd = new SQLiteCommand(con);
 			try
@@ -77,8 +76,7 @@ namespace Subsystem
 
 		public void insertLORR(string filename, string table, string filesel)
 		{
-			DataTable dt = new DataTable();
-			dt = GetDataSet("TEMPZDATARXTXTB", "select * from RawData_" + filesel);
+			DataTable dt = GetDataSet("TEMPZDATARXTXTB", "select * from RawData_" + filesel);
 
 			SQLiteConnection con = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
 			SQLiteCommand cmd = new SQLiteCommand(con);

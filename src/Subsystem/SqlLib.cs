@@ -30,8 +30,7 @@ namespace Subsystem
         {
 
             if (Globals.onlinedemo == true) { return; }
-            DataTable table = new DataTable();
-            table = tableName.Copy();
+            DataTable table = tableName.Copy();
 
             var cnn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";foreign keys=true");
             var cmd = new SQLiteCommand(cnn);//create command object for insert
@@ -94,8 +93,7 @@ namespace Subsystem
         public void insertZdata(DataTable tableName, string filename)
         {
             if (Globals.onlinedemo == true) { return; }
-            DataTable table = new DataTable();
-            table = tableName.Copy();
+            DataTable table = tableName.Copy();
 
             var cnn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";foreign keys=true");
             var cmd = new SQLiteCommand(cnn);//create command object for insert
@@ -280,8 +278,7 @@ namespace Subsystem
         {
             if (Globals.onlinedemo == false)
             {
-                DataTable table = new DataTable();
-                table = tableName.Copy();
+                DataTable table = tableName.Copy();
 
                 var cnn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";foreign keys=true");
                 var cmd = new SQLiteCommand(cnn);//create command object for insert
