@@ -495,10 +495,10 @@ namespace Subsystem
             {
                 m_dbConnection.Open();
 
-                command.CommandText = "DELETE FROM " + sqltable + null;
+                command.CommandText = "DELETE FROM " + sqltable;
                 command.ExecuteNonQuery();
 
-                SQLiteDataAdapter da = new SQLiteDataAdapter("SELECT * FROM " + sqltable + null, m_dbConnection);
+                SQLiteDataAdapter da = new SQLiteDataAdapter("SELECT * FROM " + sqltable, m_dbConnection);
 
                 // Apparently needed to update queries!
                 var builder = new SQLiteCommandBuilder(da);

@@ -93,7 +93,7 @@ namespace Subsystem
 
                     string quotedTable = "\"" + filesel.Replace("\"", "\"\"") + "\"";
 
-                    sqlithcmd.CommandText = "DELETE FROM " + quotedTable + "";
+                    sqlithcmd.CommandText = "DELETE FROM " + quotedTable;
                     sqlithcmd.ExecuteNonQuery();
 
                     foreach (System.Data.DataRow dr in rdata.Rows)

@@ -14,7 +14,7 @@ namespace Subsystem
         {
             DataTable table1 = GetDataSet("TEMPZDATARXTXTB", "select * from Data_" + filesel);
             //sql执行语句，创建一个数据库连接对象
-            SQLiteConnection sqliteconnection = new SQLiteConnection(@"Data Source=" + Globals.dbPath + filename + "");
+            SQLiteConnection sqliteconnection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename);
             //创建命令对象
             SQLiteCommand sqlitecommand = new SQLiteCommand(sqliteconnection);
             try
@@ -205,7 +205,7 @@ namespace Subsystem
         {
             DataTable table1 = tableName.Copy();
             //sql执行语句，创建一个数据库连接对象
-            SQLiteConnection sqliteconnection = new SQLiteConnection(@"Data Source=" + Globals.dbPath + filename + "");
+            SQLiteConnection sqliteconnection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename);
             //创建命令对象
             SQLiteCommand sqlitecommand = new SQLiteCommand(sqliteconnection);
             try
