@@ -11,29 +11,28 @@ namespace Subsystem
     {
         public string getSingleValue(string filename, string sql)
         {
-            string str2;
+            string value;
             SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             conn.Open();
             SQLiteCommand command = new SQLiteCommand(conn)
             {
                 CommandText = sql
             };
-            object obj2 = command.ExecuteScalar();
+            object result = command.ExecuteScalar();
             conn.Close();
-            if (obj2 != null)
+            if (result != null)
             {
-                str2 = obj2.ToString();
+                value = result.ToString();
             }
             else
             {
-                str2 = "";
+                value = "";
             }
-            return str2;
+            return value;
         }
 
         public List<string> Main2(string filename, string sql)
         {
-            List<string> list2;
             List<string> list = new List<string>();
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;"))
             {
@@ -50,14 +49,12 @@ namespace Subsystem
                     }
                 }
                 conn.Close();
-                list2 = list;
             }
-            return list2;
+            return list;
         }
 
         public List<string> getXyz(string filename, string sql)
         {
-            List<string> list2;
             List<string> list = new List<string>();
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;"))
             {
@@ -75,9 +72,8 @@ namespace Subsystem
                     }
                 }
                 conn.Close();
-                list2 = list;
             }
-            return list2;
+            return list;
         }
 
         public void loadmaxmetrics(DataTable tableName, string filename, string filesel)
@@ -90,7 +86,7 @@ namespace Subsystem
                 conn.Open();
                 using (SQLiteTransaction transaction = conn.BeginTransaction())
                 {
-                    SQLiteParameter parameter = command.CreateParameter();
+                    SQLiteParameter parameter1 = command.CreateParameter();
                     SQLiteParameter parameter2 = command.CreateParameter();
                     SQLiteParameter parameter3 = command.CreateParameter();
                     SQLiteParameter parameter4 = command.CreateParameter();
@@ -98,7 +94,7 @@ namespace Subsystem
                     SQLiteParameter parameter6 = command.CreateParameter();
                     SQLiteParameter parameter7 = command.CreateParameter();
                     SQLiteParameter parameter8 = command.CreateParameter();
-                    parameter.ParameterName = "@_date";
+                    parameter1.ParameterName = "@_date";
                     parameter2.ParameterName = "@maxpitchplus";
                     parameter3.ParameterName = "@maxpitchminus";
                     parameter4.ParameterName = "@maxrollplus";
@@ -106,7 +102,7 @@ namespace Subsystem
                     parameter6.ParameterName = "@maxyawplus";
                     parameter7.ParameterName = "@maxyawminus";
                     parameter8.ParameterName = "@currime";
-                    command.Parameters.Add(parameter);
+                    command.Parameters.Add(parameter1);
                     command.Parameters.Add(parameter2);
                     command.Parameters.Add(parameter3);
                     command.Parameters.Add(parameter4);
@@ -119,7 +115,7 @@ namespace Subsystem
                     foreach (DataRow row in table.Rows)
                     {
                         command.CommandText = "insert into " + filesel + " values (@_date, @maxpitchplus,@maxpitchminus, @maxrollplus,@maxrollminus,@maxyawplus,@maxyawminus,@currime)";
-                        parameter.Value = row[0];
+                        parameter1.Value = row[0];
                         parameter2.Value = row[1];
                         parameter3.Value = row[2];
                         parameter4.Value = row[3];
@@ -149,7 +145,7 @@ namespace Subsystem
                 conn.Open();
                 using (SQLiteTransaction transaction = conn.BeginTransaction())
                 {
-                    SQLiteParameter parameter = command.CreateParameter();
+                    SQLiteParameter parameter1 = command.CreateParameter();
                     SQLiteParameter parameter2 = command.CreateParameter();
                     SQLiteParameter parameter3 = command.CreateParameter();
                     SQLiteParameter parameter4 = command.CreateParameter();
@@ -157,7 +153,7 @@ namespace Subsystem
                     SQLiteParameter parameter6 = command.CreateParameter();
                     SQLiteParameter parameter7 = command.CreateParameter();
                     SQLiteParameter parameter8 = command.CreateParameter();
-                    parameter.ParameterName = "@_date";
+                    parameter1.ParameterName = "@_date";
                     parameter2.ParameterName = "@maxpitchplus";
                     parameter3.ParameterName = "@maxpitchminus";
                     parameter4.ParameterName = "@maxrollplus";
@@ -165,7 +161,7 @@ namespace Subsystem
                     parameter6.ParameterName = "@maxyawplus";
                     parameter7.ParameterName = "@maxyawminus";
                     parameter8.ParameterName = "@currime";
-                    command.Parameters.Add(parameter);
+                    command.Parameters.Add(parameter1);
                     command.Parameters.Add(parameter2);
                     command.Parameters.Add(parameter3);
                     command.Parameters.Add(parameter4);
@@ -178,7 +174,7 @@ namespace Subsystem
                     foreach (DataRow row in table.Rows)
                     {
                         command.CommandText = "insert into " + filesel + " (_date, maxpitchplus,maxpitchminus, maxrollplus,maxrollminus,maxyawplus,maxyawminus,currime) values(@_date, @maxpitchplus,@maxpitchminus, @maxrollplus,@maxrollminus,@maxyawplus,@maxyawminus,@currime)";
-                        parameter.Value = row[0];
+                        parameter1.Value = row[0];
                         parameter2.Value = row[1];
                         parameter3.Value = row[2];
                         parameter4.Value = row[3];
@@ -208,19 +204,19 @@ namespace Subsystem
                 conn.Open();
                 using (SQLiteTransaction transaction = conn.BeginTransaction())
                 {
-                    SQLiteParameter parameter = command.CreateParameter();
+                    SQLiteParameter parameter1 = command.CreateParameter();
                     SQLiteParameter parameter2 = command.CreateParameter();
                     SQLiteParameter parameter3 = command.CreateParameter();
                     SQLiteParameter parameter4 = command.CreateParameter();
                     SQLiteParameter parameter5 = command.CreateParameter();
                     SQLiteParameter parameter6 = command.CreateParameter();
-                    parameter.ParameterName = "@_date";
+                    parameter1.ParameterName = "@_date";
                     parameter2.ParameterName = "@maxpitchplus";
                     parameter3.ParameterName = "@maxpitchminus";
                     parameter4.ParameterName = "@maxrollplus";
                     parameter5.ParameterName = "@maxrollminus";
                     parameter6.ParameterName = "@maxint";
-                    command.Parameters.Add(parameter);
+                    command.Parameters.Add(parameter1);
                     command.Parameters.Add(parameter2);
                     command.Parameters.Add(parameter3);
                     command.Parameters.Add(parameter4);
@@ -231,7 +227,7 @@ namespace Subsystem
                     foreach (DataRow row in table.Rows)
                     {
                         command.CommandText = "insert into " + filesel + " (_date, maxpitchplus,maxpitchminus, maxrollplus,maxrollminus,maxint) values(@_date, @maxpitchplus,@maxpitchminus, @maxrollplus,@maxrollminus,@maxint)";
-                        parameter.Value = row[0];
+                        parameter1.Value = row[0];
                         parameter2.Value = row[1];
                         parameter3.Value = row[2];
                         parameter4.Value = row[3];
@@ -259,19 +255,19 @@ namespace Subsystem
                 conn.Open();
                 using (SQLiteTransaction transaction = conn.BeginTransaction())
                 {
-                    SQLiteParameter parameter = command.CreateParameter();
+                    SQLiteParameter parameter1 = command.CreateParameter();
                     SQLiteParameter parameter2 = command.CreateParameter();
                     SQLiteParameter parameter3 = command.CreateParameter();
                     SQLiteParameter parameter4 = command.CreateParameter();
                     SQLiteParameter parameter5 = command.CreateParameter();
                     SQLiteParameter parameter6 = command.CreateParameter();
-                    parameter.ParameterName = "@_date";
+                    parameter1.ParameterName = "@_date";
                     parameter2.ParameterName = "@maxpitchplus";
                     parameter3.ParameterName = "@maxpitchminus";
                     parameter4.ParameterName = "@maxrollplus";
                     parameter5.ParameterName = "@maxrollminus";
                     parameter6.ParameterName = "@maxint";
-                    command.Parameters.Add(parameter);
+                    command.Parameters.Add(parameter1);
                     command.Parameters.Add(parameter2);
                     command.Parameters.Add(parameter3);
                     command.Parameters.Add(parameter4);
@@ -282,7 +278,7 @@ namespace Subsystem
                     foreach (DataRow row in table.Rows)
                     {
                         command.CommandText = "insert into " + filesel + " (_date, maxpitchplus,maxpitchminus, maxrollplus,maxrollminus,maxint) values(@_date, @maxpitchplus,@maxpitchminus, @maxrollplus,@maxrollminus,@maxint)";
-                        parameter.Value = row[0];
+                        parameter1.Value = row[0];
                         parameter2.Value = row[1];
                         parameter3.Value = row[2];
                         parameter4.Value = row[3];
