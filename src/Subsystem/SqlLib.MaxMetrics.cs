@@ -298,22 +298,17 @@ namespace Subsystem
 
         public void createMinMaxList_002(string filesel)
         {
-            List<string> list;
-            List<string> list2;
-            string name = "fleetstats";
-            string filename = name;
-            DataTable dataSet = this.GetDataSet(name, "select fleetname from fleetstats");
-            list2 = new List<string>();
-            list2.Clear();
-            list = list2;
+            string filename = "fleetstats";
+            DataTable dataSet = this.GetDataSet(filename, "select fleetname from fleetstats");
+            List<string> list = new List<string>();
             foreach (DataRow row in dataSet.Rows)
             {
-                list2.Add((string)row[0]);
+                list.Add((string)row[0]);
             }
-            DataTable table2 = new DataTable();
+            DataTable table = new DataTable();
             for (int j = 0; j <= 5; j++)
             {
-                table2.Columns.Add();
+                table.Columns.Add();
             }
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;"))
             {
@@ -322,111 +317,106 @@ namespace Subsystem
                 {
                     for (int i = 0; i <= 29; i++)
                     {
-                        string str2 = "tmp" + (i + 1).ToString();
-                        DataRow row2 = table2.NewRow();
-                        row2[0] = str2;
-                        using (SQLiteCommand command = new SQLiteCommand("select pi.uuid, max(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid where fleetname=@fleetname", conn))
+                        string column = "tmp" + (i + 1).ToString();
+                        DataRow row = table.NewRow();
+                        row[0] = column;
+                        using (SQLiteCommand command = new SQLiteCommand("select pi.uuid, max(" + column + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid where fleetname=@fleetname", conn))
                         {
                             command.Parameters.AddWithValue("@fleetname", list[k]);
                             using (SQLiteDataReader reader = command.ExecuteReader())
                             {
                                 while (reader.Read() && !reader.IsDBNull(1))
                                 {
-                                    row2[1] = Convert.ToString(reader.GetInt32(0));
-                                    row2[2] = Convert.ToString(reader.GetDouble(1));
+                                    row[1] = Convert.ToString(reader.GetInt32(0));
+                                    row[2] = Convert.ToString(reader.GetDouble(1));
                                 }
                             }
                         }
-                        using (SQLiteCommand command2 = new SQLiteCommand("select pi.uuid, min(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid  where fleetname=@fleetname", conn))
+                        using (SQLiteCommand command2 = new SQLiteCommand("select pi.uuid, min(" + column + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid  where fleetname=@fleetname", conn))
                         {
                             command2.Parameters.AddWithValue("@fleetname", list[k]);
                             using (SQLiteDataReader reader2 = command2.ExecuteReader())
                             {
                                 while (reader2.Read() && !reader2.IsDBNull(1))
                                 {
-                                    row2[3] = Convert.ToString(reader2.GetInt32(0));
-                                    row2[4] = Convert.ToString(reader2.GetDouble(1));
+                                    row[3] = Convert.ToString(reader2.GetInt32(0));
+                                    row[4] = Convert.ToString(reader2.GetDouble(1));
                                 }
                             }
                         }
-                        row2[5] = list[k];
-                        table2.Rows.Add(row2);
+                        row[5] = list[k];
+                        table.Rows.Add(row);
                     }
                     this.progressCallback(k);
-                    if (k == 0x57)
+                    if (k == 87)
                     {
-                        Thread.Sleep(0x3e8);
+                        Thread.Sleep(1000);
                     }
                     Application.DoEvents();
                 }
-                this.loadMinMax(table2, name, "MinMax_" + filesel);
+                this.loadMinMax(table, filename, "MinMax_" + filesel);
             }
         }
 
         public void createMinMaxRawList_002(string filesel)
         {
-            List<string> list;
-            List<string> list2;
-            string name = "fleetstats";
-            string filename = name;
-            DataTable dataSet = this.GetDataSet(name, "select fleetname from fleetstats");
-            list2 = new List<string>();
-            list2.Clear();
-            list = list2;
+            string filename = "fleetstats";
+            DataTable dataSet = this.GetDataSet(filename, "select fleetname from fleetstats");
+            List<string> list = new List<string>();
             foreach (DataRow row in dataSet.Rows)
             {
-                list2.Add((string)row[0]);
+                list.Add((string)row[0]);
             }
-            DataTable table2 = new DataTable();
+            DataTable table = new DataTable();
             for (int j = 0; j <= 5; j++)
             {
-                table2.Columns.Add();
+                table.Columns.Add();
             }
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;"))
             {
                 conn.Open();
                 for (int k = 0; k < list.Count; k++)
                 {
-                    for (int i = 0; i <= 0x27; i++)
+                    for (int i = 0; i <= 39; i++)
                     {
-                        string str2 = "tmp" + (i + 1).ToString();
-                        DataRow row2 = table2.NewRow();
-                        row2[0] = str2;
-                        using (SQLiteCommand command = new SQLiteCommand("select pi.uuid, max(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid where fleetname=@fleetname", conn))
+                        string column = "tmp" + (i + 1).ToString();
+                        DataRow row = table.NewRow();
+                        row[0] = column;
+                        using (SQLiteCommand command = new SQLiteCommand("select pi.uuid, max(" + column + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid where fleetname=@fleetname", conn))
                         {
                             command.Parameters.AddWithValue("@fleetname", list[k]);
                             using (SQLiteDataReader reader = command.ExecuteReader())
                             {
                                 while (reader.Read() && !reader.IsDBNull(1))
                                 {
-                                    row2[1] = Convert.ToString(reader.GetInt32(0));
-                                    row2[2] = Convert.ToString(reader.GetDouble(1));
+                                    row[1] = Convert.ToString(reader.GetInt32(0));
+                                    row[2] = Convert.ToString(reader.GetDouble(1));
                                 }
                             }
                         }
-                        using (SQLiteCommand command2 = new SQLiteCommand("select pi.uuid, min(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid  where fleetname=@fleetname", conn))
+                        using (SQLiteCommand command2 = new SQLiteCommand("select pi.uuid, min(" + column + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid  where fleetname=@fleetname", conn))
                         {
                             command2.Parameters.AddWithValue("@fleetname", list[k]);
                             using (SQLiteDataReader reader2 = command2.ExecuteReader())
                             {
                                 while (reader2.Read() && !reader2.IsDBNull(1))
                                 {
-                                    row2[3] = Convert.ToString(reader2.GetInt32(0));
-                                    row2[4] = Convert.ToString(reader2.GetDouble(1));
+                                    row[3] = Convert.ToString(reader2.GetInt32(0));
+                                    row[4] = Convert.ToString(reader2.GetDouble(1));
                                 }
                             }
                         }
-                        row2[5] = list[k];
-                        table2.Rows.Add(row2);
+                        row[5] = list[k];
+                        table.Rows.Add(row);
                     }
                     this.progressCallback(k);
-                    if (k == 0x57)
+                    if (k == 87)
                     {
-                        Thread.Sleep(0x3e8);
+                        Thread.Sleep(1000);
                     }
                     Application.DoEvents();
                 }
-                this.loadMinMaxR(table2, name, "MinMax_" + filesel);
+                this.loadMinMaxR(table, filename, "MinMax_" + filesel);
             }
         }
     }
