@@ -31,7 +31,7 @@ namespace Subsystem
             return value;
         }
 
-        public List<string> Main2(string filename, string sql)
+        public List<string> getXy(string filename, string sql)
         {
             List<string> list = new List<string>();
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;"))

@@ -49,8 +49,8 @@ namespace metricsplus
 			{
 				DataRow dr=dt.NewRow();
 				string where=" from coordinate_Metrics inner join location on location.LocationID=coordinate_Metrics.LocationID where UtID='"+SqlValue(utest_id)+"' and LocationName='"+SqlValue(loc)+"'";
-				List<string> min=sql.Main2(connString, "select MIN(XPosition), YPosition, ZPosition"+where);
-				List<string> max=sql.Main2(connString, "select MAX(XPosition), YPosition, ZPosition"+where);
+				List<string> min=sql.getXy(connString, "select MIN(XPosition), YPosition, ZPosition"+where);
+				List<string> max=sql.getXy(connString, "select MAX(XPosition), YPosition, ZPosition"+where);
 				bool useMin=Math.Abs(Convert.ToDouble(min[1]))>Math.Abs(Convert.ToDouble(max[1]));
 				dr[0]=loc;
 				dr[1]=useMin ? min[1] : max[1];

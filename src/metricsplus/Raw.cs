@@ -68,11 +68,11 @@ namespace metricsplus
 			{
 				DataRow dr=dt.NewRow();
 				string orderquery="";
-                raw_list=sql.Main2(connString, "select MIN(XPosition), YPosition, ZPosition from coordinate_Metrics inner join location on location.LocationID=coordinate_Metrics.LocationID where UtID='"+SqlValue(utest_id)+"' and LocationName='"+SqlValue(rawTypes[i])+"'");
+                raw_list=sql.getXy(connString, "select MIN(XPosition), YPosition, ZPosition from coordinate_Metrics inner join location on location.LocationID=coordinate_Metrics.LocationID where UtID='"+SqlValue(utest_id)+"' and LocationName='"+SqlValue(rawTypes[i])+"'");
 				dr[0]=rawTypes[i];
                 string min_X=raw_list[0];
                 string min_Y=raw_list[1];
-                raw_list=sql.Main2(connString, "select MAX(XPosition), YPosition, ZPosition from coordinate_Metrics inner join location on location.LocationID=coordinate_Metrics.LocationID where UtID='" + SqlValue(utest_id) + "' and LocationName='" + SqlValue(rawTypes[i]) + "'");
+                raw_list=sql.getXy(connString, "select MAX(XPosition), YPosition, ZPosition from coordinate_Metrics inner join location on location.LocationID=coordinate_Metrics.LocationID where UtID='" + SqlValue(utest_id) + "' and LocationName='" + SqlValue(rawTypes[i]) + "'");
                 string max_X=raw_list[0];
                 string max_y=raw_list[1];
                 if(Math.Abs(Convert.ToDouble(min_Y))> Math.Abs(Convert.ToDouble(max_y)))
