@@ -195,8 +195,6 @@ namespace Subsystem
         public void initlorPhase_Report_002(string filename)
         {
 
-            DataTable dataTable = new DataTable();
-
             SQLiteConnection m_dbConnection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + "; Pooling=False; Compress=True;Max Pool Size =300;");
 
 
