@@ -27,31 +27,27 @@ namespace Subsystem
                             connection.Open();
                             using (TransactionScope scope = new TransactionScope())
                             {
-                                using (SQLiteCommand command2 = new SQLiteCommand())
+                                SQLiteCommand command = new SQLiteCommand(connection);
+                                command.CommandText = @"attach database """ + Globals.dbPath + @"\LPR.db"" as LPR";
+                                command.ExecuteScalar();
+                                command.CommandText = "begin";
+                                command.ExecuteScalar();
+                                command.CommandText = "drop table if exists patient_fake";
+                                command.ExecuteScalar();
+                                command.CommandText = "create table patient_fake as select * from patient where ID<0";
+                                command.ExecuteScalar();
+                                command.CommandText = "insert into patient_fake(PatientID,InternalPatientId,FirstName,LastName,Birthday,AccessNum, MRNum, RecDate) select PatientID,InternalPatientId,FirstName,LastName,Birthday,AccessNum, MRNum, RecDate from LPR.patient";
+                                command.ExecuteScalar();
+                                command.CommandText = "select count(*) from patient_fake";
+                                if (Convert.ToInt32(command.ExecuteScalar()) > 0)
                                 {
-                                    command2.Connection = connection;
-                                    SQLiteCommand command = new SQLiteCommand(connection);
-                                    command.CommandText = @"attach database """ + Globals.dbPath + @"\LPR.db"" as LPR";
+                                    command.CommandText = "drop table if exists patient";
                                     command.ExecuteScalar();
-                                    command.CommandText = "begin";
-                                    command.ExecuteScalar();
-                                    command.CommandText = "drop table if exists patient_fake";
-                                    command.ExecuteScalar();
-                                    command.CommandText = "create table patient_fake as select * from patient where ID<0";
-                                    command.ExecuteScalar();
-                                    command.CommandText = "insert into patient_fake(PatientID,InternalPatientId,FirstName,LastName,Birthday,AccessNum, MRNum, RecDate) select PatientID,InternalPatientId,FirstName,LastName,Birthday,AccessNum, MRNum, RecDate from LPR.patient";
-                                    command.ExecuteScalar();
-                                    command.CommandText = "select count(*) from patient_fake";
-                                    if (Convert.ToInt32(command.ExecuteScalar()) > 0)
-                                    {
-                                        command.CommandText = "drop table if exists patient";
-                                        command.ExecuteScalar();
-                                        command.CommandText = "alter table patient_fake rename to patient";
-                                        command.ExecuteScalar();
-                                    }
-                                    command.CommandText = "commit";
+                                    command.CommandText = "alter table patient_fake rename to patient";
                                     command.ExecuteScalar();
                                 }
+                                command.CommandText = "commit";
+                                command.ExecuteScalar();
                                 scope.Complete();
                             }
                             connection.Close();
@@ -69,20 +65,16 @@ namespace Subsystem
                             connection2.Open();
                             using (TransactionScope scope2 = new TransactionScope())
                             {
-                                using (SQLiteCommand command6 = new SQLiteCommand())
+                                SQLiteCommand command5 = new SQLiteCommand(connection2);
+                                command5.CommandText = @"attach database """ + Globals.dbPath + @"\LPR.db"" as LPR";
+                                command5.ExecuteScalar();
+                                command5.CommandText = "select 1 from LPR.sqlite_master where type='table' and name='patienteeg'";
+                                if (Convert.ToInt32(command5.ExecuteScalar()) > 0)
                                 {
-                                    command6.Connection = connection2;
-                                    SQLiteCommand command5 = new SQLiteCommand(connection2);
-                                    command5.CommandText = @"attach database """ + Globals.dbPath + @"\LPR.db"" as LPR";
+                                    command5.CommandText = "create table if not exists patienteeg( id INTEGER PRIMARY KEY AUTOINCREMENT, patientid INTEGER, filename nvarchar2(64), recdate DateTime, NumberPages INTEGER, NumberChannels INTEGER, FilterSettings nvarchar2(10), isdiff BOOL)";
                                     command5.ExecuteScalar();
-                                    command5.CommandText = "select 1 from LPR.sqlite_master where type='table' and name='patienteeg'";
-                                    if (Convert.ToInt32(command5.ExecuteScalar()) > 0)
-                                    {
-                                        command5.CommandText = "create table if not exists patienteeg( id INTEGER PRIMARY KEY AUTOINCREMENT, patientid INTEGER, filename nvarchar2(64), recdate DateTime, NumberPages INTEGER, NumberChannels INTEGER, FilterSettings nvarchar2(10), isdiff BOOL)";
-                                        command5.ExecuteScalar();
-                                        command5.CommandText = "insert into patienteeg(patientid, filename, recdate, NumberPages, NumberChannels, FilterSettings, isdiff) select patientid, filename, recdate, NumberPages, NumberChannels, FilterSettings, isdiff from LPR.patienteeg";
-                                        command5.ExecuteScalar();
-                                    }
+                                    command5.CommandText = "insert into patienteeg(patientid, filename, recdate, NumberPages, NumberChannels, FilterSettings, isdiff) select patientid, filename, recdate, NumberPages, NumberChannels, FilterSettings, isdiff from LPR.patienteeg";
+                                    command5.ExecuteScalar();
                                 }
                                 scope2.Complete();
                             }
