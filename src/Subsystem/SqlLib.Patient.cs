@@ -58,31 +58,31 @@ namespace Subsystem
                         }
                     }
 
-                    using (SQLiteConnection connection2 = new SQLiteConnection("Data Source=" + Globals.dbPath + @"\Patient\" + Globals.paths[0x532]))
+                    using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + Globals.dbPath + @"\Patient\" + Globals.paths[0x532]))
                     {
                         try
                         {
-                            connection2.Open();
-                            using (TransactionScope scope2 = new TransactionScope())
+                            connection.Open();
+                            using (TransactionScope scope = new TransactionScope())
                             {
-                                SQLiteCommand command5 = new SQLiteCommand(connection2);
-                                command5.CommandText = @"attach database """ + Globals.dbPath + @"\LPR.db"" as LPR";
-                                command5.ExecuteScalar();
-                                command5.CommandText = "select 1 from LPR.sqlite_master where type='table' and name='patienteeg'";
-                                if (Convert.ToInt32(command5.ExecuteScalar()) > 0)
+                                SQLiteCommand command = new SQLiteCommand(connection);
+                                command.CommandText = @"attach database """ + Globals.dbPath + @"\LPR.db"" as LPR";
+                                command.ExecuteScalar();
+                                command.CommandText = "select 1 from LPR.sqlite_master where type='table' and name='patienteeg'";
+                                if (Convert.ToInt32(command.ExecuteScalar()) > 0)
                                 {
-                                    command5.CommandText = "create table if not exists patienteeg( id INTEGER PRIMARY KEY AUTOINCREMENT, patientid INTEGER, filename nvarchar2(64), recdate DateTime, NumberPages INTEGER, NumberChannels INTEGER, FilterSettings nvarchar2(10), isdiff BOOL)";
-                                    command5.ExecuteScalar();
-                                    command5.CommandText = "insert into patienteeg(patientid, filename, recdate, NumberPages, NumberChannels, FilterSettings, isdiff) select patientid, filename, recdate, NumberPages, NumberChannels, FilterSettings, isdiff from LPR.patienteeg";
-                                    command5.ExecuteScalar();
+                                    command.CommandText = "create table if not exists patienteeg( id INTEGER PRIMARY KEY AUTOINCREMENT, patientid INTEGER, filename nvarchar2(64), recdate DateTime, NumberPages INTEGER, NumberChannels INTEGER, FilterSettings nvarchar2(10), isdiff BOOL)";
+                                    command.ExecuteScalar();
+                                    command.CommandText = "insert into patienteeg(patientid, filename, recdate, NumberPages, NumberChannels, FilterSettings, isdiff) select patientid, filename, recdate, NumberPages, NumberChannels, FilterSettings, isdiff from LPR.patienteeg";
+                                    command.ExecuteScalar();
                                 }
-                                scope2.Complete();
+                                scope.Complete();
                             }
-                            connection2.Close();
+                            connection.Close();
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
-                            MessageBox.Show("Error : at restoring patient table of DB: " + exception2.Message);
+                            MessageBox.Show("Error : at restoring patient table of DB: " + exception.Message);
                         }
                     }
 
