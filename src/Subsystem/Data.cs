@@ -20,31 +20,19 @@ namespace Subsystem
         // FFT and 12-15-18 analysis table items
         List<ProtocolRpt> GetFFT()
         {
-            List<ProtocolRpt> rptList = new List<ProtocolRpt>();
-
-            rptList = this._PL.LoadFFTProtocol("Foci FFT e:P: Port-Pad Pass", "Foci rhodamine No Cap");
-
-            return rptList;
+            return this._PL.LoadFFTProtocol("Foci FFT e:P: Port-Pad Pass", "Foci rhodamine No Cap");
         }
 
         // JT and F analysis table items
         List<ProtocolRpt> GetJTF()
         {
-            List<ProtocolRpt> rptList = new List<ProtocolRpt>();
-
-            rptList = this._PL.LoadRALVENIAProtocol("Foci RALVENIA  e:P: Port-Pad Pass", "Foci rhodamine No Cap");
-
-            return rptList;
+            return this._PL.LoadRALVENIAProtocol("Foci RALVENIA  e:P: Port-Pad Pass", "Foci rhodamine No Cap");
         }
 
         // Phase analysis table items
         List<ProtocolRpt> GetPhase()
         {
-            List<ProtocolRpt> rptList = new List<ProtocolRpt>();
-
-            rptList = this._PL.LoadPhaseProtocol("Foci Phase  e:P: Port-Pad Pass", "Foci rhodamine No Cap");
-
-            return rptList;
+            return this._PL.LoadPhaseProtocol("Foci Phase  e:P: Port-Pad Pass", "Foci rhodamine No Cap");
         }
 
         public List<ProtocolRpt> BuildReport()
@@ -111,8 +99,6 @@ namespace Subsystem
 
         int getBandOrder(string s)
         {
-            int im1 = 0;
-
             switch (s)
             {
                 case "Delta": { return 0; }
@@ -130,7 +116,7 @@ namespace Subsystem
                 case "FQpk": { return 10; }
             }
 
-            return im1;
+            return 0;
         }
 
         // get the xyz values for the sql list
