@@ -401,8 +401,7 @@ namespace Subsystem
                                     newrecord.BandCount = t;
                                 }
 
-                             string   s = string.Join(",", bands);
-                             newrecord.BandList = s;
+                                newrecord.BandList = string.Join(",", bands);
 
                                 list1.Add(newrecord);
 
