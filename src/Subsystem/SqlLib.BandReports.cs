@@ -16,8 +16,7 @@ namespace Subsystem
                 
         public void updateZbands_002(DataTable tablename, string filename, string filesel)
         {
-            DataTable dt = new DataTable();
-            dt = tablename.Copy();
+            DataTable dt = tablename.Copy();
             SQLiteConnection m_dbConnection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + "; Pooling=False; Compress=True;Max Pool Size =300;");
             SQLiteCommand command = new SQLiteCommand(m_dbConnection);
 
@@ -102,8 +101,7 @@ namespace Subsystem
 
         public void updateRbands_002(DataTable tablename, string filename, string filesel)
         {
-            DataTable dt = new DataTable();
-            dt = tablename.Copy();
+            DataTable dt = tablename.Copy();
             SQLiteConnection m_dbConnection =
                 new SQLiteConnection("Data Source=" + Globals.dbPath + filename + "; Pooling=False; Compress=True;Max Pool Size =300;");
             SQLiteCommand command = new SQLiteCommand(m_dbConnection);
@@ -197,8 +195,6 @@ namespace Subsystem
         public void initlorPhase_Report_002(string filename)
         {
 
-            DataTable dataTable = new DataTable();
-
             SQLiteConnection m_dbConnection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + "; Pooling=False; Compress=True;Max Pool Size =300;");
 
 
@@ -225,8 +221,7 @@ namespace Subsystem
         public void createPhaserpt_002(DataTable tableName, string filename, string tablename)
         {
 
-            DataTable dt = new DataTable();
-            dt = tableName.Copy();
+            DataTable dt = tableName.Copy();
             SQLiteConnection m_dbConnection = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + "; Pooling=False; Compress=True;Max Pool Size =300;");
 
 
@@ -292,8 +287,7 @@ namespace Subsystem
 
         public void loadLockmetrics_002(DataTable tableName, string filename, string tblname)
         {
-            DataTable dt = new DataTable();
-            dt = tableName.Copy();
+            DataTable dt = tableName.Copy();
             SQLiteConnection m_dbConnection =
                    new SQLiteConnection("Data Source=" + Globals.dbPath + filename + "; Pooling=False; Compress=True;Max Pool Size =300;");
 
@@ -499,10 +493,10 @@ namespace Subsystem
             {
                 m_dbConnection.Open();
 
-                command.CommandText = "DELETE FROM " + sqltable + null;
+                command.CommandText = "DELETE FROM " + sqltable;
                 command.ExecuteNonQuery();
 
-                SQLiteDataAdapter da = new SQLiteDataAdapter("SELECT * FROM " + sqltable + null, m_dbConnection);
+                SQLiteDataAdapter da = new SQLiteDataAdapter("SELECT * FROM " + sqltable, m_dbConnection);
 
                 // Apparently needed to update queries!
                 var builder = new SQLiteCommandBuilder(da);

@@ -11,29 +11,28 @@ namespace Subsystem
     {
         public string getSingleValue(string filename, string sql)
         {
-            string str2;
+            string value;
             SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             conn.Open();
             SQLiteCommand command = new SQLiteCommand(conn)
             {
                 CommandText = sql
             };
-            object obj2 = command.ExecuteScalar();
+            object result = command.ExecuteScalar();
             conn.Close();
-            if (obj2 != null)
+            if (result != null)
             {
-                str2 = obj2.ToString();
+                value = result.ToString();
             }
             else
             {
-                str2 = "";
+                value = "";
             }
-            return str2;
+            return value;
         }
 
-        public List<string> Main2(string filename, string sql)
+        public List<string> getXy(string filename, string sql)
         {
-            List<string> list2;
             List<string> list = new List<string>();
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;"))
             {
@@ -50,14 +49,12 @@ namespace Subsystem
                     }
                 }
                 conn.Close();
-                list2 = list;
             }
-            return list2;
+            return list;
         }
 
         public List<string> getXyz(string filename, string sql)
         {
-            List<string> list2;
             List<string> list = new List<string>();
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;"))
             {
@@ -75,15 +72,13 @@ namespace Subsystem
                     }
                 }
                 conn.Close();
-                list2 = list;
             }
-            return list2;
+            return list;
         }
 
         public void loadmaxmetrics(DataTable tableName, string filename, string filesel)
         {
-            DataTable table = new DataTable();
-            table = tableName.Copy();
+            DataTable table = tableName.Copy();
             SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             SQLiteCommand command = new SQLiteCommand(conn);
             try
@@ -91,7 +86,7 @@ namespace Subsystem
                 conn.Open();
                 using (SQLiteTransaction transaction = conn.BeginTransaction())
                 {
-                    SQLiteParameter parameter = command.CreateParameter();
+                    SQLiteParameter parameter1 = command.CreateParameter();
                     SQLiteParameter parameter2 = command.CreateParameter();
                     SQLiteParameter parameter3 = command.CreateParameter();
                     SQLiteParameter parameter4 = command.CreateParameter();
@@ -99,7 +94,7 @@ namespace Subsystem
                     SQLiteParameter parameter6 = command.CreateParameter();
                     SQLiteParameter parameter7 = command.CreateParameter();
                     SQLiteParameter parameter8 = command.CreateParameter();
-                    parameter.ParameterName = "@_date";
+                    parameter1.ParameterName = "@_date";
                     parameter2.ParameterName = "@maxpitchplus";
                     parameter3.ParameterName = "@maxpitchminus";
                     parameter4.ParameterName = "@maxrollplus";
@@ -107,7 +102,7 @@ namespace Subsystem
                     parameter6.ParameterName = "@maxyawplus";
                     parameter7.ParameterName = "@maxyawminus";
                     parameter8.ParameterName = "@currime";
-                    command.Parameters.Add(parameter);
+                    command.Parameters.Add(parameter1);
                     command.Parameters.Add(parameter2);
                     command.Parameters.Add(parameter3);
                     command.Parameters.Add(parameter4);
@@ -120,7 +115,7 @@ namespace Subsystem
                     foreach (DataRow row in table.Rows)
                     {
                         command.CommandText = "insert into " + filesel + " values (@_date, @maxpitchplus,@maxpitchminus, @maxrollplus,@maxrollminus,@maxyawplus,@maxyawminus,@currime)";
-                        parameter.Value = row[0];
+                        parameter1.Value = row[0];
                         parameter2.Value = row[1];
                         parameter3.Value = row[2];
                         parameter4.Value = row[3];
@@ -142,8 +137,7 @@ namespace Subsystem
 
         public void loadmaxRawmetrics(DataTable tableName, string filename, string filesel)
         {
-            DataTable table = new DataTable();
-            table = tableName.Copy();
+            DataTable table = tableName.Copy();
             SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             SQLiteCommand command = new SQLiteCommand(conn);
             try
@@ -151,7 +145,7 @@ namespace Subsystem
                 conn.Open();
                 using (SQLiteTransaction transaction = conn.BeginTransaction())
                 {
-                    SQLiteParameter parameter = command.CreateParameter();
+                    SQLiteParameter parameter1 = command.CreateParameter();
                     SQLiteParameter parameter2 = command.CreateParameter();
                     SQLiteParameter parameter3 = command.CreateParameter();
                     SQLiteParameter parameter4 = command.CreateParameter();
@@ -159,7 +153,7 @@ namespace Subsystem
                     SQLiteParameter parameter6 = command.CreateParameter();
                     SQLiteParameter parameter7 = command.CreateParameter();
                     SQLiteParameter parameter8 = command.CreateParameter();
-                    parameter.ParameterName = "@_date";
+                    parameter1.ParameterName = "@_date";
                     parameter2.ParameterName = "@maxpitchplus";
                     parameter3.ParameterName = "@maxpitchminus";
                     parameter4.ParameterName = "@maxrollplus";
@@ -167,7 +161,7 @@ namespace Subsystem
                     parameter6.ParameterName = "@maxyawplus";
                     parameter7.ParameterName = "@maxyawminus";
                     parameter8.ParameterName = "@currime";
-                    command.Parameters.Add(parameter);
+                    command.Parameters.Add(parameter1);
                     command.Parameters.Add(parameter2);
                     command.Parameters.Add(parameter3);
                     command.Parameters.Add(parameter4);
@@ -180,7 +174,7 @@ namespace Subsystem
                     foreach (DataRow row in table.Rows)
                     {
                         command.CommandText = "insert into " + filesel + " (_date, maxpitchplus,maxpitchminus, maxrollplus,maxrollminus,maxyawplus,maxyawminus,currime) values(@_date, @maxpitchplus,@maxpitchminus, @maxrollplus,@maxrollminus,@maxyawplus,@maxyawminus,@currime)";
-                        parameter.Value = row[0];
+                        parameter1.Value = row[0];
                         parameter2.Value = row[1];
                         parameter3.Value = row[2];
                         parameter4.Value = row[3];
@@ -202,8 +196,7 @@ namespace Subsystem
 
         public void loadMinMax(DataTable tableName, string filename, string filesel)
         {
-            DataTable table = new DataTable();
-            table = tableName.Copy();
+            DataTable table = tableName.Copy();
             SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             SQLiteCommand command = new SQLiteCommand(conn);
             try
@@ -211,19 +204,19 @@ namespace Subsystem
                 conn.Open();
                 using (SQLiteTransaction transaction = conn.BeginTransaction())
                 {
-                    SQLiteParameter parameter = command.CreateParameter();
+                    SQLiteParameter parameter1 = command.CreateParameter();
                     SQLiteParameter parameter2 = command.CreateParameter();
                     SQLiteParameter parameter3 = command.CreateParameter();
                     SQLiteParameter parameter4 = command.CreateParameter();
                     SQLiteParameter parameter5 = command.CreateParameter();
                     SQLiteParameter parameter6 = command.CreateParameter();
-                    parameter.ParameterName = "@_date";
+                    parameter1.ParameterName = "@_date";
                     parameter2.ParameterName = "@maxpitchplus";
                     parameter3.ParameterName = "@maxpitchminus";
                     parameter4.ParameterName = "@maxrollplus";
                     parameter5.ParameterName = "@maxrollminus";
                     parameter6.ParameterName = "@maxint";
-                    command.Parameters.Add(parameter);
+                    command.Parameters.Add(parameter1);
                     command.Parameters.Add(parameter2);
                     command.Parameters.Add(parameter3);
                     command.Parameters.Add(parameter4);
@@ -234,7 +227,7 @@ namespace Subsystem
                     foreach (DataRow row in table.Rows)
                     {
                         command.CommandText = "insert into " + filesel + " (_date, maxpitchplus,maxpitchminus, maxrollplus,maxrollminus,maxint) values(@_date, @maxpitchplus,@maxpitchminus, @maxrollplus,@maxrollminus,@maxint)";
-                        parameter.Value = row[0];
+                        parameter1.Value = row[0];
                         parameter2.Value = row[1];
                         parameter3.Value = row[2];
                         parameter4.Value = row[3];
@@ -254,8 +247,7 @@ namespace Subsystem
 
         public void loadMinMaxR(DataTable tableName, string filename, string filesel)
         {
-            DataTable table = new DataTable();
-            table = tableName.Copy();
+            DataTable table = tableName.Copy();
             SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;");
             SQLiteCommand command = new SQLiteCommand(conn);
             try
@@ -263,19 +255,19 @@ namespace Subsystem
                 conn.Open();
                 using (SQLiteTransaction transaction = conn.BeginTransaction())
                 {
-                    SQLiteParameter parameter = command.CreateParameter();
+                    SQLiteParameter parameter1 = command.CreateParameter();
                     SQLiteParameter parameter2 = command.CreateParameter();
                     SQLiteParameter parameter3 = command.CreateParameter();
                     SQLiteParameter parameter4 = command.CreateParameter();
                     SQLiteParameter parameter5 = command.CreateParameter();
                     SQLiteParameter parameter6 = command.CreateParameter();
-                    parameter.ParameterName = "@_date";
+                    parameter1.ParameterName = "@_date";
                     parameter2.ParameterName = "@maxpitchplus";
                     parameter3.ParameterName = "@maxpitchminus";
                     parameter4.ParameterName = "@maxrollplus";
                     parameter5.ParameterName = "@maxrollminus";
                     parameter6.ParameterName = "@maxint";
-                    command.Parameters.Add(parameter);
+                    command.Parameters.Add(parameter1);
                     command.Parameters.Add(parameter2);
                     command.Parameters.Add(parameter3);
                     command.Parameters.Add(parameter4);
@@ -286,7 +278,7 @@ namespace Subsystem
                     foreach (DataRow row in table.Rows)
                     {
                         command.CommandText = "insert into " + filesel + " (_date, maxpitchplus,maxpitchminus, maxrollplus,maxrollminus,maxint) values(@_date, @maxpitchplus,@maxpitchminus, @maxrollplus,@maxrollminus,@maxint)";
-                        parameter.Value = row[0];
+                        parameter1.Value = row[0];
                         parameter2.Value = row[1];
                         parameter3.Value = row[2];
                         parameter4.Value = row[3];
@@ -306,22 +298,17 @@ namespace Subsystem
 
         public void createMinMaxList_002(string filesel)
         {
-            List<string> list;
-            List<string> list2;
-            string name = "fleetstats";
-            string filename = name;
-            DataTable dataSet = this.GetDataSet(name, "select fleetname from fleetstats");
-            list2 = new List<string>();
-            list2.Clear();
-            list = list2;
+            string filename = "fleetstats";
+            DataTable dataSet = this.GetDataSet(filename, "select fleetname from fleetstats");
+            List<string> list = new List<string>();
             foreach (DataRow row in dataSet.Rows)
             {
-                list2.Add((string)row[0]);
+                list.Add((string)row[0]);
             }
-            DataTable table2 = new DataTable();
+            DataTable table = new DataTable();
             for (int j = 0; j <= 5; j++)
             {
-                table2.Columns.Add();
+                table.Columns.Add();
             }
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;"))
             {
@@ -330,111 +317,106 @@ namespace Subsystem
                 {
                     for (int i = 0; i <= 29; i++)
                     {
-                        string str2 = "tmp" + (i + 1).ToString();
-                        DataRow row2 = table2.NewRow();
-                        row2[0] = str2;
-                        using (SQLiteCommand command = new SQLiteCommand("select pi.uuid, max(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid where fleetname=@fleetname", conn))
+                        string column = "tmp" + (i + 1).ToString();
+                        DataRow row = table.NewRow();
+                        row[0] = column;
+                        using (SQLiteCommand command = new SQLiteCommand("select pi.uuid, max(" + column + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid where fleetname=@fleetname", conn))
                         {
                             command.Parameters.AddWithValue("@fleetname", list[k]);
                             using (SQLiteDataReader reader = command.ExecuteReader())
                             {
                                 while (reader.Read() && !reader.IsDBNull(1))
                                 {
-                                    row2[1] = Convert.ToString(reader.GetInt32(0));
-                                    row2[2] = Convert.ToString(reader.GetDouble(1));
+                                    row[1] = Convert.ToString(reader.GetInt32(0));
+                                    row[2] = Convert.ToString(reader.GetDouble(1));
                                 }
                             }
                         }
-                        using (SQLiteCommand command2 = new SQLiteCommand("select pi.uuid, min(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid  where fleetname=@fleetname", conn))
+                        using (SQLiteCommand command2 = new SQLiteCommand("select pi.uuid, min(" + column + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid  where fleetname=@fleetname", conn))
                         {
                             command2.Parameters.AddWithValue("@fleetname", list[k]);
                             using (SQLiteDataReader reader2 = command2.ExecuteReader())
                             {
                                 while (reader2.Read() && !reader2.IsDBNull(1))
                                 {
-                                    row2[3] = Convert.ToString(reader2.GetInt32(0));
-                                    row2[4] = Convert.ToString(reader2.GetDouble(1));
+                                    row[3] = Convert.ToString(reader2.GetInt32(0));
+                                    row[4] = Convert.ToString(reader2.GetDouble(1));
                                 }
                             }
                         }
-                        row2[5] = list[k];
-                        table2.Rows.Add(row2);
+                        row[5] = list[k];
+                        table.Rows.Add(row);
                     }
                     this.progressCallback(k);
-                    if (k == 0x57)
+                    if (k == 87)
                     {
-                        Thread.Sleep(0x3e8);
+                        Thread.Sleep(1000);
                     }
                     Application.DoEvents();
                 }
-                this.loadMinMax(table2, name, "MinMax_" + filesel);
+                this.loadMinMax(table, filename, "MinMax_" + filesel);
             }
         }
 
         public void createMinMaxRawList_002(string filesel)
         {
-            List<string> list;
-            List<string> list2;
-            string name = "fleetstats";
-            string filename = name;
-            DataTable dataSet = this.GetDataSet(name, "select fleetname from fleetstats");
-            list2 = new List<string>();
-            list2.Clear();
-            list = list2;
+            string filename = "fleetstats";
+            DataTable dataSet = this.GetDataSet(filename, "select fleetname from fleetstats");
+            List<string> list = new List<string>();
             foreach (DataRow row in dataSet.Rows)
             {
-                list2.Add((string)row[0]);
+                list.Add((string)row[0]);
             }
-            DataTable table2 = new DataTable();
+            DataTable table = new DataTable();
             for (int j = 0; j <= 5; j++)
             {
-                table2.Columns.Add();
+                table.Columns.Add();
             }
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Globals.dbPath + filename + ";Version=3;"))
             {
                 conn.Open();
                 for (int k = 0; k < list.Count; k++)
                 {
-                    for (int i = 0; i <= 0x27; i++)
+                    for (int i = 0; i <= 39; i++)
                     {
-                        string str2 = "tmp" + (i + 1).ToString();
-                        DataRow row2 = table2.NewRow();
-                        row2[0] = str2;
-                        using (SQLiteCommand command = new SQLiteCommand("select pi.uuid, max(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid where fleetname=@fleetname", conn))
+                        string column = "tmp" + (i + 1).ToString();
+                        DataRow row = table.NewRow();
+                        row[0] = column;
+                        using (SQLiteCommand command = new SQLiteCommand("select pi.uuid, max(" + column + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid where fleetname=@fleetname", conn))
                         {
                             command.Parameters.AddWithValue("@fleetname", list[k]);
                             using (SQLiteDataReader reader = command.ExecuteReader())
                             {
                                 while (reader.Read() && !reader.IsDBNull(1))
                                 {
-                                    row2[1] = Convert.ToString(reader.GetInt32(0));
-                                    row2[2] = Convert.ToString(reader.GetDouble(1));
+                                    row[1] = Convert.ToString(reader.GetInt32(0));
+                                    row[2] = Convert.ToString(reader.GetDouble(1));
                                 }
                             }
                         }
-                        using (SQLiteCommand command2 = new SQLiteCommand("select pi.uuid, min(" + str2 + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid  where fleetname=@fleetname", conn))
+                        using (SQLiteCommand command2 = new SQLiteCommand("select pi.uuid, min(" + column + ") from " + filesel + " as pi left join fleetstats as pr on pi.uuid=pr.uuid  where fleetname=@fleetname", conn))
                         {
                             command2.Parameters.AddWithValue("@fleetname", list[k]);
                             using (SQLiteDataReader reader2 = command2.ExecuteReader())
                             {
                                 while (reader2.Read() && !reader2.IsDBNull(1))
                                 {
-                                    row2[3] = Convert.ToString(reader2.GetInt32(0));
-                                    row2[4] = Convert.ToString(reader2.GetDouble(1));
+                                    row[3] = Convert.ToString(reader2.GetInt32(0));
+                                    row[4] = Convert.ToString(reader2.GetDouble(1));
                                 }
                             }
                         }
-                        row2[5] = list[k];
-                        table2.Rows.Add(row2);
+                        row[5] = list[k];
+                        table.Rows.Add(row);
                     }
                     this.progressCallback(k);
-                    if (k == 0x57)
+                    if (k == 87)
                     {
-                        Thread.Sleep(0x3e8);
+                        Thread.Sleep(1000);
                     }
                     Application.DoEvents();
                 }
-                this.loadMinMaxR(table2, name, "MinMax_" + filesel);
+                this.loadMinMaxR(table, filename, "MinMax_" + filesel);
             }
         }
     }
