@@ -39,34 +39,29 @@ namespace ZALDARIO
 
         private void btnFile_Click(object sender, EventArgs e)
         {
+            lbComplete.Items.Clear();
+            //select import folder
+            FileSelectionDialog.ShowNewFolderButton = false;
+            FileSelectionDialog.Description = "Select Target";
+            FileSelectionDialog.RootFolder = Environment.SpecialFolder.MyComputer;
+            FileSelectionDialog.SelectedPath = db.ExecuteScalar("SRC", "select path from importType where path is not null order by rowid desc");
+
+            if (System.IO.Directory.Exists(FileSelectionDialog.SelectedPath) == false)
             {
+                FileSelectionDialog.SelectedPath = "c:\\";
+            }
+
+            if (FileSelectionDialog.ShowDialog() == DialogResult.OK)
+            {
+                files = System.IO.Directory.GetFiles(FileSelectionDialog.SelectedPath);
+                Array.Sort(files, (a, b) => string.Compare(Path.GetFileName(a), Path.GetFileName(b)));
+                tbNumCommitted.Text = files.Length.ToString();
+                tbSourceFolder.Text = FileSelectionDialog.SelectedPath;
+                foreach (string file in System.IO.Directory.GetFiles(FileSelectionDialog.SelectedPath))
                 {
-                    lbComplete.Items.Clear();
-                    //select import folder
-                    FileSelectionDialog.ShowNewFolderButton = false;
-                    FileSelectionDialog.Description = "Select Target";
-                    FileSelectionDialog.RootFolder = Environment.SpecialFolder.MyComputer;
-                    FileSelectionDialog.SelectedPath = db.ExecuteScalar("SRC", "select path from importType where path is not null order by rowid desc");
-
-                    if (System.IO.Directory.Exists(FileSelectionDialog.SelectedPath) == false)
-                    {
-                        FileSelectionDialog.SelectedPath = "c:\\";
-                    }
-
-                    if (FileSelectionDialog.ShowDialog() == DialogResult.OK)
-                    {
-                        files = System.IO.Directory.GetFiles(FileSelectionDialog.SelectedPath);
-                        Array.Sort(files, (a, b) => string.Compare(Path.GetFileName(a), Path.GetFileName(b)));
-                        tbNumCommitted.Text = files.Length.ToString();
-                        tbSourceFolder.Text = FileSelectionDialog.SelectedPath;
-                        foreach (string file in System.IO.Directory.GetFiles(FileSelectionDialog.SelectedPath))
-                        {
-                            lbComplete.Items.Add(System.IO.Path.GetFileName(file));
-                        }
-
-                    }
-
+                    lbComplete.Items.Add(System.IO.Path.GetFileName(file));
                 }
+
             }
         }
 
@@ -416,22 +411,19 @@ namespace ZALDARIO
             }
             if (iType == 4)//lockzdata
             {
-                DataTable zlockdata = new DataTable();
-                zlockdata = readJTFAfile(fullpath);
+                DataTable zlockdata = readJTFAfile(fullpath);
                 db.loadZLockmetrics(zlockdata, "Metrics", "ZLock" + verfiletype);
                 db.insertJTFAfilename("SRC", "importType", "metrics" + verfiletype, crunlot);
             }
             if (iType == 3)// 80 lockzdata
             {
-                DataTable zlockdata = new DataTable();
-                zlockdata = readJTFAfile(fullpath);
+                DataTable zlockdata = readJTFAfile(fullpath);
                 db.loadZLockmetrics(zlockdata, "Metrics", "ZLock8" + verfiletype);
                 db.insertJTFAfilename("SRC", "importType", "metrics" + verfiletype, crunlot);
             }
             if (iType == 2) // ralvenia20
             {
-                DataTable ralvenia20data = new DataTable();
-                ralvenia20data = readJTFAfile(fullpath);
+                DataTable ralvenia20data = readJTFAfile(fullpath);
                 if (verfiletype == "1")
                 {
                     sourcetype = "source(GOLD TABLE-ZDATA)";
@@ -441,20 +433,18 @@ namespace ZALDARIO
             }
             if (iType == 1) // raw500
             {
-                DataTable ralvenia20data = new DataTable();
-                ralvenia20data = readJTFAfile(fullpath);
+                DataTable raw500data = readJTFAfile(fullpath);
                 if (verfiletype == "1")
                 {
                     sourcetype = "source(GOLD TABLE-ZDATA)";
                 }
-                db.ImportRalveniaTable(ralvenia20data, "TEMPZDATARXTXTB", "GOLDRAW" + verfiletype);
+                db.ImportRalveniaTable(raw500data, "TEMPZDATARXTXTB", "GOLDRAW" + verfiletype);
                 db.insertJTFAfilename("SRC", "importType", "raw500" + verfiletype, crunlot);
             }
 
             if (iType == 0) // ralvenia500
             {
-                DataTable ralvenia500data = new DataTable();
-                ralvenia500data = readJTFAfile(fullpath);
+                DataTable ralvenia500data = readJTFAfile(fullpath);
                 if (verfiletype == "1")
                 {
                     sourcetype = "source(GOLD TABLE-ZDATA)";
