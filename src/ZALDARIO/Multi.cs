@@ -102,7 +102,7 @@ namespace ZALDARIO
         {
             fBad = false;
 
-            if ((Convert.ToInt16(tbNumExt.Text) > 1))
+            if (Convert.ToInt16(tbNumExt.Text) > 1)
             {
                 tbNumExt.BackColor = Color.Salmon;
                 fBad = true;
@@ -112,7 +112,7 @@ namespace ZALDARIO
                 tbNumExt.BackColor = Color.PaleGreen;
             }
 
-            if ((Convert.ToInt16(tbNumPar.Text) > 1))
+            if (Convert.ToInt16(tbNumPar.Text) > 1)
             {
                 tbNumPar.BackColor = Color.Salmon;
                 fBad = true;
@@ -121,7 +121,7 @@ namespace ZALDARIO
             {
                 tbNumPar.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNumFunc.Text) > 1))
+            if (Convert.ToInt16(tbNumFunc.Text) > 1)
             {
                 tbNumFunc.BackColor = Color.Salmon;
                 fBad = true;
@@ -130,7 +130,7 @@ namespace ZALDARIO
             {
                 tbNumFunc.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNumIns.Text) > 1))
+            if (Convert.ToInt16(tbNumIns.Text) > 1)
             {
                 tbNumIns.BackColor = Color.Salmon;
                 fBad = true;
@@ -139,7 +139,7 @@ namespace ZALDARIO
             {
                 tbNumIns.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNumRegression.Text) > 1))
+            if (Convert.ToInt16(tbNumRegression.Text) > 1)
             {
                 tbNumRegression.BackColor = Color.Salmon;
                 fBad = true;
@@ -148,7 +148,7 @@ namespace ZALDARIO
             {
                 tbNumRegression.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNumWar.Text) > 1))
+            if (Convert.ToInt16(tbNumWar.Text) > 1)
             {
                 tbNumWar.BackColor = Color.Salmon;
                 fBad = true;
@@ -157,7 +157,7 @@ namespace ZALDARIO
             {
                 tbNumWar.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNumStao.Text) > 1))
+            if (Convert.ToInt16(tbNumStao.Text) > 1)
             {
                 tbNumStao.BackColor = Color.Salmon;
                 fBad = true;
@@ -183,7 +183,7 @@ namespace ZALDARIO
         {
             fBad = false;
 
-            if ((Convert.ToInt16(tbNum44Ins80.Text) > 1))
+            if (Convert.ToInt16(tbNum44Ins80.Text) > 1)
             {
                 tbNum44Ins80.BackColor = Color.Salmon;
                 fBad = true;
@@ -192,7 +192,7 @@ namespace ZALDARIO
             {
                 tbNum44Ins80.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNum44Warm80.Text) > 1))
+            if (Convert.ToInt16(tbNum44Warm80.Text) > 1)
             {
                 tbNum44Warm80.BackColor = Color.Salmon;
                 fBad = true;
@@ -201,7 +201,7 @@ namespace ZALDARIO
             {
                 tbNum44Warm80.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNum44Stao80.Text) > 1))
+            if (Convert.ToInt16(tbNum44Stao80.Text) > 1)
             {
                 tbNum44Stao80.BackColor = Color.Salmon;
                 fBad = true;
@@ -210,7 +210,7 @@ namespace ZALDARIO
             {
                 tbNum44Stao80.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNum44Func80.Text) > 1))
+            if (Convert.ToInt16(tbNum44Func80.Text) > 1)
             {
                 tbNum44Func80.BackColor = Color.Salmon;
                 fBad = true;
@@ -219,7 +219,7 @@ namespace ZALDARIO
             {
                 tbNum44Func80.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNum44Stao.Text) > 1))
+            if (Convert.ToInt16(tbNum44Stao.Text) > 1)
             {
                 tbNum44Stao.BackColor = Color.Salmon;
                 fBad = true;
@@ -228,7 +228,7 @@ namespace ZALDARIO
             {
                 tbNum44Stao.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNum44JPMM.Text) > 1))
+            if (Convert.ToInt16(tbNum44JPMM.Text) > 1)
             {
                 tbNum44JPMM.BackColor = Color.Salmon;
                 fBad = true;
@@ -237,7 +237,7 @@ namespace ZALDARIO
             {
                 tbNum44JPMM.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNum44TB.Text) > 1))
+            if (Convert.ToInt16(tbNum44TB.Text) > 1)
             {
                 tbNum44TB.BackColor = Color.Salmon;
                 fBad = true;
