@@ -80,14 +80,14 @@ namespace ZALDARIO
                 row[18] = tempdata.Rows[0][3];
                 row[19] = sql.ExecuteScalar("sim", "select convratio from rpt_skmod where Bus2 = ? and filesel = ? and devname = ?", nodenum, fileSel, name);
 
-                int x = Convert.ToInt16(row[6]);
-                int x1 = Convert.ToInt16(row[7]);
-                int z = Convert.ToInt16(row[8]);
-                int x2 = Convert.ToInt16(row[16]);
-                int y2 = Convert.ToInt16(row[17]);
-                int z2 = Convert.ToInt16(row[18]);
+                int xphase = Convert.ToInt16(row[6]);
+                int yphase = Convert.ToInt16(row[7]);
+                int zphase = Convert.ToInt16(row[8]);
+                int xbus = Convert.ToInt16(row[16]);
+                int ybus = Convert.ToInt16(row[17]);
+                int zbus = Convert.ToInt16(row[18]);
 
-                row[9] = Math.Sqrt(Math.Pow(x2 - x, 2) + Math.Pow(y2 - x1, 2) + Math.Pow(z2 - z, 2)) / 7;
+                row[9] = Math.Sqrt(Math.Pow(xbus - xphase, 2) + Math.Pow(ybus - yphase, 2) + Math.Pow(zbus - zphase, 2)) / 7;
                 //convmeter
 
                 row[3] = sql.ExecuteScalar("sim", "select numequipmentexceptmeters from rpt_meta where devname = ? and filesel = ? and ondir = ?", nodenum, fileSel, ondir);
@@ -262,7 +262,7 @@ namespace ZALDARIO
                     }
                 }
 
-                decimal percentage = netmtr.Count == 0 ? 0 : Math.Round((Convert.ToDecimal(match) / (decimal)netmtr.Count * 100), 2);
+                decimal percentage = netmtr.Count == 0 ? 0 : Math.Round(Convert.ToDecimal(match) / (decimal)netmtr.Count * 100, 2);
                 netfreqcon.Rows.Add(new object[] { match, percentage, dt.Rows[i][1].ToString()});
             }
 
@@ -320,7 +320,7 @@ namespace ZALDARIO
             file.Filter = Constants.CsvFilter;
 
             outputcsv.Clear();
-            DataTable dt = ((DataTable)table.DataSource);
+            DataTable dt = (DataTable)table.DataSource;
             
             string[] columnNames = dt.Columns.Cast<DataColumn>().Select(column => column.ColumnName).ToArray();
             string header = string.Join(Constants.CsvDelimiter, columnNames);
