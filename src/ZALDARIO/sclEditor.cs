@@ -48,8 +48,7 @@ namespace ZALDARIO
 
         private void getMeasurements()
         {
-            DataTable measurements = new DataTable();
-            measurements = sqL.GetDataSet("DATALOG", "select * from Measurements");
+            DataTable measurements = sqL.GetDataSet("DATALOG", "select * from Measurements");
             checkedListBox_MeasurementList.Items.Clear();
             foreach (DataRow row in measurements.Rows)
             {
@@ -195,12 +194,12 @@ namespace ZALDARIO
                     length = length + 1;
                 }
             }
-            String[] empty = new String[length];
+            String[] selected = new String[length];
             for (int i = 0; i < length; i++)
             {
-                empty[i] = measval[i];
+                selected[i] = measval[i];
             }
-            textBox_chstring.Text = String.Join("  ", empty);
+            textBox_chstring.Text = String.Join("  ", selected);
         }
 
 
@@ -228,19 +227,19 @@ namespace ZALDARIO
 
         private void button_modify_Click(object sender, EventArgs e)
         {
-            String tb_name = "";
+            String maxIssue = "";
             String clname = listBox_Lists.GetItemText(listBox_Lists.SelectedValue);
 
             if (radioButton_CL.Checked == true)
             {
-                tb_name = sqL.ExecuteScalar("DATALOG", "SELECT MAX(Issue) FROM ChannelLists where ListName = '" + clname.Replace("'", "''") + "'");
+                maxIssue = sqL.ExecuteScalar("DATALOG", "SELECT MAX(Issue) FROM ChannelLists where ListName = '" + clname.Replace("'", "''") + "'");
             }
             else
             {
-                tb_name = sqL.ExecuteScalar("DATALOG", "SELECT MAX(Issue) FROM NeutralNumbersLists where ListName = '" + clname.Replace("'", "''") + "'");
+                maxIssue = sqL.ExecuteScalar("DATALOG", "SELECT MAX(Issue) FROM NeutralNumbersLists where ListName = '" + clname.Replace("'", "''") + "'");
             }
 
-            updatescl(Convert.ToInt16(tb_name));
+            updatescl(Convert.ToInt16(maxIssue));
 
             if (IssueVar == 0)
             {
@@ -252,18 +251,18 @@ namespace ZALDARIO
 
         private void button_delete_Click(object sender, EventArgs e)
         {
-            String tb_name = "";
+            String maxIssue = "";
             String clname = listBox_Lists.GetItemText(listBox_Lists.SelectedValue);
 
             if (radioButton_CL.Checked == true)
             {
-                tb_name = sqL.ExecuteScalar("DATALOG", "SELECT MAX(Issue) FROM ChannelLists where ListName = '" + clname.Replace("'", "''") + "'");
-                sqL.sCLdelete("DATALOG", Convert.ToInt16(tb_name), "ChannelLists");
+                maxIssue = sqL.ExecuteScalar("DATALOG", "SELECT MAX(Issue) FROM ChannelLists where ListName = '" + clname.Replace("'", "''") + "'");
+                sqL.sCLdelete("DATALOG", Convert.ToInt16(maxIssue), "ChannelLists");
             }
             else
             {
-                tb_name = sqL.ExecuteScalar("DATALOG", "SELECT MAX(Issue) FROM NeutralNumbersLists where ListName = '" + clname.Replace("'", "''") + "'");
-                sqL.sCLdelete("DATALOG", Convert.ToInt16(tb_name), "NeutralNumbersLists");
+                maxIssue = sqL.ExecuteScalar("DATALOG", "SELECT MAX(Issue) FROM NeutralNumbersLists where ListName = '" + clname.Replace("'", "''") + "'");
+                sqL.sCLdelete("DATALOG", Convert.ToInt16(maxIssue), "NeutralNumbersLists");
             }
 
             MessageBox.Show(clname + " sucesfully deleted");
