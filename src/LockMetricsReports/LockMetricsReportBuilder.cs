@@ -244,7 +244,7 @@ namespace LockMetricsReports
             {
                 result.Columns.Add();
             }
-            for (int i = 0; i <= (items.Count - 1); i++)
+            for (int i = 0; i <= items.Count - 1; i++)
             {
                 DataRow row = result.NewRow();
                 query = this.reportDb.GetSqlList(StringTable.GetString(4684), StringTable.GetString(48036) + items[i] + StringTable.GetString(40350) + key + StringTable.GetString(19582) + items[i] + StringTable.GetString(19600) + items[i] + StringTable.GetString(48088) + key + StringTable.GetString(19672));
@@ -277,7 +277,7 @@ namespace LockMetricsReports
             {
                 result.Columns.Add();
             }
-            for (int i = 0; i <= (items.Count - 1); i++)
+            for (int i = 0; i <= items.Count - 1; i++)
             {
                 DataRow row = result.NewRow();
                 query = this.reportDb.GetSqlList(StringTable.GetString(4684), StringTable.GetString(48194) + items[i] + StringTable.GetString(40350) + key + StringTable.GetString(19582) + items[i] + StringTable.GetString(19600) + items[i] + StringTable.GetString(48088) + key + StringTable.GetString(19672));
@@ -300,17 +300,17 @@ namespace LockMetricsReports
             DataTable result = new DataTable();
             DataTable before = this.reportDb.GetDataSet(StringTable.GetString(4684), StringTable.GetString(20738) + key + StringTable.GetString(2470));
             DataTable after = this.reportDb.GetDataSet(StringTable.GetString(4684), StringTable.GetString(20738) + key + StringTable.GetString(44348));
-            for (int j = 0; j <= (before.Columns.Count - 1); j++)
+            for (int j = 0; j <= before.Columns.Count - 1; j++)
             {
                 result.Columns.Add();
             }
-            for (int i = 0; i <= (before.Rows.Count - 1); i++)
+            for (int i = 0; i <= before.Rows.Count - 1; i++)
             {
                 DataRow row = result.NewRow();
                 row[0] = before.Rows[i][0];
                 row[1] = before.Rows[i][1];
                 row[2] = before.Rows[i][2];
-                for (int k = 3; k <= (before.Columns.Count - 1); k++)
+                for (int k = 3; k <= before.Columns.Count - 1; k++)
                 {
                     double beforeValue = Convert.ToDouble(before.Rows[i][k]);
                     double afterValue = Convert.ToDouble(after.Rows[i][k]);
@@ -334,16 +334,16 @@ namespace LockMetricsReports
             DataTable result = new DataTable();
             DataTable before = this.reportDb.GetDataSet(StringTable.GetString(4684), StringTable.GetString(20738) + key + StringTable.GetString(2470));
             DataTable after = this.reportDb.GetDataSet(StringTable.GetString(4684), StringTable.GetString(20738) + key + StringTable.GetString(44348));
-            for (int j = 0; j <= (before.Columns.Count - 1); j++)
+            for (int j = 0; j <= before.Columns.Count - 1; j++)
             {
                 result.Columns.Add();
             }
-            for (int i = 0; i <= (before.Rows.Count - 1); i++)
+            for (int i = 0; i <= before.Rows.Count - 1; i++)
             {
                 DataRow row = result.NewRow();
                 row[0] = before.Rows[i][0];
                 row[1] = before.Rows[i][1];
-                for (int k = 2; k <= (before.Columns.Count - 1); k++)
+                for (int k = 2; k <= before.Columns.Count - 1; k++)
                 {
                     double beforeValue = Convert.ToDouble(before.Rows[i][k]);
                     double afterValue = Convert.ToDouble(after.Rows[i][k]);
@@ -396,10 +396,10 @@ namespace LockMetricsReports
 
         public DataTable BuildPairedSqlTable(string key, string da)
         {
-            List<string> items;
+            List<string> items = new List<string>();
             DataTable query = new DataTable();
             DataTable result = new DataTable();
-            (items = new List<string>()).Add(StringTable.GetString(8770));
+            items.Add(StringTable.GetString(8770));
             items.Add(StringTable.GetString(8784));
             items.Add(StringTable.GetString(16678));
             items.Add(StringTable.GetString(16692));
@@ -418,7 +418,7 @@ namespace LockMetricsReports
                 result.Rows.Add(new object[0]);
             }
             int column = 0;
-            for (int i = 0; i <= (items.Count - 1); i++)
+            for (int i = 0; i <= items.Count - 1; i++)
             {
                 query = this.reportDb.GetSqlList(StringTable.GetString(4684), StringTable.GetString(49196) + items[i] + StringTable.GetString(40350) + key + StringTable.GetString(40366) + items[i] + StringTable.GetString(48) + da + StringTable.GetString(49236));
                 for (int m = 0; m <= 9; m++)
@@ -433,10 +433,10 @@ namespace LockMetricsReports
 
         public DataTable BuildPairedValueTable(string key, string da)
         {
-            List<string> items;
+            List<string> items = new List<string>();
             DataTable query = new DataTable();
             DataTable result = new DataTable();
-            (items = new List<string>()).Add(StringTable.GetString(8770));
+            items.Add(StringTable.GetString(8770));
             items.Add(StringTable.GetString(8784));
             items.Add(StringTable.GetString(8798));
             items.Add(StringTable.GetString(8814));
@@ -453,7 +453,7 @@ namespace LockMetricsReports
                 result.Rows.Add(new object[0]);
             }
             int column = 0;
-            for (int i = 0; i <= (items.Count - 1); i++)
+            for (int i = 0; i <= items.Count - 1; i++)
             {
                 query = this.reportDb.GetSqlList(StringTable.GetString(4684), StringTable.GetString(46506) + items[i] + StringTable.GetString(40350) + key + StringTable.GetString(40366) + items[i] + StringTable.GetString(48) + da + StringTable.GetString(49236));
                 for (int m = 0; m <= 9; m++)
