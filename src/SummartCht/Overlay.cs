@@ -81,11 +81,11 @@ namespace SummartCht
                 Elemento.Series[i].ChartType = SeriesChartType.Radar;
                 if (NAsamples.Checked)
                 {
-                    Elemento.Series[i]["MarkerStyle"] = "PPB"; /*1.2 - It is responsible for formatting the markers at the nodes of the radar*/ /*1.2 - It is responsible for formatting the markers at the nodes of the radar*/
+                    Elemento.Series[i]["MarkerStyle"] = "PPB"; /*1.2 - It is responsible for formatting the markers at the nodes of the radar*/
                 }
                 else
                 {
-                    Elemento.Series[i]["MarkerStyle"] = "PPM"; /*1.2 - It is responsible for formatting the markers at the nodes of the radar*/ /*1.2 - It is responsible for formatting the markers at the nodes of the radar*/
+                    Elemento.Series[i]["MarkerStyle"] = "PPM"; /*1.2 - It is responsible for formatting the markers at the nodes of the radar*/
                 }
             }
 
