@@ -105,7 +105,7 @@ namespace metricsplus
 				double z_b=Convert.ToDouble(raw_list[2]);
 
 		      	
-                dr[6]=Math.Round((Math.Sqrt(Math.Pow(x_a-x_b, 2)+Math.Pow(y_a-y_b, 2)+Math.Pow(z_a-z_b, 2)))/7, 2);
+                dr[6]=Math.Round(Math.Sqrt(Math.Pow(x_a-x_b, 2)+Math.Pow(y_a-y_b, 2)+Math.Pow(z_a-z_b, 2))/7, 2);
 				
 				string rawvalue=sql.getSingleValue(connString, "Select RawValue from coordinate_Metrics inner join location on coordinate_Metrics.LocationID=location.LocationID where UtID='"+SqlValue(utest_id)+"' and LocationName='"+SqlValue(rawTypes[i])+"' order by YPosition "+orderquery+", YPosition = "+ dr[1] + " LIMIT 1");
 				dr[7]=rawvalue.Substring(1, rawvalue.Length-1)+"\u00B0";
