@@ -43,7 +43,7 @@ namespace ZALDARIO
 
                 this.LoadingMessage.AutoSize = true;
                 this.LoadingMessage.BackColor = System.Drawing.Color.Transparent;
-                this.LoadingMessage.Font = new System.Drawing.Font(StringTable.Get(0x1072), 14.25F, ((System.Drawing.FontStyle)(FontStyle.Bold)), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                this.LoadingMessage.Font = new System.Drawing.Font(StringTable.Get(0x1072), 14.25F, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                 this.LoadingMessage.ForeColor = System.Drawing.Color.Black;
 
                 this.LoadingMessage.Location = new System.Drawing.Point(19, 9);
@@ -57,7 +57,7 @@ namespace ZALDARIO
                 this.LoadingMessage.UseWaitCursor = true;
 
                 this.OperationMessage.AutoSize = true;
-                this.OperationMessage.Font = new System.Drawing.Font(StringTable.Get(0x1072), 15.75F, ((System.Drawing.FontStyle)(FontStyle.Bold)), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                this.OperationMessage.Font = new System.Drawing.Font(StringTable.Get(0x1072), 15.75F, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                 this.OperationMessage.ForeColor = System.Drawing.Color.BlueViolet;
 
                 this.OperationMessage.Location = new System.Drawing.Point(44, 222);
@@ -79,7 +79,7 @@ namespace ZALDARIO
                 this.Controls.Add(this.LoadingMessage);
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                 this.DoubleBuffered = true;
-                this.Font = new System.Drawing.Font(StringTable.Get(0x1072), 9F, ((System.Drawing.FontStyle)(FontStyle.Bold)), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                this.Font = new System.Drawing.Font(StringTable.Get(0x1072), 9F, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                 this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.Get(0x59A))));
                 this.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
                 this.MaximumSize = new System.Drawing.Size(446, 282);
