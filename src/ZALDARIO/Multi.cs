@@ -39,34 +39,29 @@ namespace ZALDARIO
 
         private void btnFile_Click(object sender, EventArgs e)
         {
+            lbComplete.Items.Clear();
+            //select import folder
+            FileSelectionDialog.ShowNewFolderButton = false;
+            FileSelectionDialog.Description = "Select Target";
+            FileSelectionDialog.RootFolder = Environment.SpecialFolder.MyComputer;
+            FileSelectionDialog.SelectedPath = db.ExecuteScalar("SRC", "select path from importType where path is not null order by rowid desc");
+
+            if (System.IO.Directory.Exists(FileSelectionDialog.SelectedPath) == false)
             {
+                FileSelectionDialog.SelectedPath = "c:\\";
+            }
+
+            if (FileSelectionDialog.ShowDialog() == DialogResult.OK)
+            {
+                files = System.IO.Directory.GetFiles(FileSelectionDialog.SelectedPath);
+                Array.Sort(files, (a, b) => string.Compare(Path.GetFileName(a), Path.GetFileName(b)));
+                tbNumCommitted.Text = files.Length.ToString();
+                tbSourceFolder.Text = FileSelectionDialog.SelectedPath;
+                foreach (string file in System.IO.Directory.GetFiles(FileSelectionDialog.SelectedPath))
                 {
-                    lbComplete.Items.Clear();
-                    //select import folder
-                    FileSelectionDialog.ShowNewFolderButton = false;
-                    FileSelectionDialog.Description = "Select Target";
-                    FileSelectionDialog.RootFolder = Environment.SpecialFolder.MyComputer;
-                    FileSelectionDialog.SelectedPath = db.ExecuteScalar("SRC", "select path from importType where path is not null order by rowid desc");
-
-                    if (System.IO.Directory.Exists(FileSelectionDialog.SelectedPath) == false)
-                    {
-                        FileSelectionDialog.SelectedPath = "c:\\";
-                    }
-
-                    if (FileSelectionDialog.ShowDialog() == DialogResult.OK)
-                    {
-                        files = System.IO.Directory.GetFiles(FileSelectionDialog.SelectedPath);
-                        Array.Sort(files, (a, b) => string.Compare(Path.GetFileName(a), Path.GetFileName(b)));
-                        tbNumCommitted.Text = files.Length.ToString();
-                        tbSourceFolder.Text = FileSelectionDialog.SelectedPath;
-                        foreach (string file in System.IO.Directory.GetFiles(FileSelectionDialog.SelectedPath))
-                        {
-                            lbComplete.Items.Add(System.IO.Path.GetFileName(file));
-                        }
-
-                    }
-
+                    lbComplete.Items.Add(System.IO.Path.GetFileName(file));
                 }
+
             }
         }
 
@@ -107,7 +102,7 @@ namespace ZALDARIO
         {
             fBad = false;
 
-            if ((Convert.ToInt16(tbNumExt.Text) > 1))
+            if (Convert.ToInt16(tbNumExt.Text) > 1)
             {
                 tbNumExt.BackColor = Color.Salmon;
                 fBad = true;
@@ -117,7 +112,7 @@ namespace ZALDARIO
                 tbNumExt.BackColor = Color.PaleGreen;
             }
 
-            if ((Convert.ToInt16(tbNumPar.Text) > 1))
+            if (Convert.ToInt16(tbNumPar.Text) > 1)
             {
                 tbNumPar.BackColor = Color.Salmon;
                 fBad = true;
@@ -126,7 +121,7 @@ namespace ZALDARIO
             {
                 tbNumPar.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNumFunc.Text) > 1))
+            if (Convert.ToInt16(tbNumFunc.Text) > 1)
             {
                 tbNumFunc.BackColor = Color.Salmon;
                 fBad = true;
@@ -135,7 +130,7 @@ namespace ZALDARIO
             {
                 tbNumFunc.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNumIns.Text) > 1))
+            if (Convert.ToInt16(tbNumIns.Text) > 1)
             {
                 tbNumIns.BackColor = Color.Salmon;
                 fBad = true;
@@ -144,7 +139,7 @@ namespace ZALDARIO
             {
                 tbNumIns.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNumRegression.Text) > 1))
+            if (Convert.ToInt16(tbNumRegression.Text) > 1)
             {
                 tbNumRegression.BackColor = Color.Salmon;
                 fBad = true;
@@ -153,7 +148,7 @@ namespace ZALDARIO
             {
                 tbNumRegression.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNumWar.Text) > 1))
+            if (Convert.ToInt16(tbNumWar.Text) > 1)
             {
                 tbNumWar.BackColor = Color.Salmon;
                 fBad = true;
@@ -162,7 +157,7 @@ namespace ZALDARIO
             {
                 tbNumWar.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNumStao.Text) > 1))
+            if (Convert.ToInt16(tbNumStao.Text) > 1)
             {
                 tbNumStao.BackColor = Color.Salmon;
                 fBad = true;
@@ -188,7 +183,7 @@ namespace ZALDARIO
         {
             fBad = false;
 
-            if ((Convert.ToInt16(tbNum44Ins80.Text) > 1))
+            if (Convert.ToInt16(tbNum44Ins80.Text) > 1)
             {
                 tbNum44Ins80.BackColor = Color.Salmon;
                 fBad = true;
@@ -197,7 +192,7 @@ namespace ZALDARIO
             {
                 tbNum44Ins80.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNum44Warm80.Text) > 1))
+            if (Convert.ToInt16(tbNum44Warm80.Text) > 1)
             {
                 tbNum44Warm80.BackColor = Color.Salmon;
                 fBad = true;
@@ -206,7 +201,7 @@ namespace ZALDARIO
             {
                 tbNum44Warm80.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNum44Stao80.Text) > 1))
+            if (Convert.ToInt16(tbNum44Stao80.Text) > 1)
             {
                 tbNum44Stao80.BackColor = Color.Salmon;
                 fBad = true;
@@ -215,7 +210,7 @@ namespace ZALDARIO
             {
                 tbNum44Stao80.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNum44Func80.Text) > 1))
+            if (Convert.ToInt16(tbNum44Func80.Text) > 1)
             {
                 tbNum44Func80.BackColor = Color.Salmon;
                 fBad = true;
@@ -224,7 +219,7 @@ namespace ZALDARIO
             {
                 tbNum44Func80.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNum44Stao.Text) > 1))
+            if (Convert.ToInt16(tbNum44Stao.Text) > 1)
             {
                 tbNum44Stao.BackColor = Color.Salmon;
                 fBad = true;
@@ -233,7 +228,7 @@ namespace ZALDARIO
             {
                 tbNum44Stao.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNum44JPMM.Text) > 1))
+            if (Convert.ToInt16(tbNum44JPMM.Text) > 1)
             {
                 tbNum44JPMM.BackColor = Color.Salmon;
                 fBad = true;
@@ -242,7 +237,7 @@ namespace ZALDARIO
             {
                 tbNum44JPMM.BackColor = Color.PaleGreen;
             }
-            if ((Convert.ToInt16(tbNum44TB.Text) > 1))
+            if (Convert.ToInt16(tbNum44TB.Text) > 1)
             {
                 tbNum44TB.BackColor = Color.Salmon;
                 fBad = true;
@@ -416,22 +411,19 @@ namespace ZALDARIO
             }
             if (iType == 4)//lockzdata
             {
-                DataTable zlockdata = new DataTable();
-                zlockdata = readJTFAfile(fullpath);
+                DataTable zlockdata = readJTFAfile(fullpath);
                 db.loadZLockmetrics(zlockdata, "Metrics", "ZLock" + verfiletype);
                 db.insertJTFAfilename("SRC", "importType", "metrics" + verfiletype, crunlot);
             }
             if (iType == 3)// 80 lockzdata
             {
-                DataTable zlockdata = new DataTable();
-                zlockdata = readJTFAfile(fullpath);
+                DataTable zlockdata = readJTFAfile(fullpath);
                 db.loadZLockmetrics(zlockdata, "Metrics", "ZLock8" + verfiletype);
                 db.insertJTFAfilename("SRC", "importType", "metrics" + verfiletype, crunlot);
             }
             if (iType == 2) // ralvenia20
             {
-                DataTable ralvenia20data = new DataTable();
-                ralvenia20data = readJTFAfile(fullpath);
+                DataTable ralvenia20data = readJTFAfile(fullpath);
                 if (verfiletype == "1")
                 {
                     sourcetype = "source(GOLD TABLE-ZDATA)";
@@ -441,20 +433,18 @@ namespace ZALDARIO
             }
             if (iType == 1) // raw500
             {
-                DataTable ralvenia20data = new DataTable();
-                ralvenia20data = readJTFAfile(fullpath);
+                DataTable raw500data = readJTFAfile(fullpath);
                 if (verfiletype == "1")
                 {
                     sourcetype = "source(GOLD TABLE-ZDATA)";
                 }
-                db.ImportRalveniaTable(ralvenia20data, "TEMPZDATARXTXTB", "GOLDRAW" + verfiletype);
+                db.ImportRalveniaTable(raw500data, "TEMPZDATARXTXTB", "GOLDRAW" + verfiletype);
                 db.insertJTFAfilename("SRC", "importType", "raw500" + verfiletype, crunlot);
             }
 
             if (iType == 0) // ralvenia500
             {
-                DataTable ralvenia500data = new DataTable();
-                ralvenia500data = readJTFAfile(fullpath);
+                DataTable ralvenia500data = readJTFAfile(fullpath);
                 if (verfiletype == "1")
                 {
                     sourcetype = "source(GOLD TABLE-ZDATA)";
