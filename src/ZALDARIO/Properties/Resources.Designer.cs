@@ -11,7 +11,7 @@ namespace ZALDARIO.Properties {
         }
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceStore {
+        internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if ((resourceMan == null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ZALDARIO.Properties.Resources", typeof(Resources).Assembly);
@@ -33,14 +33,14 @@ namespace ZALDARIO.Properties {
 
         internal static System.Drawing.Bitmap NftIcon {
             get {
-                object obj = ResourceStore.GetObject("nft", resourceCulture);
+                object obj = ResourceManager.GetObject("nft", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         internal static System.Drawing.Bitmap NFTMain {
             get {
-                object obj = ResourceStore.GetObject("NFTMain", resourceCulture);
+                object obj = ResourceManager.GetObject("NFTMain", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
